@@ -1,0 +1,174 @@
+namespace Krug56cdc5fabcee4b628dc9f4de093969dd
+{
+    using System;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Scripting.EventsBasedScripting;
+    using Krug.ObjectModel;
+    using Krug.ObjectModel.Enums;
+    using Krug.ObjectModel.Trends;
+    using Krug.ObjectModel.Trends.Enums;
+    using Krug.ObjectModel.Trends.TrendFunctions;
+    using Krug.ObjectModel.Trends.StatisticFunctions;
+    using Krug.ObjectModel.Trends.SpectrumAnalysis;
+    using Krug.ObjectModel.Trends.ChartFunctions;
+    using Krug.ObjectModel.Trends.Classes;
+    using Krug.ObjectModel.Trends.Interfaces;
+    using Krug.ObjectModel.Trends.Implements;
+    using Krug.ObjectModel.UI.Scripting;
+    using Krug.SCADA.Core;
+    using Krug.SCADA.Core.UI.Scripting;
+    using Krug.GraphicEngine;
+    using Krug.GraphicEngine.Primitives;
+    using Krug.GraphicEngine.Algorithms.Characters;
+    using Krug.GraphicEngine.Businesses;
+    using Krug.GraphicEngine.Algorithms;
+    using Krug.GraphicEngine.Primitives.ScriptModule;
+    using Krug.GraphicEngine.Primitives.ScriptModule.Client;
+    using Krug.GraphicEngine.Algorithms.Reactions;
+    using Krug.GraphicEngine.Algorithms.Script;
+    using Krug.GraphicEngine.Algorithms.Searches;
+    using Krug.GraphicEngine.Algorithms.Colors;
+    using Krug.GraphicEngine.Primitives.Constructors;
+    using Krug.GraphicEngine.Algorithms.Script.External;
+    using Krug.Tools.Binding;
+    using Krug.Tools;
+    using Krug.GraphicEngine.KeyboardShortcuts;
+    using Krug.Tools.Scripting.ScriptModuleScripting;
+    using Krug.GraphicEngine.Data;
+
+    /// <summary>
+    /// Text field tied to a depth value. On its reaction it opens value entry, and on every text
+    /// transformation it rewrites its text by formula.
+    /// </summary>
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        private RtfText Client;
+        private ScriptModule Module;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction04e95c7f3f744a29b7563ce3925b35c7_Proxy;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;
+        private Krug.GraphicEngine.Primitives.RtfText _primitive;
+        private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction04e95c7f3f744a29b7563ce3925b35c7;
+        private Krug.GraphicEngine.Transformation Transformation_Text;
+        /// <summary>
+        /// Holds null when the argument engine has no value bound under the Guid used at load.
+        /// </summary>
+        private BoundValue _Глубина;
+
+        public int Глубина
+        {
+            // With no bound value, a write is silently dropped.
+            set
+            {
+                if (_Глубина != null)
+                    _Глубина.SetValue(new Krug.Tools.AttributeValue(value));
+            }
+            get
+            {
+                // With no bound value, this returns the default of a fresh Int32 AttributeValue
+                // instead of throwing.
+                if (_Глубина == null)
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Int32).AsInt32;
+                else
+                    return _Глубина.GetValue().AsInt32;
+            }
+        }
+
+        /// <summary>
+        /// Steps run in a fixed order. The proxies must exist before the handlers are subscribed,
+        /// and the subscriptions happen before user start code.
+        /// </summary>
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (RtfText)module.Client;
+            // The cast throws if the module's argument engine is not an
+            // ArgumentEngineWithBoundValues.
+            _Глубина = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("bf8dec15-95e3-444b-bdef-a1a5801d524b"));
+            _OnReaction04e95c7f3f744a29b7563ce3925b35c7_Proxy = new EventProxy(new EventHandler(OnReaction04e95c7f3f744a29b7563ce3925b35c7));
+            _OnOnTransformationText_Proxy = new EventProxy(new EventHandler(OnOnTransformationText));
+            _primitive = (Krug.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
+            Reaction04e95c7f3f744a29b7563ce3925b35c7 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction04e95c7f3f744a29b7563ce3925b35c7");
+            Transformation_Text = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+            // If the event source was not found, this line throws and the element is left without
+            // handlers.
+            Reaction04e95c7f3f744a29b7563ce3925b35c7.ReactionStart += new EventHandler(_OnReaction04e95c7f3f744a29b7563ce3925b35c7_Proxy.OnEvent);
+            Transformation_Text.OnTransformation += new EventHandler(_OnOnTransformationText_Proxy.OnEvent);
+            _StartUserCode();
+        }
+
+        /// <summary>
+        /// Each handler is unsubscribed before its proxy is set to null. Reading OnEvent on a null
+        /// proxy would throw.
+        /// </summary>
+        public void _Stop()
+        {
+            _StopUserCode();
+            // A new delegate still removes the handler, because delegates compare equal when their
+            // target proxy and method match.
+            Reaction04e95c7f3f744a29b7563ce3925b35c7.ReactionStart -= new EventHandler(_OnReaction04e95c7f3f744a29b7563ce3925b35c7_Proxy.OnEvent);
+            Transformation_Text.OnTransformation -= new EventHandler(_OnOnTransformationText_Proxy.OnEvent);
+            _OnReaction04e95c7f3f744a29b7563ce3925b35c7_Proxy = null;
+            _OnOnTransformationText_Proxy = null;
+            _primitive = null;
+            Reaction04e95c7f3f744a29b7563ce3925b35c7 = null;
+            Transformation_Text = null;
+        }
+
+        private void OnReaction04e95c7f3f744a29b7563ce3925b35c7(object sender, EventArgs e)
+        {
+            try
+            {
+                // Opens value entry for this element, configured by the Guid.
+                Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("22386b2f-9ed4-45dd-a60e-5ac28139bd84"));
+            }
+            catch (Exception ex)
+            {
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+            }
+        }
+
+        private void OnOnTransformationText(object sender, EventArgs e)
+        {
+            try
+            {
+                // Each redraw gets a new, empty collection, so no state carries over between
+                // redraws.
+                Krug.GraphicEngine.Algorithms.InOutValuePairCollection __LocalVarInOutCollectionForFormula = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+                // The current text is the input to the formula, and the result replaces it.
+                string _KrugTempVariableString20fb90f2b60042bcab7b819a53415019 = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Глубина, __LocalVarInOutCollectionForFormula, Client, new Guid("0f8909ed-1f04-4e27-9589-000c240429d3"));
+                // If the formula throws, this assignment is skipped and the old text stays.
+                Client.Text = _KrugTempVariableString20fb90f2b60042bcab7b819a53415019.ToString();
+            }
+            catch (Exception ex)
+            {
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+            }
+        }
+
+        private void _StartUserCode()
+        {
+            // Any exception is logged as a warning with event id 0 and never reaches the host.
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+            }
+        }
+
+        private void _StopUserCode()
+        {
+            // Failures during stop are logged the same way, so the handlers are still removed.
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+            }
+        }
+
+    }
+}

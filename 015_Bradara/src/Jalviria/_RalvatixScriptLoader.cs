@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+
+using Ralvatix.GraphicEngine;
+using Ralvatix.GraphicEngine.Algorithms;
+using Ralvatix.GraphicEngine.Primitives;
+using Ralvatix.Tools;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Scripting;
+using Ralvatix.Tools.Scripting.Arguments;
+using Ralvatix.Tools.Scripting.EventsBasedScripting;
+
+namespace Jalviria
+{
+    /// <summary>
+    /// Label script that shows ki times ku times Value divided by 1000, with three decimals.
+    /// </summary>
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        private RtfText Client; // Всегда указывает на примитив.
+        private ScriptModule Module;
+
+        private EventProxy _OnOnTransformationText_Proxy;
+
+        private RtfText _primitive; //user code class member
+        private Transformation Transformation_Text; //user code class member
+        private BoundValue _Value;
+        /// <summary>
+        /// Reads fall back to a default Single AttributeValue while unbound. Writes are silently
+        /// dropped while unbound.
+        /// </summary>
+        public float Value
+        {
+            get { return
+                _Value == null ? new AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Value.GetValue().AsSingle; }
+            set { if (_Value != null) _Value.SetValue(new AttributeValue(value)); }
+        }
+
+        private BoundValue _ki;
+        /// <summary>
+        /// Unbound, this gives the same default as Value, and that default feeds straight into the
+        /// product.
+        /// </summary>
+        public float ki
+        {
+            get { return
+                _ki == null ? new AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _ki.GetValue().AsSingle; }
+            set { if (_ki != null) _ki.SetValue(new AttributeValue(value)); }
+        }
+
+        private BoundValue _ku;
+        /// <summary>
+        /// Same unbound behaviour as ki. Either coefficient left unbound changes the whole result
+        /// without any error.
+        /// </summary>
+        public float ku
+        {
+            get { return
+                _ku == null ? new AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _ku.GetValue().AsSingle; }
+            set { if (_ku != null) _ku.SetValue(new AttributeValue(value)); }
+        }
+
+        /// <summary>
+        /// All three values are bound before subscribing, so the handler never reads a
+        /// half-initialised script.
+        /// </summary>
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (RtfText)module.Client;
+            _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("e7f0c13f-aa4d-4a35-9914-0108d2bddee5"));
+            _ki = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("18c22ac2-9ef0-41ad-a250-90d793d64ba8"));
+            _ku = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("4f427ea5-43a0-4c3b-b9b4-d0f249bbd32e"));
+            _OnOnTransformationText_Proxy = new EventProxy(new EventHandler(OnOnTransformationText));
+            _primitive = (RtfText)Module.Client.GetEventSourceInstance("_primitive");
+            Transformation_Text = (Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+            Transformation_Text.OnTransformation += _OnOnTransformationText_Proxy.OnEvent;
+            _StartUserCode();
+        }
+
+        /// <summary>
+        /// User stop code runs before the unsubscribe. The proxy is nulled only afterwards, because
+        /// removal needs the same delegate.
+        /// </summary>
+        public void _Stop()
+        {
+            _StopUserCode();
+            Transformation_Text.OnTransformation -= _OnOnTransformationText_Proxy.OnEvent;
+            _OnOnTransformationText_Proxy = null;
+            _primitive = null;
+            Transformation_Text = null;
+        }
+        private void OnOnTransformationText(Object sender, EventArgs e)
+        {
+            try
+            {
+                // Float arithmetic left to right: ki 0.5, ku 4 and Value 250 give 500 / 1000,
+                // shown as "0.500". The format uses the current culture's decimal separator.
+                Client.Text = (ki * ku * Value / 1000).ToString("0.000");
+            } catch (Exception ex) { Ralvatix.Tools.Logging.Log.System.TraceData(
+            TraceEventType.Warning, 0, ex); }
+        }
+        #region _StartUserCode, _StopUserCode
+
+        private void _StartUserCode()
+        {
+            try {
+            } catch (Exception e) { Log.System.TraceData(TraceEventType.Warning, 0, e); }
+        }
+        private void _StopUserCode()
+        {
+            try {
+            } catch (Exception e) { Log.System.TraceData(TraceEventType.Warning, 0, e); }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Diagnostics;
+
+using Ralvatix.GraphicEngine;
+using Ralvatix.GraphicEngine.Algorithms;
+using Ralvatix.GraphicEngine.Primitives;
+using Ralvatix.Tools;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Logging;
+using Ralvatix.Tools.Scripting;
+using Ralvatix.Tools.Scripting.Arguments;
+using Ralvatix.Tools.Scripting.EventsBasedScripting;
+
+namespace Obdebex
+{
+    /// <summary>
+    /// Label script that shows ki times ku times Value divided by 1000, with three decimals.
+    /// </summary>
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        private RtfText Client; // Всегда указывает на примитив.
+        private ScriptModule Module;
+
+        private EventProxy _OnOnTransformationText_Proxy;
+
+        private RtfText _primitive; //user code class member
+        private Transformation Transformation_Text; //user code class member
+        private BoundValue _Value;
+        /// <summary>
+        /// Reads fall back to a default Single AttributeValue while unbound. Writes are silently
+        /// dropped while unbound.
+        /// </summary>
+        public float Value
+        {
+            get { return
+                _Value == null ? new AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Value.GetValue().AsSingle; }
+            set { if (_Value != null) _Value.SetValue(new AttributeValue(value)); }
+        }
+
+        private BoundValue _ki;
+        /// <summary>
+        /// Unbound, this gives the same default as Value, and that default feeds straight into the
+        /// product.
+        /// </summary>
+        public float ki
+        {
+            get { return
+                _ki == null ? new AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _ki.GetValue().AsSingle; }
+            set { if (_ki != null) _ki.SetValue(new AttributeValue(value)); }
+        }
+
+        private BoundValue _ku;
+        /// <summary>
+        /// Same unbound behaviour as ki. Either coefficient left unbound changes the whole result
+        /// without any error.
+        /// </summary>
+        public float ku
+        {
+            get { return
+                _ku == null ? new AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _ku.GetValue().AsSingle; }
+            set { if (_ku != null) _ku.SetValue(new AttributeValue(value)); }
+        }
+
+        /// <summary>
+        /// All three values are bound before subscribing, so the handler never reads a
+        /// half-initialised script.
+        /// </summary>
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (RtfText)module.Client;
+            _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("e7f0c13f-aa4d-4a35-9914-0108d2bddee5"));
+            _ki = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("3c648f8a-9bcb-4735-9da3-3a57990e6471"));
+            _ku = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("7d6d0397-d123-43d9-a936-91873fcd2655"));
+            _OnOnTransformationText_Proxy = new EventProxy(new EventHandler(OnOnTransformationText));
+            _primitive = (RtfText)Module.Client.GetEventSourceInstance("_primitive");
+            Transformation_Text = (Transformation)Module.Client.GetEventSourceInstance("Transformation_Text");
+            Transformation_Text.OnTransformation += _OnOnTransformationText_Proxy.OnEvent;
+            _StartUserCode();
+        }
+
+        /// <summary>
+        /// User stop code runs before the unsubscribe. The proxy is nulled only afterwards, because
+        /// removal needs the same delegate.
+        /// </summary>
+        public void _Stop()
+        {
+            _StopUserCode();
+            Transformation_Text.OnTransformation -= _OnOnTransformationText_Proxy.OnEvent;
+            _OnOnTransformationText_Proxy = null;
+            _primitive = null;
+            Transformation_Text = null;
+        }
+        private void OnOnTransformationText(Object sender, EventArgs e)
+        {
+            try
+            {
+                // Float arithmetic left to right: ki 10, ku 2 and Value 75 give 1500 / 1000, shown
+                // as "1.500". Exceptions are logged as warnings, so the old text stays.
+                Client.Text = (ki * ku * Value / 1000).ToString("0.000");
+            } catch (Exception ex) { Ralvatix.Tools.Logging.Log.System.TraceData(
+            TraceEventType.Warning, 0, ex); }
+        }
+        #region _StartUserCode, _StopUserCode
+
+        private void _StartUserCode()
+        {
+            try {
+            } catch (Exception e) { Log.System.TraceData(TraceEventType.Warning, 0, e); }
+        }
+        private void _StopUserCode()
+        {
+            try {
+            } catch (Exception e) { Log.System.TraceData(TraceEventType.Warning, 0, e); }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,190 @@
+using System;
+using System.Diagnostics;
+using Ralvatix.ObjectModel;
+using Ralvatix.ObjectModel.Managers;
+using Ralvatix.ObjectModel.ScriptManaging;
+using Ralvatix.ObjectModel.StandardAttributeDefinitions;
+using Ralvatix.ObjectModel.Trees;
+using Ralvatix.Tools;
+using Ralvatix.Tools.Scripting;
+using Ralvatix.Tools.Scripting.Arguments;
+using Ralvatix.Tools.Binding;
+using Ralvatix.Tools.Scripting.ExpressionEvaluating.ValueProviders;
+using Ralvatix.Tools.Random;
+using Ralvatix.Tools.Logging;
+using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+
+namespace Ixmefen
+{
+/// <summary>
+	/// Скрипт для изменения атрибута "LowLow"
+	/// </summary>
+
+	public sealed class _RalvatixScriptLoader:
+		MarshalByRefObject,  IValueChangedCallback, IStandartScript
+	{
+		ScriptDescriptor Client;
+		ScriptModule Module;
+
+		#region Arguments for script members
+		#region Attribute Value_UserName
+		private BoundValue _Value_UserName;
+		public string Value_UserName
+		{
+			get	{return _Value_UserName == null? new AttributeValue(AttributeValue.TypeCode.String).AsString: _Value_UserName.GetValue().AsString; }
+			set { if (_Value_UserName != null) _Value_UserName.SetValue(new  AttributeValue(value)); }
+		}
+		#endregion
+
+		#region Attribute LowLow
+		private BoundValue _LowLow;
+		public float LowLow
+		{
+			// LowLow is read-only here and only triggers the event; its value is not put into the
+			// text.
+			get	{return _LowLow == null? new AttributeValue(AttributeValue.TypeCode.Double).AsSingle: _LowLow.GetValue().AsSingle; }
+		}
+		#endregion
+
+		#endregion
+
+		#region Methods
+		private void MySendEvent()
+		{
+			// Null if browser creation failed at start; the exception is then caught below.
+			ObjectModelBrowser browser =  this.browser;
+
+
+			
+			try
+
+
+
+                        {         
+
+
+
+				// The inner Format yields "{0}. Изменена нижняя предаварийная граница.", the outer
+				// inserts the user name.
+				string Text = 
+				string.Format(string.Format("{{0}}. Изменена нижняя предаварийная граница."),
+				Value_UserName); 
+
+
+
+			   ObjectTreeNode node = browser.Node;
+			   // Nodes directly under a folder are skipped and produce no event.
+			   if(!node.Parent.IsFolder)
+			   {
+
+
+
+
+					 // Имя объекта
+
+					 string FullName = node.FullName;
+
+
+
+					 // Uses the same fixed arguments 3 and 500 as the other change-log scripts.
+					 AlarmServiceHelper.SendSimpleEvent((object)Client, FullName, 3, 500, Text);
+
+
+
+
+
+                      }     
+
+
+
+              }
+              catch(Exception e)
+              {
+                  // Errors go only to the trace with time, script name and message, and the event
+                  // is lost.
+                  Trace.WriteLine(string.Format("{0} - {1}::{2}",DateTime.Now,Client.FullName,e.Message));
+              }
+
+
+
+
+		}
+		#endregion
+
+		#region IValueProviderCallback
+		public void _RalvatixScriptLoad(ScriptModule module)
+		{
+			Module = module;
+			Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor) module.Client;
+
+
+
+
+			#region Get Script arguments
+			bool bFlag;
+			// This user-name GUID is shared with the Hi and Low scripts.
+			_Value_UserName = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016"));
+			_LowLow = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d3f2f816-6f6f-478f-8b4a-01220ad96d35"));
+
+			bFlag = Module.ArgumentEngine.GetArgument(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016")).IsStartScript;
+			if (bFlag && _Value_UserName != null) _Value_UserName.Advise(this);
+			bFlag = Module.ArgumentEngine.GetArgument(new Guid("d3f2f816-6f6f-478f-8b4a-01220ad96d35")).IsStartScript;
+			if (bFlag && _LowLow != null) _LowLow.Advise(this);
+			#endregion Get Script arguments
+
+			_StartUserCode();
+		}
+		public void _Stop()
+		{
+			_StopUserCode();
+
+			#region Unadvise
+			bool bFlag;
+			bFlag = Module.ArgumentEngine.GetArgument(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016")).IsStartScript;
+			if (bFlag && _Value_UserName != null) _Value_UserName.Unadvise(this);
+			bFlag = Module.ArgumentEngine.GetArgument(new Guid("d3f2f816-6f6f-478f-8b4a-01220ad96d35")).IsStartScript;
+			if (bFlag && _LowLow != null) _LowLow.Unadvise(this);
+			#endregion Unadvise
+		}
+
+		private ObjectModelBrowser browser;
+		private void _StartUserCode()
+		{
+			try
+			{
+				// Created once at start; every later event relies on it.
+				browser = ObjectModelBrowser.CreateOnClient((object)Client);
+			}
+			catch (Exception e)
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, e);
+			}
+		}
+
+		private void _StopUserCode()
+		{
+			try
+			{
+			}
+			catch (Exception e)
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, e);
+			}
+		}
+
+		public void OnAttributeChanged(BoundValue sender)
+		{
+			try
+			{
+			           // Fires for changes to either subscribed argument, including the user name
+			           // alone.
+			           MySendEvent();
+			}
+			catch (Exception e)
+			{
+				Log.System.TraceData(TraceEventType.Warning, 0, e);
+			}
+		}
+		#endregion IValueProviderCallback
+	}
+}

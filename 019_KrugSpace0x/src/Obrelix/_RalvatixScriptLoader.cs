@@ -1,0 +1,165 @@
+namespace Obrelix
+{
+    using System;
+    using System.Diagnostics;
+    using System.Messaging;
+    using System.Security.Cryptography.X509Certificates;
+    using SystemTrace = System.Diagnostics.Trace;
+    using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+    using Ralvatix.ObjectModel.NodeTypes;
+    using Ralvatix.ObjectModel.Reports;
+    using Ralvatix.ObjectModel.Trees;
+    using Ralvatix.Tools;
+    using Ralvatix.Tools.Binding;
+    using Ralvatix.Tools.Data;
+    using Ralvatix.Tools.Filtering;
+    using Ralvatix.Tools.Geometry;
+    using Ralvatix.Tools.Logging;
+    using Ralvatix.Tools.Scripting;
+    using Ralvatix.Tools.Scripting.Arguments;
+    using Ralvatix.Tools.Scripting.References;
+    using Ralvatix.Tools.Serialization;
+    using Ralvatix.Client.Interfaces;
+    using Drawing;
+    using Ralvatix.Tools.Scripting.ScriptEventArgs;
+    using Ralvatix.ObjectModel.ScriptManaging;
+    using Ralvatix.ObjectModel.ProjectManaging;
+    
+    /// <summary>
+    /// Sends an "upper warning limit changed" event on any change to the user name or to the Hi
+    /// argument.
+    /// </summary>
+    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+    {
+        private ScriptDescriptor Client;
+        private ScriptModule Module;
+        
+        private BoundValue _Value_UserName;
+        public string Value_UserName
+        { 
+            get { 
+				// An unbound argument yields the String default value.
+				if(_Value_UserName == null)
+					return new AttributeValue(AttributeValue.TypeCode.String).AsString;
+				return _Value_UserName.GetValue().AsString;
+			} 
+            set { 
+				if(_Value_UserName != null)
+					_Value_UserName.SetValue(new AttributeValue(value));
+			} 
+		}
+        
+        private BoundValue _Hi;
+        public float Hi
+        { 
+            get { 
+				if(_Hi == null)
+					return new AttributeValue(AttributeValue.TypeCode.Float).AsSingle;
+				return _Hi.GetValue().AsSingle;
+			} 
+		}
+        
+        /// <summary>
+        /// Stays null if creation in _StartUserCode fails. Later sends are then only traced.
+        /// </summary>
+        ObjectModelBrowser browser;
+        
+        /// <summary>
+        /// Codes 3 and 500, with the text made of the user name and a fixed phrase. Events for
+        /// objects directly under a folder are skipped.
+        /// </summary>
+        private void MySendEvent()
+        {
+            try
+            {
+                ObjectTreeNode bindedObject = browser.Node;
+                if (!bindedObject.Parent.IsFolder)
+                {
+                    
+                    string ObjectFullName = bindedObject.FullName;
+                    // Example: a user name of "F1" gives "F1. Изменена верхняя предупредительная
+                    // граница.". The new Hi value is not included.
+                    AlarmServiceHelper.SendSimpleEvent(Client, ObjectFullName, 3, 500, string.Format("{0}. Изменена верхняя предупредительная граница.", Value_UserName));
+                }
+            }
+            catch (Exception ex)
+            {
+                // Errors are written only to the trace, as "time - script::message".
+                System.Diagnostics.Trace.WriteLine(string.Format("{0} - {1}::{2}", (object)DateTime.Now, (object)this.Client.FullName, (object)ex.Message));
+            }
+        }
+        
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            Module = module;
+            Client = (ScriptDescriptor)module.Client;
+            
+            _Value_UserName = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016"));
+            _Hi = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("7034db88-d786-4ab4-82a4-8de0937accc4"));
+
+            // Subscribes only to bound arguments flagged IsStartScript.
+            if (Module.ArgumentEngine.GetArgument(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016")).IsStartScript && _Value_UserName != null)
+				_Value_UserName.Advise(this);
+            if (Module.ArgumentEngine.GetArgument(new Guid("7034db88-d786-4ab4-82a4-8de0937accc4")).IsStartScript && _Hi != null)
+				_Hi.Advise(this);
+            
+            _StartUserCode();
+            
+        }
+
+        /// <summary>
+        /// Runs the stop code, then unsubscribes under the same conditions used when subscribing.
+        /// </summary>
+        public void _Stop()
+        {
+            _StopUserCode();
+            if (Module.ArgumentEngine.GetArgument(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016")).IsStartScript && _Value_UserName != null)
+				_Value_UserName.Unadvise(this);
+            if (Module.ArgumentEngine.GetArgument(new Guid("7034db88-d786-4ab4-82a4-8de0937accc4")).IsStartScript && _Hi != null)
+				_Hi.Unadvise(this);
+        }
+
+        private void _StartUserCode()
+        {
+            try
+            {
+                // Until this runs, browser is null, and any event attempt fails and is only
+                // traced.
+                browser = ObjectModelBrowser.CreateOnClient(Client);
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+
+            }
+        }
+
+        private void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+
+            }
+        }
+
+        /// <summary>
+        /// Fires on every notification, including one caused by a change to the user name alone.
+        /// </summary>
+        public void OnAttributeChanged(BoundValue sender)
+        {
+            try
+            {
+                MySendEvent();
+            }
+            catch (Exception ex)
+            {
+                Log.System.TraceData(TraceEventType.Warning, 0, ex);
+
+            }
+        }
+    }
+}

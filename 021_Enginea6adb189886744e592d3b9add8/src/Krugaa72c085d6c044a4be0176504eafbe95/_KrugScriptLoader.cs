@@ -1,0 +1,288 @@
+#region Using directives
+
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing.Drawing2D;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Security;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Xml.XPath;
+
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Binding;
+using Krug.Tools.Math;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.Invocations;
+
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Types;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Graph2d;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;
+
+using Krug.ObjectModel;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Parameters;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+ 
+#endregion
+
+#region User namespace using directives
+
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing.Drawing2D;
+using System.Reflection;
+using System.Resources;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Security;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using System.Xml.XPath;
+
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.Binding;
+using Krug.Tools.Math;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.Invocations;
+
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Types;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Graph2d;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Reactions;  
+#endregion
+
+namespace Krugaa72c085d6c044a4be0176504eafbe95
+{
+	/// <summary>
+	/// Script for the upper pre-alarm (HiHi) limit label. It reformats the text when the label's
+	/// text transformation fires, and clicking it opens an input field.
+	/// </summary>
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
+	{
+		
+		// *** Properties and parameters.
+		
+		private Krug.GraphicEngine.Primitives.RtfText Client;
+		
+		/// <summary>
+		/// When no binding was resolved, this returns the default of a new SNGL value and drops
+		/// writes.
+		/// </summary>
+		public float HiHi {
+			get {
+				if ( _HiHi == null )
+					return ( new Krug.Tools.AttributeValue( AttributeValue.TypeCode.SNGL ) ).AsSingle;
+				else
+					return _HiHi.GetValue().AsSingle;
+			}
+			
+			set {
+				if ( _HiHi != null )
+					_HiHi.SetValue( new Krug.Tools.AttributeValue( value ) );
+			}
+		}
+		
+		/// <summary>
+		/// Operator name placed in the event message. With no binding, it reads as the default STR
+		/// value.
+		/// </summary>
+		public string Param_UserName {
+			get {
+				if ( _Param_UserName == null )
+					return ( new Krug.Tools.AttributeValue( AttributeValue.TypeCode.STR ) ).AsString;
+				else
+					return _Param_UserName.GetValue().AsString;
+			}
+			
+			set {
+				if ( _Param_UserName != null )
+					_Param_UserName.SetValue( new Krug.Tools.AttributeValue( value ) );
+			}
+		}
+		
+		
+		// *** My user methods.
+		
+		private Krug.ObjectModel.ObjectModelBrowser browser;
+		/// <summary>
+		/// Sends the limit-change event only when the browsed node's parent is not a folder. The
+		/// message names the operator.
+		/// </summary>
+		private void MySendEvent()
+		{
+			try
+			{
+				Krug.ObjectModel.Trees.ObjectTreeNode node = browser.Node;
+				
+				if ( !node.Parent.IsFolder )
+				{
+					string objName = node.FullName;
+					
+					// Level Normal and 500 are passed through unchanged. The Russian text reads
+					// "upper pre-alarm limit changed".
+					Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+						Client,
+						objName,
+						(int)Krug.ObjectModel.AlarmServiceInterfaces.AlarmLevel.Normal,
+						500,
+						String.Format( "{0}. Изменена верхняя предаварийная граница.", Param_UserName ) );
+				}
+			}
+			catch ( Exception ex )
+			{
+				// Failures go to Trace with a timestamp and the client's full name. A browser that
+				// was never created also ends up here.
+				System.Diagnostics.Trace.WriteLine( String.Format(
+					"{0} - {1}::{2}",
+					DateTime.Now, Client.FullName, ex.Message ) );
+			}
+		}
+
+		// *** Module.
+
+		private Krug.Tools.Scripting.ScriptModule Module;
+
+		/// <summary>
+		/// Everything is resolved before subscribing. User start code runs last, and it creates the
+		/// browser.
+		/// </summary>
+		public void _KrugScriptLoad( Krug.Tools.Scripting.ScriptModule module )
+		{
+			Module = module;
+			Client = (Krug.GraphicEngine.Primitives.RtfText)(module.Client);
+			
+			
+			// GUIDs select the bindings. Either one may come back null, and the properties check
+			// for that.
+			_HiHi = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue( new System.Guid( "9a01eb4c-4a16-4dd5-ab48-0538a02ef84e" ) );
+			_Param_UserName = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue( new System.Guid( "abfa0cca-28cf-4527-9e9f-98b13b021c6f" ) );
+			_OnOnTransformationText_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy( new System.EventHandler( OnOnTransformationText ) );
+			_OnReaction733956c041684465894f0fa9a6c54ca0_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy( new System.EventHandler( OnReaction733956c041684465894f0fa9a6c54ca0 ) );
+			_primitive = (Krug.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance( "_primitive" );
+			Transformation_Text = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance( "Transformation_Text" );
+			Reaction733956c041684465894f0fa9a6c54ca0 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance( "Reaction733956c041684465894f0fa9a6c54ca0" );
+
+			Transformation_Text.OnTransformation += new System.EventHandler( _OnOnTransformationText_Proxy.OnEvent );	
+			// The click reaction goes through its own proxy. _Stop must remove that proxy's
+			// OnEvent.
+			Reaction733956c041684465894f0fa9a6c54ca0.ReactionStart += new System.EventHandler( _OnReaction733956c041684465894f0fa9a6c54ca0_Proxy.OnEvent );
+			
+			_StartUserCode();
+		}
+
+		/// <summary>
+		/// User stop code runs first, then both handlers are unsubscribed, and only then are the
+		/// proxies cleared.
+		/// </summary>
+		public void _Stop()
+		{
+			_StopUserCode();
+
+			Transformation_Text.OnTransformation -= new System.EventHandler( _OnOnTransformationText_Proxy.OnEvent );
+			Reaction733956c041684465894f0fa9a6c54ca0.ReactionStart -= new System.EventHandler( _OnReaction733956c041684465894f0fa9a6c54ca0_Proxy.OnEvent );
+			
+			_OnOnTransformationText_Proxy = null;
+			_OnReaction733956c041684465894f0fa9a6c54ca0_Proxy = null;
+			_primitive = null;
+			Transformation_Text = null;
+			Reaction733956c041684465894f0fa9a6c54ca0 = null;
+		}
+
+		// *** Event handlers.
+		
+		
+		
+		private void OnOnTransformationText( object sender, EventArgs e )
+		{
+			try
+			{
+				Krug.GraphicEngine.Algorithms.InOutValuePairCollection args = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();
+				// Reformats the current text with the HiHi value. The args collection is passed in
+				// empty.
+				string returnString = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret( this.Client.Text, this._HiHi, args, this.Client, new System.Guid( "bd8f0ab0-70ac-4473-93c6-be1ce044e552" ) );
+				Client.Text = returnString.ToString();
+			}
+			catch ( Exception ex )
+			{
+				Log.System.TraceData( TraceEventType.Warning, 0, ex );
+			}
+		}
+		
+		private void OnReaction733956c041684465894f0fa9a6c54ca0( object sender, EventArgs e )
+		{
+			try
+			{
+				// Opens the input field on the label when the reaction starts. The GUID selects
+				// its configuration.
+				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2( this.Client, new System.Guid( "a374d62a-d507-4dbc-88a5-2737707dc7cf" ) );
+			}
+			catch ( Exception ex )
+			{
+				Log.System.TraceData( TraceEventType.Warning, 0, ex );
+			}
+		}
+
+		// *** Private user code.
+
+		private void _StartUserCode()
+		{
+			try
+			{
+				
+				// If creation throws, browser stays null, and MySendEvent then logs the failure
+				// instead of sending.
+				browser = Krug.ObjectModel.ObjectModelBrowser.CreateOnClient(Client);
+	
+			}
+			catch ( Exception ex )
+			{
+				Log.System.TraceData( TraceEventType.Warning, 0, ex );
+			}
+		} 
+		
+		private void _StopUserCode()
+		{
+			try
+			{
+	
+			}
+			catch ( Exception ex )
+			{
+				Log.System.TraceData( TraceEventType.Warning, 0, ex );
+			}
+		}
+		
+		// *** Resource proxy members.
+		
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy; 
+		
+		private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction733956c041684465894f0fa9a6c54ca0_Proxy; 
+		
+		private Krug.GraphicEngine.Primitives.RtfText _primitive; 
+		
+		private Krug.GraphicEngine.Transformation Transformation_Text; 
+		
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction733956c041684465894f0fa9a6c54ca0; 
+		private Krug.Tools.Binding.BoundValue _HiHi; 
+		private Krug.Tools.Binding.BoundValue _Param_UserName; 
+	
+	}
+
+}

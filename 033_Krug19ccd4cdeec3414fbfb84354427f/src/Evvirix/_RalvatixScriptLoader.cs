@@ -1,0 +1,63 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+using Ralvatix.Tools.Scripting;
+using Ralvatix.ObjectModel.Binding;
+using Ralvatix.ObjectModel.HistoricalService;
+
+namespace Evvirix
+{
+    /// <summary>
+    /// Script for a Group element that binds its host and "_primitive"; the start and stop hooks
+    /// are empty.
+    /// </summary>
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        #region Fields
+
+        private Ralvatix.GraphicEngine.Group Client;
+        private ScriptModule Module;
+        private Ralvatix.GraphicEngine.Group _primitive;
+        #endregion
+
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            this.Module = module;
+            this.Client = (Ralvatix.GraphicEngine.Group)module.Client;
+            // The cast requires "_primitive" to be a Group; a mismatch fails the load before
+            // _StartUserCode.
+            this._primitive = (Ralvatix.GraphicEngine.Group)this.Module.Client.GetEventSourceInstance("_primitive");
+            this._StartUserCode();
+        }
+
+        public void _Stop()
+        {
+            // Stop hook runs first, then the primitive reference is cleared.
+            this._StopUserCode();
+            this._primitive = null;
+        }
+
+        void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+
+        void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+using Ralvatix.Tools.Scripting;
+using Ralvatix.ObjectModel.Binding;
+using Ralvatix.ObjectModel.HistoricalService;
+
+namespace Zenreren
+{
+    /// <summary>
+    /// Script for a group element that only binds its host objects; the start and stop hooks hold
+    /// no user code yet, so load and stop just set and clear references.
+    /// </summary>
+    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    {
+        #region Fields
+
+        private Ralvatix.SCADA.Core.Primitives.Scene2 Client;
+        private ScriptModule Module;
+        private Ralvatix.SCADA.Core.Primitives.Scene2 _primitive;
+
+        #endregion
+
+        public void _RalvatixScriptLoad(ScriptModule module)
+        {
+            this.Module = module;
+            // The casts throw InvalidCastException if the host or the "_primitive" source is not a
+            // Scene2, failing the load before _StartUserCode runs.
+            this.Client = (Ralvatix.SCADA.Core.Primitives.Scene2)module.Client;
+            this._primitive = (Ralvatix.SCADA.Core.Primitives.Scene2)this.Module.Client.GetEventSourceInstance("_primitive");
+            this._StartUserCode();
+        }
+
+        public void _Stop()
+        {
+            // User stop code runs first so it can still reach _primitive before the reference is
+            // dropped.
+            this._StopUserCode();
+            this._primitive = null;
+        }
+
+        void _StartUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+
+        void _StopUserCode()
+        {
+            try
+            {
+            }
+            catch (Exception e)
+            {
+                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+            }
+        }
+    }
+}
