@@ -1,25 +1,25 @@
 using System;
 using System.Data.Objects;
 using System.Transactions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using SharpScript.Library;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 using System.Diagnostics;
-using Ralvatix.Tools.Entity;
+using Krug.Tools.Entity;
 
 namespace Dortarex
 {
     /// <summary>
     /// Text element showing a numeric set-point value, rewritten on every text transformation.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         RtfText Client;
         ScriptModule Module;
@@ -32,7 +32,7 @@ namespace Dortarex
         /// </summary>
         public double N_ТЗ { get { return _N_ТЗ == null ? new AttributeValue(AttributeValue.TypeCode.Double).AsDouble : _N_ТЗ.GetValue().AsDouble; } set { if (_N_ТЗ != null) _N_ТЗ.SetValue(new AttributeValue(value)); } }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;

@@ -80,10 +80,9 @@ namespace Krugd418abaf6f664be3988c1f0e342224fa
             try
             {
                 {
-                    // Reads the flag and stores the same value back, so the flag is not inverted
-                    // here, unlike the button script that negates it.
+                    // Each reaction inverts the flag, as the button script does.
                     AttributeValue temp1 = new AttributeValue(AttributeValue.TypeCode.Boolean);
-                    temp1.AsBoolean = IsLightPenSet;
+                    temp1.AsBoolean = !IsLightPenSet;
                     IsLightPenSet = temp1.AsBoolean;
                 }
             }

@@ -1,18 +1,18 @@
 using System;
 using System.Data.Objects;
 using System.Transactions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using SharpScript.Library;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 using System.Diagnostics;
-using Ralvatix.Tools.Entity;
+using Krug.Tools.Entity;
 
 namespace Lanlenix
 {
@@ -20,7 +20,7 @@ namespace Lanlenix
     /// Script attached to a text element; it rewrites the element's text from a bound value each
     /// time the text transformation fires.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         RtfText Client;
         ScriptModule Module;
@@ -34,7 +34,7 @@ namespace Lanlenix
         /// </summary>
         public String NearestToLightPenPointValue { get { return _NearestToLightPenPointValue == null ? new AttributeValue(AttributeValue.TypeCode.String).AsString : _NearestToLightPenPointValue.GetValue().AsString; } set { if (_NearestToLightPenPointValue != null) _NearestToLightPenPointValue.SetValue(new AttributeValue(value)); } }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;

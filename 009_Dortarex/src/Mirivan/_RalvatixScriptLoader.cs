@@ -1,19 +1,19 @@
 using System;
 using System.Data.Objects;
 using System.Transactions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using SharpScript.Library;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 using System.Diagnostics;
-using Ralvatix.Tools.Entity;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools.Entity;
+using Krug.GraphicEngine.Algorithms.Reactions;
 
 namespace Mirivan
 {
@@ -21,7 +21,7 @@ namespace Mirivan
     /// Text element showing a time-window width; it also opens an input field when its reaction
     /// starts.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         RtfText Client;
         ScriptModule Module;
@@ -37,7 +37,7 @@ namespace Mirivan
         /// </summary>
         public Int64 TimeWindowWidthInUnit { get { return _TimeWindowWidthInUnit == null ? new AttributeValue(AttributeValue.TypeCode.Int).AsInt64 : _TimeWindowWidthInUnit.GetValue().AsInt64; } set { if (_TimeWindowWidthInUnit != null) _TimeWindowWidthInUnit.SetValue(new AttributeValue(value)); } }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;

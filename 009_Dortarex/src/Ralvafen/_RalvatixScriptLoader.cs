@@ -1,30 +1,30 @@
 using System;
 using System.Data.Objects;
 using System.Transactions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using SharpScript.Library;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 using System.Diagnostics;
-using Ralvatix.Tools.Entity;
+using Krug.Tools.Entity;
 
 namespace Ralvafen
 {
     /// <summary>
     /// Script for the main window's mnemoscheme; it binds no values and handles no events.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         Mnemoscheme Client;
         ScriptModule Module;
         Mnemoscheme _primitive;
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (Mnemoscheme)module.Client;

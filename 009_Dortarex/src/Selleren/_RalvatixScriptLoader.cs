@@ -1,18 +1,18 @@
 using System;
 using System.Data.Objects;
 using System.Transactions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using SharpScript.Library;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 using System.Diagnostics;
-using Ralvatix.Tools.Entity;
+using Krug.Tools.Entity;
 
 namespace Selleren
 {
@@ -20,7 +20,7 @@ namespace Selleren
     /// Text element showing a numeric set-point value, formatted from its own text on each
     /// transformation.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         RtfText Client;
         ScriptModule Module;
@@ -33,7 +33,7 @@ namespace Selleren
         /// </summary>
         public double N1_ТЗ { get { return _N1_ТЗ == null ? new AttributeValue(AttributeValue.TypeCode.Double).AsDouble : _N1_ТЗ.GetValue().AsDouble; } set { if (_N1_ТЗ != null) _N1_ТЗ.SetValue(new AttributeValue(value)); } }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;

@@ -1,26 +1,26 @@
 using System;
 using System.Data.Objects;
 using System.Transactions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
 using SharpScript.Library;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 using System.Diagnostics;
-using Ralvatix.Tools.Entity;
-using Ralvatix.ObjectModel.HistoricalService.Primitives.PrimitiveTabularTrend;
+using Krug.Tools.Entity;
+using Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTabularTrend;
 
 namespace Zalvavia
 {
     /// <summary>
     /// Script for a tabular trend; it only binds a parameter and subscribes to no events.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         TabularTrend Client;
         ScriptModule Module;
@@ -31,7 +31,7 @@ namespace Zalvavia
         /// </summary>
         public double N_ТЗ { get { return _N_ТЗ == null ? new AttributeValue(AttributeValue.TypeCode.Double).AsDouble : _N_ТЗ.GetValue().AsDouble; } set { if (_N_ТЗ != null) _N_ТЗ.SetValue(new AttributeValue(value)); } }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (TabularTrend)module.Client;

@@ -1,22 +1,22 @@
 using System;
 using System.Diagnostics;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
 
 namespace Garbetra
 {
     /// <summary>
     /// Label script that shows ki times Value with three decimals on each transformation event.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private RtfText Client; // Всегда указывает на примитив.
         private ScriptModule Module;
@@ -52,7 +52,7 @@ namespace Garbetra
         /// <summary>
         /// Both values are bound before subscribing, so the first event already sees them.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;
@@ -84,7 +84,7 @@ namespace Garbetra
                 // For example, ki 2.5 and Value 4 give "10.000". The "0.000" format uses the
                 // current culture's decimal separator and rounds to three places.
                 Client.Text = (ki * Value).ToString("0.000");
-            } catch (Exception ex) { Ralvatix.Tools.Logging.Log.System.TraceData(
+            } catch (Exception ex) { Krug.Tools.Logging.Log.System.TraceData(
             TraceEventType.Warning, 0, ex); }
         }
         #region _StartUserCode, _StopUserCode

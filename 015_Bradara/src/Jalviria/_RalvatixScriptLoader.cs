@@ -1,22 +1,22 @@
 using System;
 using System.Diagnostics;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
 
 namespace Jalviria
 {
     /// <summary>
     /// Label script that shows ki times ku times Value divided by 1000, with three decimals.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private RtfText Client; // Всегда указывает на примитив.
         private ScriptModule Module;
@@ -65,7 +65,7 @@ namespace Jalviria
         /// All three values are bound before subscribing, so the handler never reads a
         /// half-initialised script.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;
@@ -98,7 +98,7 @@ namespace Jalviria
                 // Float arithmetic left to right: ki 0.5, ku 4 and Value 250 give 500 / 1000,
                 // shown as "0.500". The format uses the current culture's decimal separator.
                 Client.Text = (ki * ku * Value / 1000).ToString("0.000");
-            } catch (Exception ex) { Ralvatix.Tools.Logging.Log.System.TraceData(
+            } catch (Exception ex) { Krug.Tools.Logging.Log.System.TraceData(
             TraceEventType.Warning, 0, ex); }
         }
         #region _StartUserCode, _StopUserCode

@@ -1,15 +1,15 @@
 using System;
 using System.Diagnostics;
 
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
 
 namespace Mellenix
 {
@@ -17,7 +17,7 @@ namespace Mellenix
     /// Script for one text label that writes the bound value into the label's own text on every
     /// transformation event.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         private RtfText Client; // Всегда указывает на примитив.
         private ScriptModule Module;
@@ -42,7 +42,7 @@ namespace Mellenix
         /// Binds the value first and subscribes last, so the handler never runs against an unset
         /// field.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (RtfText)module.Client;
@@ -81,7 +81,7 @@ namespace Mellenix
                 // Any failure is logged as a warning, so one failed redraw leaves the old text and
                 // does not reach the caller.
                 Client.Text = outstring.ToString();
-            } catch (Exception ex) { Ralvatix.Tools.Logging.Log.System.TraceData(
+            } catch (Exception ex) { Krug.Tools.Logging.Log.System.TraceData(
             TraceEventType.Warning, 0, ex); }
         }
         #region _StartUserCode, _StopUserCode

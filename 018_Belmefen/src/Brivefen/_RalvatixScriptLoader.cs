@@ -2,50 +2,50 @@ namespace Brivefen
 {
 	using System;
 
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
-	using Ralvatix.Tools.Scripting.TypedWrapper;
-	using Ralvatix.Tools.Scripting.EventsBasedScripting;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Colors;
-	using Ralvatix.Tools.SyntaxisTools;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Collections;
-	using Ralvatix.Tools.Collections.Generic;
-	using Ralvatix.GraphicEngine;
-	using Ralvatix.GraphicEngine.Primitives;
-	using Ralvatix.GraphicEngine.Algorithms;
-	using Ralvatix.ObjectModel.HistoricalService.Primitives.PrimitiveTrend;
+	using Krug.Tools;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
+	using Krug.Tools.Scripting.TypedWrapper;
+	using Krug.Tools.Scripting.EventsBasedScripting;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Colors;
+	using Krug.Tools.SyntaxisTools;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Collections;
+	using Krug.Tools.Collections.Generic;
+	using Krug.GraphicEngine;
+	using Krug.GraphicEngine.Primitives;
+	using Krug.GraphicEngine.Algorithms;
+	using Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend;
 
 	/// <summary>
 	/// Script bound to a trend chart: one reaction opens a pop-up panel next to the mouse, another
 	/// clears the pen flag, and the data transformation scales the logged values by kU, kI or their
 	/// product.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		#region private fields		
-		private Ralvatix.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend Client;
+		private Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend Client;
 		private ScriptModule Module;
 		private EventProxy _OnReactionfc8b62dfa7d245db987564ace1eab4df_Proxy;
 		private EventProxy _OnReaction4591d4c31a564e189435bc9af3b3a38f_Proxy;
 		private EventProxy _OnOnTransformationUpdateData_Proxy;
-		private Ralvatix.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend _primitive;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reactionfc8b62dfa7d245db987564ace1eab4df;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction4591d4c31a564e189435bc9af3b3a38f;
-		private Ralvatix.GraphicEngine.Transformation Transformation_UpdateData;
-		private Ralvatix.Tools.Binding.BoundValue _X1;
-		private Ralvatix.Tools.Binding.BoundValue _Y1;
-		private Ralvatix.Tools.Binding.BoundValue _Width1;
-		private Ralvatix.Tools.Binding.BoundValue _Height1;
-		private Ralvatix.Tools.Binding.BoundValue _IsLightPenSet;
-		private Ralvatix.Tools.Binding.BoundValue _Visible1;
-		private Ralvatix.Tools.Binding.BoundValue _Data;
-		private Ralvatix.Tools.Binding.BoundValue _Name;
-		private Ralvatix.Tools.Binding.BoundValue _kI;
-		private Ralvatix.Tools.Binding.BoundValue _kU;
-		private Ralvatix.Tools.Binding.BoundValue _CacheData;
+		private Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend _primitive;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactionfc8b62dfa7d245db987564ace1eab4df;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction4591d4c31a564e189435bc9af3b3a38f;
+		private Krug.GraphicEngine.Transformation Transformation_UpdateData;
+		private Krug.Tools.Binding.BoundValue _X1;
+		private Krug.Tools.Binding.BoundValue _Y1;
+		private Krug.Tools.Binding.BoundValue _Width1;
+		private Krug.Tools.Binding.BoundValue _Height1;
+		private Krug.Tools.Binding.BoundValue _IsLightPenSet;
+		private Krug.Tools.Binding.BoundValue _Visible1;
+		private Krug.Tools.Binding.BoundValue _Data;
+		private Krug.Tools.Binding.BoundValue _Name;
+		private Krug.Tools.Binding.BoundValue _kI;
+		private Krug.Tools.Binding.BoundValue _kU;
+		private Krug.Tools.Binding.BoundValue _CacheData;
 		/// <summary>
 		/// Coefficient last used for scaling; it starts at 0, so the first update with any nonzero
 		/// coefficient resets the cache.
@@ -268,16 +268,16 @@ namespace Brivefen
 
 		#region Инициализация
 
-		#region RalvatixScriptLoad
+		#region KrugScriptLoad
 		/// <summary>
 		/// All eleven bound values are resolved before the handlers are attached, so a handler
 		/// never reads a field that is still unset.
 		/// </summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			
-			Client = (Ralvatix.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend)module.Client;
+			Client = (Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend)module.Client;
 			
 			_X1 = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("39a3636f-0602-4bea-abf2-e56ac760b510"));
 			_Y1 = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("93a2e16c-36ac-4d39-b86a-4dc1f1afb5b8"));
@@ -294,10 +294,10 @@ namespace Brivefen
 			_OnReaction4591d4c31a564e189435bc9af3b3a38f_Proxy = new EventProxy(OnReaction4591d4c31a564e189435bc9af3b3a38f);
 			_OnOnTransformationUpdateData_Proxy = new EventProxy(OnOnTransformationUpdateData);
 			
-			_primitive = (Ralvatix.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend)Module.Client.GetEventSourceInstance("_primitive");
-			Reactionfc8b62dfa7d245db987564ace1eab4df = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionfc8b62dfa7d245db987564ace1eab4df");
-			Reaction4591d4c31a564e189435bc9af3b3a38f = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction4591d4c31a564e189435bc9af3b3a38f");
-			Transformation_UpdateData = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_UpdateData");
+			_primitive = (Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend.Trend)Module.Client.GetEventSourceInstance("_primitive");
+			Reactionfc8b62dfa7d245db987564ace1eab4df = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionfc8b62dfa7d245db987564ace1eab4df");
+			Reaction4591d4c31a564e189435bc9af3b3a38f = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction4591d4c31a564e189435bc9af3b3a38f");
+			Transformation_UpdateData = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_UpdateData");
 			
 			Reactionfc8b62dfa7d245db987564ace1eab4df.ReactionStart += new System.EventHandler(_OnReactionfc8b62dfa7d245db987564ace1eab4df_Proxy.OnEvent);
 			Reaction4591d4c31a564e189435bc9af3b3a38f.ReactionStart += new System.EventHandler(_OnReaction4591d4c31a564e189435bc9af3b3a38f_Proxy.OnEvent);
@@ -344,7 +344,7 @@ namespace Brivefen
     // The mouse position comes in screen coordinates and is converted to the host control's client
     // coordinates so it can be compared with the element's width.
     System.Drawing.Point pointScr = System.Windows.Forms.Control.MousePosition;
-    System.Windows.Forms.Control ctrl = (System.Windows.Forms.Control)((Ralvatix.GraphicEngine.HostOnControl)Client.Mnemoscheme.Host).Control;
+    System.Windows.Forms.Control ctrl = (System.Windows.Forms.Control)((Krug.GraphicEngine.HostOnControl)Client.Mnemoscheme.Host).Control;
     System.Drawing.Point point = ctrl.PointToClient(pointScr);
     
     // The panel opens to the right of the cursor when it fits inside the element's width;
@@ -366,7 +366,7 @@ namespace Brivefen
     // Visible1 is an int, not a bool; the value written here is 15.
     Visible1 = 15;
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 		private void OnReaction4591d4c31a564e189435bc9af3b3a38f(object sender, System.EventArgs e) 
@@ -376,7 +376,7 @@ namespace Brivefen
    // Clears the flag only when it is set, so releases while it is already clear cause no write.
    if (IsLightPenSet) IsLightPenSet = false;
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 		private void OnOnTransformationUpdateData(object sender, System.EventArgs e) 
@@ -401,7 +401,7 @@ namespace Brivefen
     if(coefficient!=LastValue) ResetCache(CacheData, coefficient);
     DataTransforms(Data, coefficient, 1.0d);
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 		#endregion
 
@@ -439,14 +439,14 @@ namespace Brivefen
 		{
 			try {
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 		private void _StopUserCode() 
 		{
 			try {
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 

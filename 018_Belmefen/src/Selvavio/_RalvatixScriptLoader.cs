@@ -2,46 +2,46 @@ namespace Selvavio
 {
 	using System;
 
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
-	using Ralvatix.Tools.Scripting.TypedWrapper;
-	using Ralvatix.Tools.Scripting.EventsBasedScripting;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Colors;
-	using Ralvatix.Tools.SyntaxisTools;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Collections;
-	using Ralvatix.Tools.Collections.Generic;
-	using Ralvatix.GraphicEngine;
-	using Ralvatix.GraphicEngine.Primitives;
-	using Ralvatix.GraphicEngine.Algorithms;
+	using Krug.Tools;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
+	using Krug.Tools.Scripting.TypedWrapper;
+	using Krug.Tools.Scripting.EventsBasedScripting;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Colors;
+	using Krug.Tools.SyntaxisTools;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Collections;
+	using Krug.Tools.Collections.Generic;
+	using Krug.GraphicEngine;
+	using Krug.GraphicEngine.Primitives;
+	using Krug.GraphicEngine.Algorithms;
 
 	/// <summary>
 	/// Script for a rectangle element that only fetches its primitive and runs the empty start and
 	/// stop hooks; it subscribes to no events.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		#region private fields		
-		private Ralvatix.GraphicEngine.Primitives.Rectangle Client;
+		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;
-		private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
+		private Krug.GraphicEngine.Primitives.Rectangle _primitive;
 		#endregion
 
 		#region Инициализация
 
-		#region RalvatixScriptLoad
-		public void _RalvatixScriptLoad(ScriptModule module)
+		#region KrugScriptLoad
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			
-			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
 			
 			
 			// The primitive is looked up by the fixed source name "_primitive" and cast without a
 			// check, so a different element type throws here.
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
 			
 			
 			_StartUserCode();
@@ -65,14 +65,14 @@ namespace Selvavio
 		{
 			try {
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 		private void _StopUserCode() 
 		{
 			try {
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 

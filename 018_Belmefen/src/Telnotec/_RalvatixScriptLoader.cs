@@ -2,36 +2,36 @@ namespace Telnotec
 {
 	using System;
 
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Scripting;
-	using Ralvatix.Tools.Scripting.Arguments;
-	using Ralvatix.Tools.Scripting.TypedWrapper;
-	using Ralvatix.Tools.Scripting.EventsBasedScripting;
-	using Ralvatix.Tools.Logging;
-	using Ralvatix.Tools.Colors;
-	using Ralvatix.Tools.SyntaxisTools;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Collections;
-	using Ralvatix.Tools.Collections.Generic;
-	using Ralvatix.GraphicEngine;
-	using Ralvatix.GraphicEngine.Primitives;
-	using Ralvatix.GraphicEngine.Algorithms;
+	using Krug.Tools;
+	using Krug.Tools.Scripting;
+	using Krug.Tools.Scripting.Arguments;
+	using Krug.Tools.Scripting.TypedWrapper;
+	using Krug.Tools.Scripting.EventsBasedScripting;
+	using Krug.Tools.Logging;
+	using Krug.Tools.Colors;
+	using Krug.Tools.SyntaxisTools;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Collections;
+	using Krug.Tools.Collections.Generic;
+	using Krug.GraphicEngine;
+	using Krug.GraphicEngine.Primitives;
+	using Krug.GraphicEngine.Algorithms;
 
 	/// <summary>
 	/// Script bound to a rectangle element: a reaction flips the bound IsLightPenMode flag and the
 	/// fill-brush transformation repaints the fill from that flag.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		#region private fields		
-		private Ralvatix.GraphicEngine.Primitives.Rectangle Client;
+		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;
 		private EventProxy _OnReactionc6a4aa071a7e47528dea60e67f5be257_Proxy;
 		private EventProxy _OnOnTransformationFillBrush_Proxy;
-		private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reactionc6a4aa071a7e47528dea60e67f5be257;
-		private Ralvatix.GraphicEngine.Transformation Transformation_FillBrush;
-		private Ralvatix.Tools.Binding.BoundValue _IsLightPenMode;
+		private Krug.GraphicEngine.Primitives.Rectangle _primitive;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactionc6a4aa071a7e47528dea60e67f5be257;
+		private Krug.GraphicEngine.Transformation Transformation_FillBrush;
+		private Krug.Tools.Binding.BoundValue _IsLightPenMode;
 		#endregion
 
 		#region public variable wrappers
@@ -61,24 +61,24 @@ namespace Telnotec
 
 		#region Инициализация
 
-		#region RalvatixScriptLoad
+		#region KrugScriptLoad
 		/// <summary>
 		/// Wires the script to its element: bound values and event sources are fetched first, so
 		/// the handlers attached below never run against unset fields.
 		/// </summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			
-			Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+			Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
 			
 			_IsLightPenMode = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("2464ac41-07c4-4a31-833a-7cd62d500e99"));
 			_OnReactionc6a4aa071a7e47528dea60e67f5be257_Proxy = new EventProxy(OnReactionc6a4aa071a7e47528dea60e67f5be257);
 			_OnOnTransformationFillBrush_Proxy = new EventProxy(OnOnTransformationFillBrush);
 			
-			_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
-			Reactionc6a4aa071a7e47528dea60e67f5be257 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionc6a4aa071a7e47528dea60e67f5be257");
-			Transformation_FillBrush = (Ralvatix.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_FillBrush");
+			_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+			Reactionc6a4aa071a7e47528dea60e67f5be257 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionc6a4aa071a7e47528dea60e67f5be257");
+			Transformation_FillBrush = (Krug.GraphicEngine.Transformation)Module.Client.GetEventSourceInstance("Transformation_FillBrush");
 			
 			// Handlers are attached through the proxies kept in fields so that _Stop can detach
 			// the same proxy instances.
@@ -119,7 +119,7 @@ namespace Telnotec
     IsLightPenMode1.AsBoolean = !this.IsLightPenMode;
     IsLightPenMode = IsLightPenMode1.AsBoolean;
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 		private void OnOnTransformationFillBrush(object sender, System.EventArgs e) 
@@ -144,10 +144,10 @@ namespace Telnotec
 
             	// The bound value itself is passed, not its current boolean, so the brush is
             	// chosen from the value as stored at the time of the call.
-            	Ralvatix.Tools.Colors.BrushX t_color = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(Client.FillBrush, _IsLightPenMode, t_valueConverter_ava, Client, new Guid("c045e915-c822-41e7-9d5a-51ba4ee3e0a1"));
+            	Krug.Tools.Colors.BrushX t_color = AlgorithmBasicTransformBrushX.FunctionExpressionDiscret(Client.FillBrush, _IsLightPenMode, t_valueConverter_ava, Client, new Guid("c045e915-c822-41e7-9d5a-51ba4ee3e0a1"));
             	Client.FillBrush = t_color;
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 		#endregion
 
@@ -157,14 +157,14 @@ namespace Telnotec
 		{
 			try {
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 		private void _StopUserCode() 
 		{
 			try {
 
-			} catch(Exception exc) { Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
+			} catch(Exception exc) { Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, exc); }
 		}
 
 

@@ -2,37 +2,37 @@
 
 using System;
 	
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.ObjectModel.UatLogging;
-using Ralvatix.ObjectModel.UatLogging.Reader;
-using Ralvatix.ObjectModel.UatLogging.Writer;
-using Ralvatix.ObjectModel.Alarm;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.ObjectModel.UatLogging;
+using Krug.ObjectModel.UatLogging.Reader;
+using Krug.ObjectModel.UatLogging.Writer;
+using Krug.ObjectModel.Alarm;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Master;
-using Ralvatix.Tools.Scripting.Tags;
+using Krug.Tools.Scripting;
+using Krug.Tools.Master;
+using Krug.Tools.Scripting.Tags;
 
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Trees;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Trees;
 
-using Ralvatix.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.ScriptManaging;
 
-using Ralvatix.Tools.Entity;
+using Krug.Tools.Entity;
 
-using Ralvatix.Tools.Scripting.Commands;
+using Krug.Tools.Scripting.Commands;
 
-using Ralvatix.ObjectModel.Reports;
+using Krug.ObjectModel.Reports;
 
 
-using Ralvatix.ObjectModel.Enterprise.Signals;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.Enterprise.Signals.FileInfoRedirection;
-using Ralvatix.Tools.Binding;
+using Krug.ObjectModel.Enterprise.Signals;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.Enterprise.Signals.FileInfoRedirection;
+using Krug.Tools.Binding;
 
-using Ralvatix.ObjectModel.Enterprise.Signals.SignalPresentation;
+using Krug.ObjectModel.Enterprise.Signals.SignalPresentation;
 
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Beldelix
 {
@@ -40,7 +40,7 @@ namespace Beldelix
     /// Sends an alarm-service event naming the parameter whenever an advised binding, such as its
     /// description, changes.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {      
         /// <summary>
         /// Скрипт
@@ -129,7 +129,7 @@ namespace Beldelix
         /// Предустановленная функция загрузки скрипта 
         /// </summary>
 		/// <param name="module">Модуль скрипта в котором хранятся аргументы скрипта </param>
-        public void _RalvatixScriptLoad(ScriptModule  module)
+        public void _KrugScriptLoad(ScriptModule  module)
         {
             //Записали модуль
             Module = module;

@@ -1,8 +1,8 @@
 using System;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools;
 /*ralvatix_using_section_begin*/
 /*ralvatix_using_section_end*/
 namespace Belrabex
@@ -11,9 +11,9 @@ namespace Belrabex
     /// Script that sends event id 8 for the parent object when an active alarm has been
     /// acknowledged, used for a sensor break.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         private ScriptModule Module;
 
         private BoundValue _Name;
@@ -55,14 +55,14 @@ namespace Belrabex
             {
                 // Two owners up from Client is the parameter's parent object; any other tree shape
                 // throws inside the try and is only traced.
-                var targetObject = (Ralvatix.ObjectModel.Trees.ObjectTreeNode)((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner; // это папка - родительский объект параметра
-                var folderWithDirectives = (Ralvatix.ObjectModel.Trees.ObjectTreeNode)((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)targetObject).Owner; // папка "Class Instances"
+                var targetObject = (Krug.ObjectModel.Trees.ObjectTreeNode)((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner; // это папка - родительский объект параметра
+                var folderWithDirectives = (Krug.ObjectModel.Trees.ObjectTreeNode)((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)targetObject).Owner; // папка "Class Instances"
                 // Nothing is sent when the parent object sits directly in a folder.
                 if (!folderWithDirectives.IsFolder)
                 {
                     // The cast throws if the owner does not implement ITaggedObjectTreeNode, which
                     // aborts the event even though the variable is not used afterwards.
-                    var parameterCreationData = (Ralvatix.ObjectModel.Trees.ITaggedObjectTreeNode)folderWithDirectives; //свойства папки с директивами также определяют директиву тревоги для родительского объекта
+                    var parameterCreationData = (Krug.ObjectModel.Trees.ITaggedObjectTreeNode)folderWithDirectives; //свойства папки с директивами также определяют директиву тревоги для родительского объекта
                                     
                     string item = targetObject.FullName;
                     // The id is fixed at 8 whatever the value, so the alarm service tells this
@@ -71,7 +71,7 @@ namespace Belrabex
                     // Name and Value are sent as message arguments for the alarm service to
                     // format.
                     var message = new object[] { Name, Value };
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, string.Format("{0}", item), eventid, message);
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, string.Format("{0}", item), eventid, message);
                 }
             }
             catch (Exception ex1)
@@ -82,10 +82,10 @@ namespace Belrabex
         /*ralvatix_function_body_end*/
 
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             _Name = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("e5faefc1-deb7-4b25-9050-6d6a69634a7c"));
             _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("cf6bc7b0-0164-45ee-bde3-de03083e9994"));
@@ -127,7 +127,7 @@ namespace Belrabex
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -140,7 +140,7 @@ namespace Belrabex
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         
         }
@@ -163,7 +163,7 @@ namespace Belrabex
             catch(Exception e)
             {
                 // Exceptions are logged as warnings so the host keeps calling this callback.
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion //IValueChangedCallback Members

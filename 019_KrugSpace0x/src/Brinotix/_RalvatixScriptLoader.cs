@@ -1,11 +1,11 @@
 namespace Brinotix
 {
 	using System;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
 
 
-	public sealed partial class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
 	{
 		#region Own data
 		/// <summary>
@@ -13,17 +13,17 @@ namespace Brinotix
 		/// kU coefficients, and offers helpers that write limits computed from a nominal value.
 		/// </summary>
 		private ScriptDescriptor Client = null;
-		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		private Krug.Tools.Scripting.ScriptModule Module = null;
 
-		private Ralvatix.Tools.Binding.BoundValue _Name = null;
-		private Ralvatix.Tools.Binding.BoundValue _MeasureUnit = null;
-		private Ralvatix.Tools.Binding.BoundValue _Description = null;
-		private Ralvatix.Tools.Binding.BoundValue _HiHi = null;
-		private Ralvatix.Tools.Binding.BoundValue _Hi = null;
-		private Ralvatix.Tools.Binding.BoundValue _Low = null;
-		private Ralvatix.Tools.Binding.BoundValue _LowLow = null;
-		private Ralvatix.Tools.Binding.BoundValue _kI = null;
-		private Ralvatix.Tools.Binding.BoundValue _kU = null;
+		private Krug.Tools.Binding.BoundValue _Name = null;
+		private Krug.Tools.Binding.BoundValue _MeasureUnit = null;
+		private Krug.Tools.Binding.BoundValue _Description = null;
+		private Krug.Tools.Binding.BoundValue _HiHi = null;
+		private Krug.Tools.Binding.BoundValue _Hi = null;
+		private Krug.Tools.Binding.BoundValue _Low = null;
+		private Krug.Tools.Binding.BoundValue _LowLow = null;
+		private Krug.Tools.Binding.BoundValue _kI = null;
+		private Krug.Tools.Binding.BoundValue _kU = null;
 
 		#endregion
 		#region Attributes
@@ -32,12 +32,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_Name == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_Name == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _Name.GetValue().AsString;
 			}
 			set
 			{
-				if (_Name != null) _Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Name != null) _Name.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -45,12 +45,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_MeasureUnit == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_MeasureUnit == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _MeasureUnit.GetValue().AsString;
 			}
 			set
 			{
-				if (_MeasureUnit != null) _MeasureUnit.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_MeasureUnit != null) _MeasureUnit.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -58,12 +58,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_Description == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_Description == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _Description.GetValue().AsString;
 			}
 			set
 			{
-				if (_Description != null) _Description.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Description != null) _Description.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -71,12 +71,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_HiHi == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_HiHi == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _HiHi.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_HiHi != null) _HiHi.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_HiHi != null) _HiHi.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -84,12 +84,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_Hi == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_Hi == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _Hi.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_Hi != null) _Hi.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Hi != null) _Hi.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -97,12 +97,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_Low == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_Low == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _Low.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_Low != null) _Low.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Low != null) _Low.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -110,12 +110,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_LowLow == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_LowLow == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _LowLow.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_LowLow != null) _LowLow.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_LowLow != null) _LowLow.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -127,12 +127,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_kI == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_kI == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _kI.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_kI != null) _kI.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_kI != null) _kI.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -140,12 +140,12 @@ namespace Brinotix
 		{
 			get
 			{
-				if (_kU == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_kU == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _kU.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_kU != null) _kU.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_kU != null) _kU.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -184,22 +184,22 @@ namespace Brinotix
 		#endregion
 		#region IStandartScript__TEMPLATE
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
 			this.Client = module.Client as ScriptDescriptor;
 
             
 
-			this._Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("206a3f55-f462-4a67-b989-3acbc504b1d7"));
-			this._MeasureUnit = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("5067dbd1-e995-4ec8-8f8e-1c23417e9cc8"));
-			this._Description = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("2a773935-eb9e-46f6-9c76-9d7191cf8b90"));
-			this._HiHi = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("e098f128-1945-4a95-8ce2-c22cda52af12"));
-			this._Hi = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("4a4fd019-33bb-4521-a22f-2f80567c7737"));
-			this._Low = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("b1747d42-c9d4-45f9-b3d9-d39e7dd24326"));
-			this._LowLow = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("bcb7a7ce-a999-42c2-8263-42d74fe41cf8"));
-			this._kI = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("20a11ca3-a769-4eb3-b924-1d2425b586bc"));
-			this._kU = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("99347c52-5e01-48fa-971a-822420ee9c20"));
+			this._Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("206a3f55-f462-4a67-b989-3acbc504b1d7"));
+			this._MeasureUnit = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("5067dbd1-e995-4ec8-8f8e-1c23417e9cc8"));
+			this._Description = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("2a773935-eb9e-46f6-9c76-9d7191cf8b90"));
+			this._HiHi = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("e098f128-1945-4a95-8ce2-c22cda52af12"));
+			this._Hi = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("4a4fd019-33bb-4521-a22f-2f80567c7737"));
+			this._Low = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("b1747d42-c9d4-45f9-b3d9-d39e7dd24326"));
+			this._LowLow = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("bcb7a7ce-a999-42c2-8263-42d74fe41cf8"));
+			this._kI = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("20a11ca3-a769-4eb3-b924-1d2425b586bc"));
+			this._kU = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("99347c52-5e01-48fa-971a-822420ee9c20"));
 
 			if (this.Module.ArgumentEngine.GetArgument(new System.Guid("206a3f55-f462-4a67-b989-3acbc504b1d7")).IsStartScript && this._Name != null) this._Name.Advise(this);
 			if (this.Module.ArgumentEngine.GetArgument(new System.Guid("5067dbd1-e995-4ec8-8f8e-1c23417e9cc8")).IsStartScript && this._MeasureUnit != null) this._MeasureUnit.Advise(this);
@@ -238,7 +238,7 @@ namespace Brinotix
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		private void _StopUserCode()
@@ -249,7 +249,7 @@ namespace Brinotix
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		#endregion
@@ -259,7 +259,7 @@ namespace Brinotix
 		/// The bindings are advised, but no change reaction is performed here; limits change only
 		/// through explicit SetLimits calls.
 		/// </summary>
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{
@@ -267,7 +267,7 @@ namespace Brinotix
             }
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 

@@ -7,29 +7,29 @@ namespace Brivitix
 	using System;
 	using System.Diagnostics;
 
-    // RalvatixTypes
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Scripting;
+    // KrugTypes
+    using Krug.Tools;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Scripting;
         
 	// Tools
-	using Ralvatix.Tools.TreeStuff;
-	using Ralvatix.Tools.Logging;
+	using Krug.Tools.TreeStuff;
+	using Krug.Tools.Logging;
     
     // Object model types
-    using Ralvatix.ObjectModel;
-    using Ralvatix.ObjectModel.ScriptManaging;
-    using Ralvatix.ObjectModel.Attributes;
-    using Ralvatix.ObjectModel.Trees;
-	using Ralvatix.ObjectModel.BaseConfigurationObjects;
-	using Ralvatix.ObjectModel.Libraries;
-	using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+    using Krug.ObjectModel;
+    using Krug.ObjectModel.ScriptManaging;
+    using Krug.ObjectModel.Attributes;
+    using Krug.ObjectModel.Trees;
+	using Krug.ObjectModel.BaseConfigurationObjects;
+	using Krug.ObjectModel.Libraries;
+	using Krug.ObjectModel.AlarmServiceInterfaces;
 
     
 /// <summary>
 /// Этот модуль обеспечивает посылку события об изменении нижней предупредительной границы.
 /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         private ScriptDescriptor Client;
         private ScriptModule Module;
@@ -89,7 +89,7 @@ namespace Brivitix
             }
 		}
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;			
 			Client = (ScriptDescriptor)module.Client;

@@ -12,19 +12,19 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Trends;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using Microsoft.Win32.TaskScheduler;
 namespace Brivomex
 {
     #region ScriptSafeHeader
-    [Ralvatix.Tools.ExtRemotingHelper.RemotingAllowed]
-	public sealed class _RalvatixScriptLoader: MarshalByRefObject, IValueChangedCallback, IStandartScript
+    [Krug.Tools.ExtRemotingHelper.RemotingAllowed]
+	public sealed class _KrugScriptLoader: MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         ScriptDescriptor Client;
         ScriptModule Module;
@@ -36,14 +36,14 @@ namespace Brivomex
             get
             {
                 if (_Low == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 return _Low.GetValue().AsSingle;
             }
             set
             {
                 if(_Low!=null)
                 {
-                    _Low.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Low.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -52,7 +52,7 @@ namespace Brivomex
             get
             {
                 if (_Value_UserName == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 return _Value_UserName.GetValue().AsString;
             }
         }
@@ -64,7 +64,7 @@ namespace Brivomex
                 if (!client.Parent.IsFolder)
                 {
                     var path = client.FullName;
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, path, 3, 500, String.Format("{0}. Изменена нижняя предупредительная граница.", Value_UserName));
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, path, 3, 500, String.Format("{0}. Изменена нижняя предупредительная граница.", Value_UserName));
                                     
                 }
             }
@@ -77,7 +77,7 @@ namespace Brivomex
         #region BoundObject
         #endregion
         #region IStandartScript Members
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module= module;
             Client = (ScriptDescriptor)module.Client;
@@ -107,7 +107,7 @@ namespace Brivomex
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -120,7 +120,7 @@ namespace Brivomex
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion
@@ -133,7 +133,7 @@ namespace Brivomex
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion

@@ -1,23 +1,23 @@
 namespace Calvatra
 {
 	using System;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
 
 
 	/// <summary>
 	/// Parameter script: on every advised binding change it sends an event whose severity is chosen
 	/// from the active sub-condition.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
 	{
 		#region Own data
 		private ScriptDescriptor Client = null;
-		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		private Krug.Tools.Scripting.ScriptModule Module = null;
 
-		private Ralvatix.Tools.Binding.BoundValue _ActiveSubCondition = null;
-		private Ralvatix.Tools.Binding.BoundValue _Value = null;
-		private Ralvatix.Tools.Binding.BoundValue _Name = null;
+		private Krug.Tools.Binding.BoundValue _ActiveSubCondition = null;
+		private Krug.Tools.Binding.BoundValue _Value = null;
+		private Krug.Tools.Binding.BoundValue _Name = null;
 
 		#endregion
 		#region Attributes
@@ -29,7 +29,7 @@ namespace Calvatra
 		{
 			get
 			{
-				if (_ActiveSubCondition == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_ActiveSubCondition == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _ActiveSubCondition.GetValue().AsString;
 			}
 		}
@@ -38,12 +38,12 @@ namespace Calvatra
 		{
 			get
 			{
-				if (_Value == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _Value.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_Value != null) _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Value != null) _Value.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -51,12 +51,12 @@ namespace Calvatra
 		{
 			get
 			{
-				if (_Name == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_Name == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _Name.GetValue().AsString;
 			}
 			set
 			{
-				if (_Name != null) _Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Name != null) _Name.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -69,8 +69,8 @@ namespace Calvatra
 		{
 			try
 			{
-				var node = ((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner as Ralvatix.ObjectModel.Trees.ObjectTreeNode;
-                var parent = ((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)node).Owner as Ralvatix.ObjectModel.Trees.ObjectTreeNode;
+				var node = ((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner as Krug.ObjectModel.Trees.ObjectTreeNode;
+                var parent = ((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)node).Owner as Krug.ObjectModel.Trees.ObjectTreeNode;
                 if (!parent.IsFolder)
                 {
                     var subsystem = node.FullName;
@@ -88,7 +88,7 @@ namespace Calvatra
                         case "Uncertain": { level = 7; break; }
                         case "Bad": { level = 6; break; }
                     }
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
                         Client,
                         string.Format("{0}", subsystem), level,
                         Name, Value);
@@ -103,16 +103,16 @@ namespace Calvatra
 		#endregion
 		#region IStandartScript__TEMPLATE
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
 			this.Client = module.Client as ScriptDescriptor;
 
 
 
-			this._ActiveSubCondition = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("18366848-0e6e-401d-ade9-ea2d684f25d6"));
-			this._Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("35f969c7-fe1e-47c3-94f6-f4191020adfa"));
-			this._Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("1f3f0687-2a15-4b5a-afd1-b6e1e43f2716"));
+			this._ActiveSubCondition = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("18366848-0e6e-401d-ade9-ea2d684f25d6"));
+			this._Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("35f969c7-fe1e-47c3-94f6-f4191020adfa"));
+			this._Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("1f3f0687-2a15-4b5a-afd1-b6e1e43f2716"));
 
 			if (this.Module.ArgumentEngine.GetArgument(new System.Guid("18366848-0e6e-401d-ade9-ea2d684f25d6")).IsStartScript && this._ActiveSubCondition != null) this._ActiveSubCondition.Advise(this);
 			if (this.Module.ArgumentEngine.GetArgument(new System.Guid("35f969c7-fe1e-47c3-94f6-f4191020adfa")).IsStartScript && this._Value != null) this._Value.Advise(this);
@@ -136,7 +136,7 @@ namespace Calvatra
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		private void _StopUserCode()
@@ -147,13 +147,13 @@ namespace Calvatra
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		#endregion
 		#region IValueChangedCallback_TEMPLATE
 
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{
@@ -163,7 +163,7 @@ namespace Calvatra
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 

@@ -1,8 +1,8 @@
 using System;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools;
 /*ralvatix_using_section_begin*/
 /*ralvatix_using_section_end*/
 namespace Cyvobex
@@ -11,9 +11,9 @@ namespace Cyvobex
     /// Script that sends an alarm-service event for the parameter's parent object, choosing the
     /// event id from the active sub-condition text.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         private ScriptModule Module;
 
         private BoundValue _ActiveSubCondition;
@@ -47,8 +47,8 @@ namespace Cyvobex
                 // Client is taken two owners up to reach the folder that is the parameter's parent
                 // object; the casts throw if the tree has another shape, and the catch below only
                 // traces it.
-                var targetObject = (Ralvatix.ObjectModel.Trees.ObjectTreeNode)((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner; // это папка - родительский объект параметра
-                var folderWithDirectives = (Ralvatix.ObjectModel.Trees.ObjectTreeNode)((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)targetObject).Owner; // папка "Class Instances"
+                var targetObject = (Krug.ObjectModel.Trees.ObjectTreeNode)((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner; // это папка - родительский объект параметра
+                var folderWithDirectives = (Krug.ObjectModel.Trees.ObjectTreeNode)((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)targetObject).Owner; // папка "Class Instances"
                 // Events are sent only when the owner of the target object is not a folder; an
                 // object placed straight in a folder sends nothing.
                 if (!folderWithDirectives.IsFolder)
@@ -84,7 +84,7 @@ namespace Cyvobex
                     // The name and current value go as message arguments, so the alarm service
                     // formats the text, not this script.
                     var message = new object[] { Name, Value };
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, string.Format("{0}", item), eventid, message);
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, string.Format("{0}", item), eventid, message);
                 }
             }
             catch (Exception ex1)
@@ -96,10 +96,10 @@ namespace Cyvobex
         /*ralvatix_function_body_end*/
 
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             _ActiveSubCondition = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("18366848-0e6e-401d-ade9-ea2d684f25d6"));
             _Value = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("35f969c7-fe1e-47c3-94f6-f4191020adfa"));
@@ -138,7 +138,7 @@ namespace Cyvobex
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -151,7 +151,7 @@ namespace Cyvobex
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         
         }
@@ -170,7 +170,7 @@ namespace Cyvobex
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion //IValueChangedCallback Members

@@ -1,61 +1,61 @@
 using System;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using System.Diagnostics;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 namespace Dalvizo
 {
 	/// <summary>
 	/// Sends an alarm-service event carrying the current limit state every time any subscribed
 	/// argument changes.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		// Fields
-		private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+		private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
 
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Scripting.ScriptModule Module;
 
-		private Ralvatix.Tools.Binding.BoundValue _ActiveSubCondition;
+		private Krug.Tools.Binding.BoundValue _ActiveSubCondition;
 
-		private Ralvatix.Tools.Binding.BoundValue _Value;
+		private Krug.Tools.Binding.BoundValue _Value;
 
-		private Ralvatix.Tools.Binding.BoundValue _Name;
+		private Krug.Tools.Binding.BoundValue _Name;
 
 		// Properties
 		public string ActiveSubCondition
 		{
 			get
 			{
-				return _ActiveSubCondition == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _ActiveSubCondition.GetValue().AsString;
+				return _ActiveSubCondition == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _ActiveSubCondition.GetValue().AsString;
 			}
 		}
 		public float Value
 		{
 			get
 			{
-				return _Value == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Value.GetValue().AsSingle;
+				return _Value == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Value.GetValue().AsSingle;
 			}
 			set
 			{
 				if (_Value != null)
-					_Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Value.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public string Name
 		{
 			get
 			{
-				return _Name == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _Name.GetValue().AsString;
+				return _Name == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _Name.GetValue().AsString;
 			}
 			set
 			{
 				if (_Name != null)
-					_Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Name.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -66,8 +66,8 @@ namespace Dalvizo
 			{
 				// The parameter node is two levels above the script descriptor; the casts throw if
 				// the tree shape differs, and the catch below only traces it.
-				Ralvatix.ObjectModel.Trees.ObjectTreeNode obj = (Ralvatix.ObjectModel.Trees.ObjectTreeNode)Client.Owner.Owner;
-				Ralvatix.ObjectModel.Trees.ObjectTreeNode robj = (Ralvatix.ObjectModel.Trees.ObjectTreeNode)obj.Owner;
+				Krug.ObjectModel.Trees.ObjectTreeNode obj = (Krug.ObjectModel.Trees.ObjectTreeNode)Client.Owner.Owner;
+				Krug.ObjectModel.Trees.ObjectTreeNode robj = (Krug.ObjectModel.Trees.ObjectTreeNode)obj.Owner;
 				// Events are sent only when the parameter's parent is not a folder.
 				if (!robj.IsFolder)
 				{
@@ -95,7 +95,7 @@ namespace Dalvizo
 							break;
 					}
 
-					Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(this.Client, string.Format("{0}", uid), tStateTag, Name, Value);
+					Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(this.Client, string.Format("{0}", uid), tStateTag, Name, Value);
 				}
 			}
 			catch (System.Exception x)
@@ -106,13 +106,13 @@ namespace Dalvizo
 			}
 		}
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
-			this.Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
-			this._ActiveSubCondition = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("18366848-0e6e-401d-ade9-ea2d684f25d6"));
-			this._Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("35f969c7-fe1e-47c3-94f6-f4191020adfa"));
-			this._Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("1f3f0687-2a15-4b5a-afd1-b6e1e43f2716"));
+			this.Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+			this._ActiveSubCondition = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("18366848-0e6e-401d-ade9-ea2d684f25d6"));
+			this._Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("35f969c7-fe1e-47c3-94f6-f4191020adfa"));
+			this._Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("1f3f0687-2a15-4b5a-afd1-b6e1e43f2716"));
 			if (Module.ArgumentEngine.GetArgument(new Guid("18366848-0e6e-401d-ade9-ea2d684f25d6")).IsStartScript)
 				if (_ActiveSubCondition != null)
 					this._ActiveSubCondition.Advise(this);
@@ -146,7 +146,7 @@ namespace Dalvizo
 			}
 			catch (System.Exception x)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
 			}
 		}
 
@@ -157,14 +157,14 @@ namespace Dalvizo
 			}
 			catch (System.Exception x)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
 			}
 		}
 
 		/// <summary>
 		/// Any change to any subscribed argument, not just the sub-condition, triggers a send.
 		/// </summary>
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{
@@ -172,7 +172,7 @@ namespace Dalvizo
 			}
 			catch (System.Exception x)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
 			}
 		}
 	}

@@ -1,75 +1,75 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.IO;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.UnitsConversion;
-using Ralvatix.Tools.Drawing;
-using Ralvatix.Tools.G2.Frames;
-using Ralvatix.Tools.Drivers.Custom.DCL;
-using Ralvatix.Tools.Drivers.Custom;
-using Ralvatix.Tools.Mimics;
-using Ralvatix.Tools.Mimics.UI;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Host;
-using Ralvatix.ObjectModel.Licensing;
-using Ralvatix.ObjectModel.CommandParameters;
-using Ralvatix.ObjectModel.Options;
-using Ralvatix.ObjectModel.ReportGeneration;
-using Ralvatix.ObjectModel.Native.Licensing;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Paths;
-using Ralvatix.ObjectModel.StandartAttributes;
-using Ralvatix.ObjectModel.Shortcuts;
-using Ralvatix.ObjectModel.Mimics;
-using Ralvatix.ObjectModel.Mimics.Templates;
-using Ralvatix.ObjectModel.Licensing.EnergyAnalysis;
-using Ralvatix.ObjectModel.Licensing.Redundancy;
-using Ralvatix.ObjectModel.Licensing.Statistics;
-using Ralvatix.ObjectModel.Licensing.AdministratorsWorkplace;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Parameters;
-using Ralvatix.ObjectModel.Profiles;
-using Ralvatix.ObjectModel.FileSystem;
-using Ralvatix.ObjectModel.GroupBase;
-using Ralvatix.ObjectModel.Specialized;
-using Ralvatix.ObjectModel.Crossings;
-using Ralvatix.ObjectModel.Journals;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.ObjectModel.Users;
-using Ralvatix.Tools.PerformProxy;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.Authentication;
-using Ralvatix.ObjectModel.Crypto;
-using Ralvatix.ObjectModel.Scheduler;
-using Ralvatix.ObjectModel.Options.Ini;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.IO;
+using Krug.Tools.Binding;
+using Krug.Tools.UnitsConversion;
+using Krug.Tools.Drawing;
+using Krug.Tools.G2.Frames;
+using Krug.Tools.Drivers.Custom.DCL;
+using Krug.Tools.Drivers.Custom;
+using Krug.Tools.Mimics;
+using Krug.Tools.Mimics.UI;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Host;
+using Krug.ObjectModel.Licensing;
+using Krug.ObjectModel.CommandParameters;
+using Krug.ObjectModel.Options;
+using Krug.ObjectModel.ReportGeneration;
+using Krug.ObjectModel.Native.Licensing;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Paths;
+using Krug.ObjectModel.StandartAttributes;
+using Krug.ObjectModel.Shortcuts;
+using Krug.ObjectModel.Mimics;
+using Krug.ObjectModel.Mimics.Templates;
+using Krug.ObjectModel.Licensing.EnergyAnalysis;
+using Krug.ObjectModel.Licensing.Redundancy;
+using Krug.ObjectModel.Licensing.Statistics;
+using Krug.ObjectModel.Licensing.AdministratorsWorkplace;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Parameters;
+using Krug.ObjectModel.Profiles;
+using Krug.ObjectModel.FileSystem;
+using Krug.ObjectModel.GroupBase;
+using Krug.ObjectModel.Specialized;
+using Krug.ObjectModel.Crossings;
+using Krug.ObjectModel.Journals;
+using Krug.ObjectModel.Trends;
+using Krug.ObjectModel.Users;
+using Krug.Tools.PerformProxy;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.Authentication;
+using Krug.ObjectModel.Crypto;
+using Krug.ObjectModel.Scheduler;
+using Krug.ObjectModel.Options.Ini;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Drarotra {
 	/// <summary>
 	/// Script that logs an operator event when the upper warning limit or the user name changes.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript {
-		private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
-		private Ralvatix.Tools.Binding.BoundValue _Hi;
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript {
+		private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Binding.BoundValue _Hi;
 		/// <summary>
 		/// Read-only; an unbound argument yields an empty Single AttributeValue.
 		/// </summary>
-		public float Hi { get { return _Hi != null ? _Hi.GetValue().AsSingle : new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
+		public float Hi { get { return _Hi != null ? _Hi.GetValue().AsSingle : new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
 
-		private Ralvatix.Tools.Binding.BoundValue _Value_UserName;
+		private Krug.Tools.Binding.BoundValue _Value_UserName;
 		/// <summary>
 		/// Unbound reads give an empty String AttributeValue, and the event text then holds only
 		/// the fixed part.
 		/// </summary>
-		public string Value_UserName { get { return _Value_UserName != null ? _Value_UserName.GetValue().AsString : new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString; }
-			set { if(_Value_UserName != null) _Value_UserName.SetValue(new Ralvatix.Tools.AttributeValue(value)); }
+		public string Value_UserName { get { return _Value_UserName != null ? _Value_UserName.GetValue().AsString : new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString; }
+			set { if(_Value_UserName != null) _Value_UserName.SetValue(new Krug.Tools.AttributeValue(value)); }
 		}
 
-		private Ralvatix.ObjectModel.ObjectModelBrowser browser = null;
+		private Krug.ObjectModel.ObjectModelBrowser browser = null;
 		private void MySendEvent() {
 			try {
 				// browser is null when creation failed at start; the exception is caught below.
@@ -79,7 +79,7 @@ namespace Drarotra {
 					string path = node.FullName;
 					// Message names the upper warning limit; 3 and 500 match the other limit
 					// scripts.
-					Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+					Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
 						Client,
 						path,
 						3,
@@ -92,10 +92,10 @@ namespace Drarotra {
 			}
 		}
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module) {
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module) {
 			Module = module;
-			Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
-			var invoker = (Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine);
+			Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+			var invoker = (Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine);
 			_Hi = invoker.GetBoundValue(new Guid("7034db88-d786-4ab4-82a4-8de0937accc4"));
 			_Value_UserName = invoker.GetBoundValue(new Guid("9681034f-4769-41c5-9e68-7ce1083ff179"));
 			// Advise only when flagged IsStartScript and bound; _Stop mirrors this.

@@ -1,7 +1,7 @@
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Reports;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Reports;
+using Krug.Tools;
+using Krug.Tools.Scripting;
 
 namespace Engine8df608992f7d46daa83ebef21a651cc2
 {

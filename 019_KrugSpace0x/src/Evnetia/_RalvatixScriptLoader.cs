@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 
 namespace Evnetia
 {
@@ -8,14 +8,14 @@ namespace Evnetia
     /// Script host object that keeps AbsValue equal to kU times Value, recomputed on every advised
     /// change.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
+        private Krug.Tools.Scripting.ScriptModule Module;
 
         #region Скриптовые переменные
 #region Входные аналоговые сигналы
-        private Ralvatix.Tools.Binding.BoundValue _Value;
+        private Krug.Tools.Binding.BoundValue _Value;
         public float Value
         {
             get
@@ -23,14 +23,14 @@ namespace Evnetia
                 // An unbound input reads as the default Float value, so the output then follows
                 // that default.
                 if (_Value == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 else
                     return _Value.GetValue().AsSingle;
             }
         }
 #endregion
 #region Выходные аналоговые сигналы
-        private Ralvatix.Tools.Binding.BoundValue _AbsValue;
+        private Krug.Tools.Binding.BoundValue _AbsValue;
         public float AbsValue
         {
             get
@@ -38,46 +38,46 @@ namespace Evnetia
                 // Writes are dropped when the output is unbound, and the computation then has no
                 // effect.
                 if (_AbsValue == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 else
                     return _AbsValue.GetValue().AsSingle;
             }
             set
             {
-                if (_AbsValue != null) _AbsValue.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                if (_AbsValue != null) _AbsValue.SetValue(new Krug.Tools.AttributeValue(value));
             }
 
 
         }
 #endregion
 #region Данные расчетных модулей
-        private Ralvatix.Tools.Binding.BoundValue _kU;
+        private Krug.Tools.Binding.BoundValue _kU;
         public float kU
         {
             get
             {
                 if (_kU == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 else
                     return _kU.GetValue().AsSingle;
             }
         }
 #endregion
         #endregion
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             #region Копирование параметрических данных в скрипт
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             #region Входные аналоговые сигналы
-            _Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("b715b04d-21bb-4212-9394-c4cea9224c78"));
+            _Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("b715b04d-21bb-4212-9394-c4cea9224c78"));
             #endregion
             #region Выходные аналоговые сигналы
-            _AbsValue = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("8632e134-c37b-45c5-b2fc-349ddc54f5ae"));
+            _AbsValue = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("8632e134-c37b-45c5-b2fc-349ddc54f5ae"));
             #endregion
             #region Расчетные модули
-            _kU = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d350de04-39ac-43b3-8de3-5ee73b1af64d"));
+            _kU = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d350de04-39ac-43b3-8de3-5ee73b1af64d"));
             #endregion
 
             #endregion
@@ -106,7 +106,7 @@ namespace Evnetia
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StopUserCode()
@@ -116,14 +116,14 @@ namespace Evnetia
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
         /// <summary>
         /// Recomputed whichever argument changed, with no clamping or range check.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {
@@ -134,7 +134,7 @@ namespace Evnetia
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
     }

@@ -1,85 +1,85 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.IO;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.UnitsConversion;
-using Ralvatix.Tools.Drawing;
-using Ralvatix.Tools.G2.Frames;
-using Ralvatix.Tools.Drivers.Custom.DCL;
-using Ralvatix.Tools.Drivers.Custom;
-using Ralvatix.Tools.Mimics;
-using Ralvatix.Tools.Mimics.UI;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Host;
-using Ralvatix.ObjectModel.Licensing;
-using Ralvatix.ObjectModel.CommandParameters;
-using Ralvatix.ObjectModel.Options;
-using Ralvatix.ObjectModel.ReportGeneration;
-using Ralvatix.ObjectModel.Native.Licensing;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Paths;
-using Ralvatix.ObjectModel.StandartAttributes;
-using Ralvatix.ObjectModel.Shortcuts;
-using Ralvatix.ObjectModel.Mimics;
-using Ralvatix.ObjectModel.Mimics.Templates;
-using Ralvatix.ObjectModel.Licensing.EnergyAnalysis;
-using Ralvatix.ObjectModel.Licensing.Redundancy;
-using Ralvatix.ObjectModel.Licensing.Statistics;
-using Ralvatix.ObjectModel.Licensing.AdministratorsWorkplace;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Parameters;
-using Ralvatix.ObjectModel.Profiles;
-using Ralvatix.ObjectModel.FileSystem;
-using Ralvatix.ObjectModel.GroupBase;
-using Ralvatix.ObjectModel.Specialized;
-using Ralvatix.ObjectModel.Crossings;
-using Ralvatix.ObjectModel.Journals;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.ObjectModel.Users;
-using Ralvatix.Tools.PerformProxy;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.Authentication;
-using Ralvatix.ObjectModel.Crypto;
-using Ralvatix.ObjectModel.Scheduler;
-using Ralvatix.ObjectModel.Options.Ini;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.Tools.IO;
+using Krug.Tools.Binding;
+using Krug.Tools.UnitsConversion;
+using Krug.Tools.Drawing;
+using Krug.Tools.G2.Frames;
+using Krug.Tools.Drivers.Custom.DCL;
+using Krug.Tools.Drivers.Custom;
+using Krug.Tools.Mimics;
+using Krug.Tools.Mimics.UI;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Host;
+using Krug.ObjectModel.Licensing;
+using Krug.ObjectModel.CommandParameters;
+using Krug.ObjectModel.Options;
+using Krug.ObjectModel.ReportGeneration;
+using Krug.ObjectModel.Native.Licensing;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Paths;
+using Krug.ObjectModel.StandartAttributes;
+using Krug.ObjectModel.Shortcuts;
+using Krug.ObjectModel.Mimics;
+using Krug.ObjectModel.Mimics.Templates;
+using Krug.ObjectModel.Licensing.EnergyAnalysis;
+using Krug.ObjectModel.Licensing.Redundancy;
+using Krug.ObjectModel.Licensing.Statistics;
+using Krug.ObjectModel.Licensing.AdministratorsWorkplace;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Parameters;
+using Krug.ObjectModel.Profiles;
+using Krug.ObjectModel.FileSystem;
+using Krug.ObjectModel.GroupBase;
+using Krug.ObjectModel.Specialized;
+using Krug.ObjectModel.Crossings;
+using Krug.ObjectModel.Journals;
+using Krug.ObjectModel.Trends;
+using Krug.ObjectModel.Users;
+using Krug.Tools.PerformProxy;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.Authentication;
+using Krug.ObjectModel.Crypto;
+using Krug.ObjectModel.Scheduler;
+using Krug.ObjectModel.Options.Ini;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Evritra {
 	/// <summary>
 	/// Script that keeps AbsValue equal to kI * kU * Value on each advised change.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript {
-		private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
-		private Ralvatix.Tools.Binding.BoundValue _Value;
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript {
+		private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Binding.BoundValue _Value;
 		/// <summary>
 		/// An unbound argument reads as an empty Single AttributeValue and feeds that into the
 		/// product.
 		/// </summary>
-		public float Value { get { return _Value != null ? _Value.GetValue().AsSingle : new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
+		public float Value { get { return _Value != null ? _Value.GetValue().AsSingle : new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
 
-		private Ralvatix.Tools.Binding.BoundValue _AbsValue;
+		private Krug.Tools.Binding.BoundValue _AbsValue;
 		/// <summary>
 		/// Output of the computation, settable only when bound.
 		/// </summary>
 		public float AbsValue { 
-			get { return _AbsValue != null ? _AbsValue.GetValue().AsSingle : new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Single).AsSingle; }
-			set { if(_AbsValue != null) _AbsValue.SetValue(new Ralvatix.Tools.AttributeValue(value)); }
+			get { return _AbsValue != null ? _AbsValue.GetValue().AsSingle : new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Single).AsSingle; }
+			set { if(_AbsValue != null) _AbsValue.SetValue(new Krug.Tools.AttributeValue(value)); }
 		}
 
-		private Ralvatix.Tools.Binding.BoundValue _kI;
-		public float kI { get { return _kI != null ? _kI.GetValue().AsSingle : new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
+		private Krug.Tools.Binding.BoundValue _kI;
+		public float kI { get { return _kI != null ? _kI.GetValue().AsSingle : new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
 
-		private Ralvatix.Tools.Binding.BoundValue _kU;
-		public float kU { get { return _kU != null ? _kU.GetValue().AsSingle : new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
+		private Krug.Tools.Binding.BoundValue _kU;
+		public float kU { get { return _kU != null ? _kU.GetValue().AsSingle : new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Single).AsSingle; }}
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module) {
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module) {
 			Module = module;
-			Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
-			var invoker = (Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine);
+			Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+			var invoker = (Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine);
 			// All four arguments are resolved before any is advised, so the callback never sees an
 			// unset field.
 			_Value = invoker.GetBoundValue(new Guid("b715b04d-21bb-4212-9394-c4cea9224c78"));

@@ -2,34 +2,34 @@
 
 using System;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.Expressions;
-using Ralvatix.Tools.Scripting.Expressions.Compiler;
-using Ralvatix.Tools.Scripting.Expressions.Compiler.ExpressionTree;
-using Ralvatix.Tools.Scripting.ObjectModel;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Function;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.Expressions;
+using Krug.Tools.Scripting.Expressions.Compiler;
+using Krug.Tools.Scripting.Expressions.Compiler.ExpressionTree;
+using Krug.Tools.Scripting.ObjectModel;
+using Krug.Tools.Binding;
+using Krug.Tools.Function;
 
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Reports;
-using Ralvatix.ObjectModel.Charts;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.ProjectManaging.ScriptProxy;
-using Ralvatix.ObjectModel.ReportManaging;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Functions;
-using Ralvatix.ObjectModel.Licensing;
-using Ralvatix.ObjectModel.Toolkits.SMK;
-using Ralvatix.ObjectModel.Toolkits.PPIK;
-using Ralvatix.ObjectModel.Toolkits.Solaris2;
-using Ralvatix.ObjectModel.Toolkits.Solaris2.Solaris2Binding;
-using Ralvatix.ObjectModel.Toolkits.Solaris2.Solaris2Functions;
-using Ralvatix.Tools.Logging;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Reports;
+using Krug.ObjectModel.Charts;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.ProjectManaging.ScriptProxy;
+using Krug.ObjectModel.ReportManaging;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Functions;
+using Krug.ObjectModel.Licensing;
+using Krug.ObjectModel.Toolkits.SMK;
+using Krug.ObjectModel.Toolkits.PPIK;
+using Krug.ObjectModel.Toolkits.Solaris2;
+using Krug.ObjectModel.Toolkits.Solaris2.Solaris2Binding;
+using Krug.ObjectModel.Toolkits.Solaris2.Solaris2Functions;
+using Krug.Tools.Logging;
 
 using System.Diagnostics;
 using System.Data.OleDb;
@@ -39,9 +39,9 @@ using System.Windows.Forms;
 
 namespace Fenlero
 {
-	#region _RalvatixScriptLoader
+	#region _KrugScriptLoader
 
-	public sealed class _RalvatixScriptLoader
+	public sealed class _KrugScriptLoader
 		: System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
@@ -92,7 +92,7 @@ namespace Fenlero
 
 		#region IStandartScript Members
 		
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

@@ -1,15 +1,15 @@
 using System;
 using System.Security;
 using System.Security.Permissions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel;
 
 
 namespace Garreto
@@ -18,7 +18,7 @@ namespace Garreto
 	/// Script for one limit point: any change to a start-script argument it is advised on sends an
 	/// alarm-log event naming the user who changed the lower emergency limit.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		#region properties
 
@@ -84,7 +84,7 @@ namespace Garreto
 
 		#region service methods
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor) module.Client;
@@ -147,7 +147,7 @@ namespace Garreto
 		/// Called by the binding for every advised value; exceptions are logged so they never reach
 		/// the caller.
 		/// </summary>
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{

@@ -1,18 +1,18 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Managers;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.StandardAttributeDefinitions;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting.ExpressionEvaluating.ValueProviders;
-using Ralvatix.Tools.Random;
-using Ralvatix.Tools.Logging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Managers;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.StandardAttributeDefinitions;
+using Krug.ObjectModel.Trees;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting.ExpressionEvaluating.ValueProviders;
+using Krug.Tools.Random;
+using Krug.Tools.Logging;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Ixmefen
 {
@@ -20,7 +20,7 @@ namespace Ixmefen
 	/// Скрипт для изменения атрибута "LowLow"
 	/// </summary>
 
-	public sealed class _RalvatixScriptLoader:
+	public sealed class _KrugScriptLoader:
 		MarshalByRefObject,  IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
@@ -112,10 +112,10 @@ namespace Ixmefen
 		#endregion
 
 		#region IValueProviderCallback
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor) module.Client;
+			Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor) module.Client;
 
 
 

@@ -1,15 +1,15 @@
 using System;
 using System.Security;
 using System.Security.Permissions;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel;
 
 
 namespace Lorvabex
@@ -17,7 +17,7 @@ namespace Lorvabex
 	/// <summary>
 	/// Keeps AbsValue equal to kU times Value, recomputed whenever an advised argument changes.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		#region properties
 
@@ -60,7 +60,7 @@ namespace Lorvabex
 
 		#region service methods
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor) module.Client;
@@ -119,7 +119,7 @@ namespace Lorvabex
 		/// Recomputes from current values, e.g. kU 2.5 and Value 40 give AbsValue 100; if AbsValue
 		/// is unbound the write is dropped silently.
 		/// </summary>
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{

@@ -1,44 +1,44 @@
 using System;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 namespace Melrofen
 {
-	public sealed partial class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		// Fields
-		private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+		private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
 
 		/// <summary>
-		/// Set once in _RalvatixScriptLoad and read again by _Stop, so _Stop must not run before a
+		/// Set once in _KrugScriptLoad and read again by _Stop, so _Stop must not run before a
 		/// load.
 		/// </summary>
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
+		private Krug.Tools.Scripting.ScriptModule Module;
 
 		/// <summary>
 		/// Each bound value may be null when its argument is not bound; every accessor below checks
 		/// for that.
 		/// </summary>
-		private Ralvatix.Tools.Binding.BoundValue _Name;
+		private Krug.Tools.Binding.BoundValue _Name;
 
-		private Ralvatix.Tools.Binding.BoundValue _MeasureUnit;
+		private Krug.Tools.Binding.BoundValue _MeasureUnit;
 
-		private Ralvatix.Tools.Binding.BoundValue _Description;
+		private Krug.Tools.Binding.BoundValue _Description;
 
-		private Ralvatix.Tools.Binding.BoundValue _HiHi;
+		private Krug.Tools.Binding.BoundValue _HiHi;
 
-		private Ralvatix.Tools.Binding.BoundValue _Hi;
+		private Krug.Tools.Binding.BoundValue _Hi;
 
-		private Ralvatix.Tools.Binding.BoundValue _Low;
+		private Krug.Tools.Binding.BoundValue _Low;
 
-		private Ralvatix.Tools.Binding.BoundValue _LowLow;
+		private Krug.Tools.Binding.BoundValue _LowLow;
 
-		private Ralvatix.Tools.Binding.BoundValue _kI;
+		private Krug.Tools.Binding.BoundValue _kI;
 
-		private Ralvatix.Tools.Binding.BoundValue _kU;
+		private Krug.Tools.Binding.BoundValue _kU;
 
 		// Properties
 		public string Name
@@ -47,37 +47,37 @@ namespace Melrofen
 			// of throwing.
 			get
 			{
-				return _Name == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _Name.GetValue().AsString;
+				return _Name == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _Name.GetValue().AsString;
 			}
 			// Writes are silently dropped when the argument is not bound.
 			set
 			{
 				if (_Name != null)
-					_Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Name.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public string MeasureUnit
 		{
 			get
 			{
-				return _MeasureUnit == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _MeasureUnit.GetValue().AsString;
+				return _MeasureUnit == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _MeasureUnit.GetValue().AsString;
 			}
 			set
 			{
 				if (_MeasureUnit != null)
-					_MeasureUnit.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_MeasureUnit.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public string Description
 		{
 			get
 			{
-				return _Description == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _Description.GetValue().AsString;
+				return _Description == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.String).AsString : _Description.GetValue().AsString;
 			}
 			set
 			{
 				if (_Description != null)
-					_Description.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Description.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public float HiHi
@@ -86,50 +86,50 @@ namespace Melrofen
 			{
 				// An unbound limit reads as the default of a fresh Single attribute value, not as
 				// an error.
-				return _HiHi == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _HiHi.GetValue().AsSingle;
+				return _HiHi == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _HiHi.GetValue().AsSingle;
 			}
 			set
 			{
 				// SetLimits writes through here, so an unbound HiHi makes that limit a no-op
 				// without any error.
 				if (_HiHi != null)
-					_HiHi.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_HiHi.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public float Hi
 		{
 			get
 			{
-				return _Hi == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Hi.GetValue().AsSingle;
+				return _Hi == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Hi.GetValue().AsSingle;
 			}
 			set
 			{
 				if (_Hi != null)
-					_Hi.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Hi.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public float Low
 		{
 			get
 			{
-				return _Low == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Low.GetValue().AsSingle;
+				return _Low == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _Low.GetValue().AsSingle;
 			}
 			set
 			{
 				if (_Low != null)
-					_Low.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_Low.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public float LowLow
 		{
 			get
 			{
-				return _LowLow == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _LowLow.GetValue().AsSingle;
+				return _LowLow == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _LowLow.GetValue().AsSingle;
 			}
 			set
 			{
 				if (_LowLow != null)
-					_LowLow.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_LowLow.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public float kI
@@ -137,24 +137,24 @@ namespace Melrofen
 			get
 			{
 				// kI and kU are bound and subscribed here, but nothing in this class reads them.
-				return _kI == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _kI.GetValue().AsSingle;
+				return _kI == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _kI.GetValue().AsSingle;
 			}
 			set
 			{
 				if (_kI != null)
-					_kI.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_kI.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 		public float kU
 		{
 			get
 			{
-				return _kU == null ? new Ralvatix.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _kU.GetValue().AsSingle;
+				return _kU == null ? new Krug.Tools.AttributeValue(AttributeValue.TypeCode.Single).AsSingle : _kU.GetValue().AsSingle;
 			}
 			set
 			{
 				if (_kU != null)
-					_kU.SetValue(new Ralvatix.Tools.AttributeValue(value));
+					_kU.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -186,21 +186,21 @@ namespace Melrofen
 		/// Entry point on load: caches the module, binds every argument by its Guid, subscribes the
 		/// ones flagged IsStartScript, then runs user code.
 		/// </summary>
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
 			// The cast throws if the module's client is not a ScriptDescriptor, ending the load
 			// before any binding.
-			this.Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
-			this._Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("206a3f55-f462-4a67-b989-3acbc504b1d7"));
-			this._MeasureUnit = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("5067dbd1-e995-4ec8-8f8e-1c23417e9cc8"));
-			this._Description = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("2a773935-eb9e-46f6-9c76-9d7191cf8b90"));
-			this._HiHi = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("e098f128-1945-4a95-8ce2-c22cda52af12"));
-			this._Hi = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("4a4fd019-33bb-4521-a22f-2f80567c7737"));
-			this._Low = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("b1747d42-c9d4-45f9-b3d9-d39e7dd24326"));
-			this._LowLow = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("bcb7a7ce-a999-42c2-8263-42d74fe41cf8"));
-			this._kI = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("20a11ca3-a769-4eb3-b924-1d2425b586bc"));
-			this._kU = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("99347c52-5e01-48fa-971a-822420ee9c20"));
+			this.Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+			this._Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("206a3f55-f462-4a67-b989-3acbc504b1d7"));
+			this._MeasureUnit = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("5067dbd1-e995-4ec8-8f8e-1c23417e9cc8"));
+			this._Description = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("2a773935-eb9e-46f6-9c76-9d7191cf8b90"));
+			this._HiHi = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("e098f128-1945-4a95-8ce2-c22cda52af12"));
+			this._Hi = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("4a4fd019-33bb-4521-a22f-2f80567c7737"));
+			this._Low = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("b1747d42-c9d4-45f9-b3d9-d39e7dd24326"));
+			this._LowLow = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("bcb7a7ce-a999-42c2-8263-42d74fe41cf8"));
+			this._kI = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("20a11ca3-a769-4eb3-b924-1d2425b586bc"));
+			this._kU = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("99347c52-5e01-48fa-971a-822420ee9c20"));
 			// Only arguments flagged IsStartScript are subscribed; the same flag decides
 			// unsubscription in _Stop, so the two lists must stay matched.
 			if (Module.ArgumentEngine.GetArgument(new Guid("206a3f55-f462-4a67-b989-3acbc504b1d7")).IsStartScript)
@@ -282,7 +282,7 @@ namespace Melrofen
 			}
 			catch (System.Exception x)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
 			}
 		}
 
@@ -293,7 +293,7 @@ namespace Melrofen
 			}
 			catch (System.Exception x)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
 			}
 		}
 
@@ -301,14 +301,14 @@ namespace Melrofen
 		/// Change notifications are received but take no action here; exceptions would be logged
 		/// rather than thrown back to the binding.
 		/// </summary>
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{
 			}
 			catch (System.Exception x)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, x);
 			}
 		}
 	}

@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 
 namespace Meltenor
 {
@@ -8,54 +8,54 @@ namespace Meltenor
     /// Script host object for the low limit. It mirrors the low-low script; only the message text
     /// and the argument Guids differ.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
+        private Krug.Tools.Scripting.ScriptModule Module;
 
         #region Скриптовые переменные
 #region Данные расчетных модулей
-        private Ralvatix.Tools.Binding.BoundValue _Low;
+        private Krug.Tools.Binding.BoundValue _Low;
         public float Low
         {
             get
             {
                 // An unbound limit reads as the default Float value, and writes are dropped.
                 if (_Low == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 else
                     return _Low.GetValue().AsSingle;
             }
             set
             {
-                if (_Low != null) _Low.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                if (_Low != null) _Low.SetValue(new Krug.Tools.AttributeValue(value));
             }
 
 
         }
 #endregion
 #region Данные разделов тегов
-        private Ralvatix.Tools.Binding.BoundValue _Value_UserName;
+        private Krug.Tools.Binding.BoundValue _Value_UserName;
         public string Value_UserName
         {
             get
             {
                 if (_Value_UserName == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 else
                     return _Value_UserName.GetValue().AsString;
             }
         }
 #endregion
         #endregion
-        Ralvatix.ObjectModel.ObjectModelBrowser browser;
+        Krug.ObjectModel.ObjectModelBrowser browser;
         private void MySendEvent()
         {
             try
             {
                 // A failed CreateOnClient leaves browser null. The exception ends up in the catch
                 // below and no event is sent.
-                Ralvatix.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
+                Krug.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
 
                 // Nodes whose parent is a folder send no event. A missing parent throws and is
                 // only traced.
@@ -65,7 +65,7 @@ namespace Meltenor
 
                     // Severity-like arguments 3 and 500 are shared by all four limit scripts;
                     // change them together.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
                           Client,
                           TagName,
                           3,
@@ -83,19 +83,19 @@ namespace Meltenor
         }
 
 
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             #region Копирование параметрических данных в скрипт
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             #region Расчетные модули
             // This Guid is repeated in the Advise and Unadvise lines. All three copies must stay
             // equal.
-            _Low = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("1ab11a4d-f1a5-49f7-ae64-a96bf8300107"));
+            _Low = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("1ab11a4d-f1a5-49f7-ae64-a96bf8300107"));
             #endregion
             #region Данные разделов тегов
-            _Value_UserName = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("87625f0f-4653-4e42-a2c3-d64415c83300"));
+            _Value_UserName = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("87625f0f-4653-4e42-a2c3-d64415c83300"));
             #endregion
 
             #endregion
@@ -120,11 +120,11 @@ namespace Meltenor
         {
             try
             {
-                browser = Ralvatix.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
+                browser = Krug.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StopUserCode()
@@ -134,7 +134,7 @@ namespace Meltenor
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
@@ -142,7 +142,7 @@ namespace Meltenor
         /// Any notification, for either argument, sends the event. The changed value is not
         /// inspected.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {
@@ -151,7 +151,7 @@ namespace Meltenor
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
     }

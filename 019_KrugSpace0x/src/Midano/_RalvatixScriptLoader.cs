@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 
 namespace Midano
 {
@@ -8,14 +8,14 @@ namespace Midano
     /// Script host object for the high-high limit. It follows the same pattern as the other three
     /// limit scripts.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
+        private Krug.Tools.Scripting.ScriptModule Module;
 
         #region Скриптовые переменные
 #region Данные расчетных модулей
-        private Ralvatix.Tools.Binding.BoundValue _HiHi;
+        private Krug.Tools.Binding.BoundValue _HiHi;
         public float HiHi
         {
             get
@@ -23,40 +23,40 @@ namespace Midano
                 // Reads of an unbound limit give the default Float value, and writes to it are
                 // dropped.
                 if (_HiHi == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 else
                     return _HiHi.GetValue().AsSingle;
             }
             set
             {
-                if (_HiHi != null) _HiHi.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                if (_HiHi != null) _HiHi.SetValue(new Krug.Tools.AttributeValue(value));
             }
 
 
         }
 #endregion
 #region Данные разделов тегов
-        private Ralvatix.Tools.Binding.BoundValue _Value_UserName;
+        private Krug.Tools.Binding.BoundValue _Value_UserName;
         public string Value_UserName
         {
             get
             {
                 if (_Value_UserName == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 else
                     return _Value_UserName.GetValue().AsString;
             }
         }
 #endregion
         #endregion
-        Ralvatix.ObjectModel.ObjectModelBrowser browser;
+        Krug.ObjectModel.ObjectModelBrowser browser;
         private void MySendEvent()
         {
             try
             {
                 // browser is null if CreateOnClient failed. The exception is caught below and no
                 // event is sent.
-                Ralvatix.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
+                Krug.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
 
                 // No event is sent when the parent is a folder. A missing parent throws into the
                 // catch.
@@ -65,7 +65,7 @@ namespace Midano
                     string TagName = ItemNode.FullName;
 
                     // Keep 3 and 500 identical across the four limit scripts.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
                           Client,
                           TagName,
                           3,
@@ -83,18 +83,18 @@ namespace Midano
         }
 
 
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             #region Копирование параметрических данных в скрипт
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             #region Расчетные модули
             // The Guid is duplicated in the Advise and Unadvise lines. All copies must match.
-            _HiHi = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("1ac45af6-b9c8-480a-8bc1-fbf524c43be1"));
+            _HiHi = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("1ac45af6-b9c8-480a-8bc1-fbf524c43be1"));
             #endregion
             #region Данные разделов тегов
-            _Value_UserName = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("a80c582c-e70d-4792-88a2-97ddd46dfa0f"));
+            _Value_UserName = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("a80c582c-e70d-4792-88a2-97ddd46dfa0f"));
             #endregion
 
             #endregion
@@ -119,11 +119,11 @@ namespace Midano
         {
             try
             {
-                browser = Ralvatix.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
+                browser = Krug.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StopUserCode()
@@ -133,14 +133,14 @@ namespace Midano
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
         /// <summary>
         /// Every notification sends one event; the new value is not checked.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {
@@ -149,7 +149,7 @@ namespace Midano
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
     }

@@ -12,19 +12,19 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Trends;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using Microsoft.Win32.TaskScheduler;
 namespace Mivotix
 {
     #region ScriptSafeHeader
-    [Ralvatix.Tools.ExtRemotingHelper.RemotingAllowed]
-	public sealed class _RalvatixScriptLoader: MarshalByRefObject, IValueChangedCallback, IStandartScript
+    [Krug.Tools.ExtRemotingHelper.RemotingAllowed]
+	public sealed class _KrugScriptLoader: MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         ScriptDescriptor Client;
         ScriptModule Module;
@@ -37,7 +37,7 @@ namespace Mivotix
             get
             {
                 if (_Value == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 return _Value.GetValue().AsSingle;
             }
             
@@ -47,14 +47,14 @@ namespace Mivotix
             get
             {
                 if (_AbsValue == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 return _AbsValue.GetValue().AsSingle;
             }
             set
             {
                 if(_AbsValue!=null)
                 {
-                    _AbsValue.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _AbsValue.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -63,7 +63,7 @@ namespace Mivotix
             get
             {
                 if (_kI == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 return _kI.GetValue().AsSingle;
             }
             
@@ -73,14 +73,14 @@ namespace Mivotix
             get
             {
                 if (_kU == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 return _kU.GetValue().AsSingle;
             }
             set
             {
                 if(_kU!=null)
                 {
-                    _kU.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _kU.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -88,7 +88,7 @@ namespace Mivotix
         #region BoundObject
         #endregion
         #region IStandartScript Members
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module= module;
             Client = (ScriptDescriptor)module.Client;
@@ -123,7 +123,7 @@ namespace Mivotix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -136,7 +136,7 @@ namespace Mivotix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion
@@ -149,7 +149,7 @@ namespace Mivotix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion

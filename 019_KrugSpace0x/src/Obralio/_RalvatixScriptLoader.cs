@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 
 namespace Obralio
 {
@@ -8,14 +8,14 @@ namespace Obralio
     /// Script host object for the low-low limit. Any change to an advised bound value sends one
     /// event naming the operator; the limit value itself does not go into the message.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
+        private Krug.Tools.Scripting.ScriptModule Module;
 
         #region Скриптовые переменные
 #region Данные расчетных модулей
-        private Ralvatix.Tools.Binding.BoundValue _LowLow;
+        private Krug.Tools.Binding.BoundValue _LowLow;
         public float LowLow
         {
             get
@@ -23,41 +23,41 @@ namespace Obralio
                 // An unbound argument yields the default of a fresh Float attribute value rather
                 // than throwing.
                 if (_LowLow == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 else
                     return _LowLow.GetValue().AsSingle;
             }
         }
 #endregion
 #region Данные разделов тегов
-        private Ralvatix.Tools.Binding.BoundValue _Value_UserName;
+        private Krug.Tools.Binding.BoundValue _Value_UserName;
         public string Value_UserName
         {
             get
             {
                 if (_Value_UserName == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 else
                     return _Value_UserName.GetValue().AsString;
             }
             set
             {
                 // Writing is ignored silently when the user-name argument is not bound.
-                if (_Value_UserName != null) _Value_UserName.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                if (_Value_UserName != null) _Value_UserName.SetValue(new Krug.Tools.AttributeValue(value));
             }
 
 
         }
 #endregion
         #endregion
-        Ralvatix.ObjectModel.ObjectModelBrowser browser;
+        Krug.ObjectModel.ObjectModelBrowser browser;
         private void MySendEvent()
         {
             try
             {
                 // browser stays null if CreateOnClient failed at start. The resulting exception is
                 // caught below and only traced, so no event is sent.
-                Ralvatix.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
+                Krug.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
 
                 // Events are sent only when the parent node is not a folder. Note that this
                 // dereferences Parent, so a node without a parent goes to the catch.
@@ -68,7 +68,7 @@ namespace Obralio
                     // The event is sent under the node's full name with the fixed arguments 3 and
                     // 500. Keep these the same across the four limit scripts so their events stay
                     // alike.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
                           Client,
                           TagName,
                           3,
@@ -87,19 +87,19 @@ namespace Obralio
         }
 
 
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             #region Копирование параметрических данных в скрипт
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             #region Расчетные модули
             // The Guid must match the argument Guid used in the Advise and Unadvise checks below.
             // Changing one copy alone leaves the subscription and unsubscription out of step.
-            _LowLow = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d3f2f816-6f6f-478f-8b4a-01220ad96d35"));
+            _LowLow = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("d3f2f816-6f6f-478f-8b4a-01220ad96d35"));
             #endregion
             #region Данные разделов тегов
-            _Value_UserName = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("01df5b50-825d-4db8-97a3-610b272d99e2"));
+            _Value_UserName = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("01df5b50-825d-4db8-97a3-610b272d99e2"));
             #endregion
 
             #endregion
@@ -124,11 +124,11 @@ namespace Obralio
         {
             try
             {
-                browser = Ralvatix.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
+                browser = Krug.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StopUserCode()
@@ -138,7 +138,7 @@ namespace Obralio
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
@@ -146,7 +146,7 @@ namespace Obralio
         /// Every change raises an event, whatever the sender or the new value, including a rewrite
         /// of the same value if the host reports it.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {
@@ -155,7 +155,7 @@ namespace Obralio
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
     }

@@ -8,41 +8,41 @@ using System.Security.Principal;
 using System.Runtime.InteropServices;
 
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Diagnostics;
-using Ralvatix.Tools.Alarming;
-using Ralvatix.Tools.Authorization;
-using Ralvatix.Tools.Backup;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Data;
-using Ralvatix.Tools.IO;
-using Ralvatix.Tools.Localization;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.OPC;
-using Ralvatix.Tools.OPC.DA;
+using Krug.Tools;
+using Krug.Tools.Diagnostics;
+using Krug.Tools.Alarming;
+using Krug.Tools.Authorization;
+using Krug.Tools.Backup;
+using Krug.Tools.Binding;
+using Krug.Tools.Data;
+using Krug.Tools.IO;
+using Krug.Tools.Localization;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting;
+using Krug.Tools.OPC;
+using Krug.Tools.OPC.DA;
 
 
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Configuration;
-using Ralvatix.ObjectModel.DeviceManaging;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.Security;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Alarming;
-using Ralvatix.ObjectModel.Archives;
-using Ralvatix.ObjectModel.BackupManaging;
-using Ralvatix.ObjectModel.DataBinding;
-using Ralvatix.ObjectModel.DiagnosticsManaging;
-using Ralvatix.ObjectModel.DigitalNotation;
-using Ralvatix.ObjectModel.MIMIC;
-using Ralvatix.ObjectModel.MIMIC.Arguments;
-using Ralvatix.ObjectModel.MIMIC.Attributes;
-using Ralvatix.ObjectModel.MIMIC.Dom;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.ObjectModel.Reports;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Configuration;
+using Krug.ObjectModel.DeviceManaging;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.Security;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Alarming;
+using Krug.ObjectModel.Archives;
+using Krug.ObjectModel.BackupManaging;
+using Krug.ObjectModel.DataBinding;
+using Krug.ObjectModel.DiagnosticsManaging;
+using Krug.ObjectModel.DigitalNotation;
+using Krug.ObjectModel.MIMIC;
+using Krug.ObjectModel.MIMIC.Arguments;
+using Krug.ObjectModel.MIMIC.Attributes;
+using Krug.ObjectModel.MIMIC.Dom;
+using Krug.ObjectModel.Trends;
+using Krug.ObjectModel.Reports;
 
 
 using System.Reflection;
@@ -52,7 +52,7 @@ namespace Obsavan
 	/// <summary>
 	/// Содержит пользовательский код объекта "G1_SS1_U_AlarmLimits".
 	/// </summary>
-	public sealed partial class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		private ScriptDescriptor Client;
 		private ScriptModule Module;
@@ -260,7 +260,7 @@ namespace Obsavan
 		/// definitions of the object, or the field stays null and its property falls back to the
 		/// default.
 		/// </summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

@@ -1,16 +1,16 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.StandardAttributeDefinitions;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting.ExpressionEvaluating.ValueProviders;
-using Ralvatix.Tools.Random;
-using Ralvatix.Tools.Logging;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.StandardAttributeDefinitions;
+using Krug.ObjectModel.Trees;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Binding;
+using Krug.Tools;
+using Krug.Tools.Scripting.ExpressionEvaluating.ValueProviders;
+using Krug.Tools.Random;
+using Krug.Tools.Logging;
 
 namespace Peltavex
 {
@@ -18,12 +18,12 @@ namespace Peltavex
 	/// Менеджер значения (динамический) параметра 
 	/// </summary>
 
-	public sealed partial class _RalvatixScriptLoader:
+	public sealed partial class _KrugScriptLoader:
 		MarshalByRefObject,  IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
 		/// <summary>
-		/// Set by _RalvatixScriptLoad; every later call that touches Module assumes it has run
+		/// Set by _KrugScriptLoad; every later call that touches Module assumes it has run
 		/// first.
 		/// </summary>
 		ScriptModule Module;
@@ -157,12 +157,12 @@ namespace Peltavex
 		#endregion
 
 		#region IValueProviderCallback
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			// The cast throws if the module's client is not a ScriptDescriptor, and load stops
 			// before any argument is bound.
-			Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+			Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
 			#region Get Script arguments
 			bool bFlag;

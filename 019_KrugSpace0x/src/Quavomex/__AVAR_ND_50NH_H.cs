@@ -1,19 +1,19 @@
 using System;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
 using System.Diagnostics;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.Reports;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.Reports;
 
 namespace Quavomex
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
 		ScriptModule Module;
@@ -97,7 +97,7 @@ namespace Quavomex
 		/// Load stores the module and client first because the bindings and the browser are both
 		/// obtained through them.
 		/// </summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -177,7 +177,7 @@ namespace Quavomex
 }
 namespace Melriza
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
 		ScriptModule Module;
@@ -246,7 +246,7 @@ namespace Melriza
 
 		#region Script Body
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -315,7 +315,7 @@ namespace Melriza
 }
 namespace Dalronor
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
 		ScriptModule Module;
@@ -384,7 +384,7 @@ namespace Dalronor
 
 		#region Script Body
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -453,7 +453,7 @@ namespace Dalronor
 }
 namespace Calnezo
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
 		ScriptModule Module;
@@ -522,7 +522,7 @@ namespace Calnezo
 
 		#region Script Body
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;
@@ -591,7 +591,7 @@ namespace Calnezo
 }
 namespace Solrono
 {
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{
 		ScriptDescriptor Client;
 		ScriptModule Module;
@@ -649,7 +649,7 @@ namespace Solrono
 		/// argument engine is cast to ArgumentEngineWithBoundValues, so load throws if the host
 		/// supplies another engine type.
 		/// </summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
 			Client = (ScriptDescriptor)module.Client;

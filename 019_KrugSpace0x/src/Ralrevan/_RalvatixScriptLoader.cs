@@ -1,22 +1,22 @@
-using Ralvatix.Tools;
-using Ralvatix.Tools.Media;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.Tags;
-using Ralvatix.ObjectModel.Tags.Sources;
-using Ralvatix.ObjectModel.Tags.Attributes;
-using Ralvatix.ObjectModel.Tags.Calculation;
+using Krug.Tools;
+using Krug.Tools.Media;
+using Krug.Tools.Scripting;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.Tags;
+using Krug.ObjectModel.Tags.Sources;
+using Krug.ObjectModel.Tags.Attributes;
+using Krug.ObjectModel.Tags.Calculation;
 
 namespace Ralrevan
 {    
-	public sealed partial class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{			
 		private ScriptDescriptor Client;				
 		private ScriptModule Module;		
@@ -204,7 +204,7 @@ namespace Ralrevan
 		/// only for arguments flagged to start the script. User code runs last, so it can already
 		/// read and write the bound values.
 		/// </summary>
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{					
 			this.Module = module;
 			this.Client = (ScriptDescriptor)module.Client;						

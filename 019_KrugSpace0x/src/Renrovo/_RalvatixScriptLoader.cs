@@ -1,6 +1,6 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools.Binding;
+using Krug.Tools.Binding;
 
 namespace Renrovo
 {
@@ -8,54 +8,54 @@ namespace Renrovo
     /// Script host object for the high limit. It matches the other limit scripts apart from the
     /// message text and the Guids.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
-        private Ralvatix.Tools.Scripting.ScriptModule Module;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client; 
+        private Krug.Tools.Scripting.ScriptModule Module;
 
         #region Скриптовые переменные
 #region Данные расчетных модулей
-        private Ralvatix.Tools.Binding.BoundValue _Hi;
+        private Krug.Tools.Binding.BoundValue _Hi;
         public float Hi
         {
             get
             {
                 // An unbound argument reads as the default Float value instead of throwing.
                 if (_Hi == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 else
                     return _Hi.GetValue().AsSingle;
             }
         }
 #endregion
 #region Данные разделов тегов
-        private Ralvatix.Tools.Binding.BoundValue _Value_UserName;
+        private Krug.Tools.Binding.BoundValue _Value_UserName;
         public string Value_UserName
         {
             get
             {
                 if (_Value_UserName == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 else
                     return _Value_UserName.GetValue().AsString;
             }
             set
             {
-                if (_Value_UserName != null) _Value_UserName.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                if (_Value_UserName != null) _Value_UserName.SetValue(new Krug.Tools.AttributeValue(value));
             }
 
 
         }
 #endregion
         #endregion
-        Ralvatix.ObjectModel.ObjectModelBrowser browser;
+        Krug.ObjectModel.ObjectModelBrowser browser;
         private void MySendEvent()
         {
             try
             {
                 // browser is null if creation failed at start. The exception is caught below, and
                 // the event is lost with only a trace line.
-                Ralvatix.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
+                Krug.ObjectModel.Trees.ObjectTreeNode ItemNode = browser.Node;
 
                 // Events are sent only for nodes whose parent is not a folder. A parentless node
                 // throws into the catch.
@@ -64,7 +64,7 @@ namespace Renrovo
                     string TagName = ItemNode.FullName;
 
                     // The fixed arguments 3 and 500 must match the other three limit scripts.
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
                           Client,
                           TagName,
                           3,
@@ -82,18 +82,18 @@ namespace Renrovo
         }
 
 
-        public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+        public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
         {
             #region Копирование параметрических данных в скрипт
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             #region Расчетные модули
             // The same Guid appears in the Advise and Unadvise checks. Edit all copies together.
-            _Hi = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("7034db88-d786-4ab4-82a4-8de0937accc4"));
+            _Hi = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("7034db88-d786-4ab4-82a4-8de0937accc4"));
             #endregion
             #region Данные разделов тегов
-            _Value_UserName = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("9681034f-4769-41c5-9e68-7ce1083ff179"));
+            _Value_UserName = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid("9681034f-4769-41c5-9e68-7ce1083ff179"));
             #endregion
 
             #endregion
@@ -116,11 +116,11 @@ namespace Renrovo
         {
             try
             {
-                browser = Ralvatix.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
+                browser = Krug.ObjectModel.ObjectModelBrowser.CreateOnClient(this.Client);
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
         private void _StopUserCode()
@@ -130,14 +130,14 @@ namespace Renrovo
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
         /// <summary>
         /// Fires the event for any advised argument, without comparing the old and new values.
         /// </summary>
-        public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+        public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
         {
             try
             {
@@ -146,7 +146,7 @@ namespace Renrovo
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
     }

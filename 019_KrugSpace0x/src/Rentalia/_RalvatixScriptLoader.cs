@@ -2,26 +2,26 @@
 
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Units;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Events;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Binding;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Reports;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.Resources;
-using Ralvatix.ObjectModel.Parameters;
-using Ralvatix.ObjectModel.Variables;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools.Logging;
-using Ralvatix.ObjectModel.Persistence;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Units;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Events;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Binding;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Reports;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.Resources;
+using Krug.ObjectModel.Parameters;
+using Krug.ObjectModel.Variables;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools.Logging;
+using Krug.ObjectModel.Persistence;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Rentalia
 {
-    public sealed partial class _RalvatixScriptLoader : MarshalByRefObject
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject
         , IValueChangedCallback, IStandartScript
     {
     	private ScriptDescriptor Client;
@@ -201,7 +201,7 @@ namespace Rentalia
         /// Fields are resolved by argument GUID before any subscription. A field stays null when
         /// the engine has no bound value for that GUID, and every accessor checks for that.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
             this.Client = (ScriptDescriptor)module.Client;
@@ -246,7 +246,7 @@ namespace Rentalia
             // User stop code runs while subscriptions are still active, and unsubscribing follows.
             _StopUserCode();
 
-                // The condition must stay identical to the one in _RalvatixScriptLoad. If it
+                // The condition must stay identical to the one in _KrugScriptLoad. If it
                 // differs, a subscription can be left behind or a missing one removed.
                 if (Module.ArgumentEngine.GetArgument(new System.Guid("206a3f55-f462-4a67-b989-3acbc504b1d7")).IsStartScript && _Name != null)
                     _Name.Unadvise(this);

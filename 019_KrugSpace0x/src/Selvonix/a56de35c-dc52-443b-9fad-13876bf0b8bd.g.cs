@@ -12,19 +12,19 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.Effects;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.Trends;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.Trends;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using Microsoft.Win32.TaskScheduler;
 namespace Selvonix
 {
     #region ScriptSafeHeader
-    [Ralvatix.Tools.ExtRemotingHelper.RemotingAllowed]
-	public sealed class _RalvatixScriptLoader: MarshalByRefObject, IValueChangedCallback, IStandartScript
+    [Krug.Tools.ExtRemotingHelper.RemotingAllowed]
+	public sealed class _KrugScriptLoader: MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         ScriptDescriptor Client;
         ScriptModule Module;
@@ -36,7 +36,7 @@ namespace Selvonix
             get
             {
                 if (_ActiveSubCondition == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 return _ActiveSubCondition.GetValue().AsString;
             }
             
@@ -46,14 +46,14 @@ namespace Selvonix
             get
             {
                 if (_Value == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
                 return _Value.GetValue().AsSingle;
             }
             set
             {
                 if(_Value!=null)
                 {
-                    _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Value.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -62,14 +62,14 @@ namespace Selvonix
             get
             {
                 if (_Name == null)
-                    return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+                    return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
                 return _Name.GetValue().AsString;
             }
             set
             {
                 if(_Name!=null)
                 {
-                    _Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+                    _Name.SetValue(new Krug.Tools.AttributeValue(value));
                 }
             }
         }
@@ -77,8 +77,8 @@ namespace Selvonix
         {
             try
             {
-                var parent = ((Ralvatix.ObjectModel.Trees.ObjectTreeNode)((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner);
-                var grand = ((Ralvatix.ObjectModel.Trees.ObjectTreeNode)((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)parent).Owner);
+                var parent = ((Krug.ObjectModel.Trees.ObjectTreeNode)((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner);
+                var grand = ((Krug.ObjectModel.Trees.ObjectTreeNode)((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)parent).Owner);
                 if (!grand.IsFolder)
                 {
                     var path = parent.FullName;
@@ -93,7 +93,7 @@ namespace Selvonix
                         case "Bad": { level = 6; } break;
                     }
 
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client,
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client,
                         String.Format("{0}", path), level,Name,Value);
                                     
                 }
@@ -107,7 +107,7 @@ namespace Selvonix
         #region BoundObject
         #endregion
         #region IStandartScript Members
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module= module;
             Client = (ScriptDescriptor)module.Client;
@@ -139,7 +139,7 @@ namespace Selvonix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -152,7 +152,7 @@ namespace Selvonix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion
@@ -165,7 +165,7 @@ namespace Selvonix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion

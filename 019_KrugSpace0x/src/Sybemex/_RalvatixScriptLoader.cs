@@ -1,20 +1,20 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Media;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Media;
+using Krug.Tools.Scripting;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Scripting.Arguments;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Sybemex
 {    
-	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
 	{			
 		private ScriptDescriptor Client;				
 		private ScriptModule Module;		
@@ -120,7 +120,7 @@ namespace Sybemex
 				Trace.WriteLine(string.Format("{0} - {1}::{2}", DateTime.Now, Client.FullName, exc.Message));
 			}						
 		}								
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{					
 			this.Module = module;
 			this.Client = (ScriptDescriptor)module.Client;						

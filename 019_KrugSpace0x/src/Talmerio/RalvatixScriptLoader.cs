@@ -1,50 +1,50 @@
 using System;
 using System.Diagnostics;
 
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Collections;
-using Ralvatix.Tools.Controls;
-using Ralvatix.Tools.Graphics;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Logging.Filters;
-using Ralvatix.Tools.Properties;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Collections;
+using Krug.Tools.Controls;
+using Krug.Tools.Graphics;
+using Krug.Tools.Logging;
+using Krug.Tools.Logging.Filters;
+using Krug.Tools.Properties;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 
 using Using_Attribute = System.Int32;
 
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.Devices;
-using Ralvatix.ObjectModel.ExternalLinking;
-using Ralvatix.ObjectModel.FolderTemplates;
-using Ralvatix.ObjectModel.HardwareManaging;
-using Ralvatix.ObjectModel.Links;
-using Ralvatix.ObjectModel.ObjectModels;
-using Ralvatix.ObjectModel.ObjectModels.HardwareObjectModels;
-using Ralvatix.ObjectModel.Presentation;
-using Ralvatix.ObjectModel.Presentation.Vidget;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.Reports;
-using Ralvatix.ObjectModel.Reports.ReportGenerating;
-using Ralvatix.ObjectModel.Reports.ReportPresentationEntirely;
-using Ralvatix.ObjectModel.Reports.ReportPresentationRaw;
-using Ralvatix.ObjectModel.Security;
-using Ralvatix.ObjectModel.Security.User;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.ObjectModel.SubscriptionServiceManaging;
-using Ralvatix.ObjectModel.SubscriptionServiceManaging.OPCDAEventSubscription;
-using Ralvatix.ObjectModel.SubscriptionServiceManaging.OPCDASubscription;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Values;
+using Krug.ObjectModel;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.Devices;
+using Krug.ObjectModel.ExternalLinking;
+using Krug.ObjectModel.FolderTemplates;
+using Krug.ObjectModel.HardwareManaging;
+using Krug.ObjectModel.Links;
+using Krug.ObjectModel.ObjectModels;
+using Krug.ObjectModel.ObjectModels.HardwareObjectModels;
+using Krug.ObjectModel.Presentation;
+using Krug.ObjectModel.Presentation.Vidget;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.Reports;
+using Krug.ObjectModel.Reports.ReportGenerating;
+using Krug.ObjectModel.Reports.ReportPresentationEntirely;
+using Krug.ObjectModel.Reports.ReportPresentationRaw;
+using Krug.ObjectModel.Security;
+using Krug.ObjectModel.Security.User;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.ObjectModel.SubscriptionServiceManaging;
+using Krug.ObjectModel.SubscriptionServiceManaging.OPCDAEventSubscription;
+using Krug.ObjectModel.SubscriptionServiceManaging.OPCDASubscription;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Values;
 
 
 using CustomBaseClass = System.MarshalByRefObject ;
 
 namespace Talmerio
 {
-public sealed partial class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
+public sealed partial class _KrugScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
 {
 	private ScriptDescriptor Client;
 	private ScriptModule Module;
@@ -146,7 +146,7 @@ public sealed partial class _RalvatixScriptLoader : CustomBaseClass, IValueChang
   
 
 #region IScriptLoader
-	public void _RalvatixScriptLoad(ScriptModule module)
+	public void _KrugScriptLoad(ScriptModule module)
 	{
 		Module = module;
 		// The cast assumes the module's client is a ScriptDescriptor. The event methods rely on
@@ -272,7 +272,7 @@ public sealed partial class _RalvatixScriptLoader : CustomBaseClass, IValueChang
 namespace Belmeren
 {
 
-public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
 {
 	private ScriptDescriptor Client;
 	private ScriptModule Module;
@@ -375,7 +375,7 @@ public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallba
 	
 
 #region IScriptLoader
-	public void _RalvatixScriptLoad(ScriptModule module)
+	public void _KrugScriptLoad(ScriptModule module)
 	{
 		Module = module;
 		Client = (ScriptDescriptor) module.Client;
@@ -456,7 +456,7 @@ public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallba
 namespace Dralano
 {
 
-public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
 {
 	private ScriptDescriptor Client;
 	private ScriptModule Module;
@@ -533,7 +533,7 @@ public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallba
 	
 
 #region IScriptLoader
-	public void _RalvatixScriptLoad(ScriptModule module)
+	public void _KrugScriptLoad(ScriptModule module)
 	{
 		Module = module;
 		Client = (ScriptDescriptor) module.Client;
@@ -624,7 +624,7 @@ public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallba
 namespace Lordadex
 {
 
-public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
+public sealed class _KrugScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript
 {
 	private ScriptDescriptor Client;
 	private ScriptModule Module;
@@ -678,7 +678,7 @@ public sealed class _RalvatixScriptLoader : CustomBaseClass, IValueChangedCallba
 	
 
 #region IScriptLoader
-	public void _RalvatixScriptLoad(ScriptModule module)
+	public void _KrugScriptLoad(ScriptModule module)
 	{
 		Module = module;
 		Client = (ScriptDescriptor) module.Client;

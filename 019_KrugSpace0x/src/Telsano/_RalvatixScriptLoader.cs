@@ -1,8 +1,8 @@
 using System;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools;
 /*ralvatix_using_section_begin*/
 /*ralvatix_using_section_end*/
 namespace Telsano
@@ -11,9 +11,9 @@ namespace Telsano
     /// Script loaded by the host for one object; it reacts to changes of HiHi and Value_UserName
     /// and sends one alarm-service event naming the user who changed the upper warning limit.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
-        private Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor Client;
+        private Krug.ObjectModel.ScriptManaging.ScriptDescriptor Client;
         private ScriptModule Module;
 
         private BoundValue _Value_UserName;
@@ -29,7 +29,7 @@ namespace Telsano
             get { return _HiHi != null ? _HiHi.GetValue().AsSingle : new AttributeValue(AttributeValue.TypeCode.Single).AsSingle; }
         }
 
-        private Ralvatix.ObjectModel.ObjectModelBrowser browser;
+        private Krug.ObjectModel.ObjectModelBrowser browser;
 
         /*ralvatix_function_body_begin*/
         void MySendEvent()
@@ -51,7 +51,7 @@ namespace Telsano
                     string message = String.Format(
                         "{0}. Изменена верхняя предаварийная граница.",
                         Value_UserName);
-                    Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, item, eventid, priority, message);
+                    Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, item, eventid, priority, message);
                 }
             }
             catch (Exception ex1)
@@ -64,10 +64,10 @@ namespace Telsano
         /*ralvatix_function_body_end*/
 
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
-            Client = (Ralvatix.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
+            Client = (Krug.ObjectModel.ScriptManaging.ScriptDescriptor)module.Client;
 
             _Value_UserName = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016"));
             _HiHi = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("1ac45af6-b9c8-480a-8bc1-fbf524c43be1"));
@@ -103,7 +103,7 @@ namespace Telsano
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
 
@@ -116,7 +116,7 @@ namespace Telsano
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         
         }
@@ -135,7 +135,7 @@ namespace Telsano
             }
             catch(Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, e);
             }
         }
         #endregion //IValueChangedCallback Members

@@ -3,24 +3,24 @@ namespace Teltalin
 	using System;
 	using System.Diagnostics;
     
-    // RalvatixTypes
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Scripting;
+    // KrugTypes
+    using Krug.Tools;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Scripting;
         
 	// Tools
-	using Ralvatix.Tools.TreeStuff;
-	using Ralvatix.Tools.Logging;
+	using Krug.Tools.TreeStuff;
+	using Krug.Tools.Logging;
     
     // Object model types
-    using Ralvatix.ObjectModel.ScriptManaging;
-    using Ralvatix.ObjectModel.Attributes;
-    using Ralvatix.ObjectModel.Trees;
+    using Krug.ObjectModel.ScriptManaging;
+    using Krug.ObjectModel.Attributes;
+    using Krug.ObjectModel.Trees;
 	
 	/// <summary>
 	/// Сценарий
 	/// </summary>
-    public sealed partial class _RalvatixScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IValueChangedCallback, IStandartScript
         {
             private ScriptDescriptor Client;
             private ScriptModule Module;
@@ -196,7 +196,7 @@ namespace Teltalin
             LowLow = coef * ChangeOnPercent(nominal_value, alarm_percent, true);
 		}		
 
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;			
 			Client = (ScriptDescriptor)module.Client;
@@ -307,5 +307,5 @@ namespace Teltalin
             }
         } // OnAttributeChanged
         
-    } // class _RalvatixScriptLoader
+    } // class _KrugScriptLoader
 } // namespace Teltalin

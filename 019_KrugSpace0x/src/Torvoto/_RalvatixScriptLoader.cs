@@ -1,23 +1,23 @@
 namespace Torvoto
 {
 	using System;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.Reports;
-	using Ralvatix.ObjectModel.ScriptManaging;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.Reports;
+	using Krug.ObjectModel.ScriptManaging;
 
 
 	/// <summary>
 	/// Channel script: reports a change of a parameter's description as an alarm-service event that
 	/// names the parameter.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
 	{
 		#region Own data
 		private ScriptDescriptor Client = null;
-		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		private Krug.Tools.Scripting.ScriptModule Module = null;
 
-		private Ralvatix.Tools.Binding.BoundValue _Value_UserName = null;
-		private Ralvatix.Tools.Binding.BoundValue _Description = null;
+		private Krug.Tools.Binding.BoundValue _Value_UserName = null;
+		private Krug.Tools.Binding.BoundValue _Description = null;
 
 		/// <summary>
 		/// Created in _StartUserCode; if that creation fails, browser stays null and each send
@@ -31,12 +31,12 @@ namespace Torvoto
 		{
 			get
 			{
-				if (_Value_UserName == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_Value_UserName == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _Value_UserName.GetValue().AsString;
 			}
 			set
 			{
-				if (_Value_UserName != null) _Value_UserName.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Value_UserName != null) _Value_UserName.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -44,7 +44,7 @@ namespace Torvoto
 		{
 			get
 			{
-				if (_Description == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_Description == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _Description.GetValue().AsString;
 			}
 		}
@@ -65,7 +65,7 @@ namespace Torvoto
 					var subsystem = node.FullName;
 					// The message is built from Value_UserName only; the new Description text is
 					// not included in the event.
-					Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, subsystem, 3, 500,
+					Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(Client, subsystem, 3, 500,
 					string.Format("{0}. Изменено описание параметра.", Value_UserName));
 				}
 			}
@@ -78,15 +78,15 @@ namespace Torvoto
 		#endregion
 		#region IStandartScript__TEMPLATE
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
 			this.Client = module.Client as ScriptDescriptor;
 
 
 
-			this._Value_UserName = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("91f80792-ed64-40f9-aefc-a3bb637a60a4"));
-			this._Description = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("10f9d2b5-4670-4a44-aa7d-952f98cb6228"));
+			this._Value_UserName = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("91f80792-ed64-40f9-aefc-a3bb637a60a4"));
+			this._Description = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("10f9d2b5-4670-4a44-aa7d-952f98cb6228"));
 
 			if (this.Module.ArgumentEngine.GetArgument(new System.Guid("91f80792-ed64-40f9-aefc-a3bb637a60a4")).IsStartScript && this._Value_UserName != null) this._Value_UserName.Advise(this);
 			if (this.Module.ArgumentEngine.GetArgument(new System.Guid("10f9d2b5-4670-4a44-aa7d-952f98cb6228")).IsStartScript && this._Description != null) this._Description.Advise(this);
@@ -110,7 +110,7 @@ namespace Torvoto
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		private void _StopUserCode()
@@ -121,13 +121,13 @@ namespace Torvoto
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		#endregion
 		#region IValueChangedCallback_TEMPLATE
 
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{
@@ -137,7 +137,7 @@ namespace Torvoto
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 

@@ -1,8 +1,8 @@
 namespace Valnetro
 {
 	using System;
-	using Ralvatix.ObjectModel;
-	using Ralvatix.ObjectModel.ScriptManaging;
+	using Krug.ObjectModel;
+	using Krug.ObjectModel.ScriptManaging;
 
 
 	/// <summary>
@@ -10,16 +10,16 @@ namespace Valnetro
 	/// both active and acknowledged, it sends one alarm-service event carrying the current Name and
 	/// Value.
 	/// </summary>
-	public sealed class _RalvatixScriptLoader : MarshalByRefObject, Ralvatix.Tools.Binding.IValueChangedCallback, Ralvatix.Tools.Scripting.IStandartScript
+	public sealed class _KrugScriptLoader : MarshalByRefObject, Krug.Tools.Binding.IValueChangedCallback, Krug.Tools.Scripting.IStandartScript
 	{
 		#region Own data
 		private ScriptDescriptor Client = null;
-		private Ralvatix.Tools.Scripting.ScriptModule Module = null;
+		private Krug.Tools.Scripting.ScriptModule Module = null;
 
-		private Ralvatix.Tools.Binding.BoundValue _Name = null;
-		private Ralvatix.Tools.Binding.BoundValue _Value = null;
-		private Ralvatix.Tools.Binding.BoundValue _Acked = null;
-		private Ralvatix.Tools.Binding.BoundValue _Active = null;
+		private Krug.Tools.Binding.BoundValue _Name = null;
+		private Krug.Tools.Binding.BoundValue _Value = null;
+		private Krug.Tools.Binding.BoundValue _Acked = null;
+		private Krug.Tools.Binding.BoundValue _Active = null;
 
 		#endregion
 		#region Attributes
@@ -30,12 +30,12 @@ namespace Valnetro
 			{
 				// With no binding, the getter returns the default of a fresh String attribute
 				// value, and the setter below silently does nothing.
-				if (_Name == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.String).AsString;
+				if (_Name == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.String).AsString;
 				else return _Name.GetValue().AsString;
 			}
 			set
 			{
-				if (_Name != null) _Name.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Name != null) _Name.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -47,12 +47,12 @@ namespace Valnetro
 			{
 				// An unbound Value reads as the default Float attribute value, so an event can
 				// still be sent with that default.
-				if (_Value == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Float).AsSingle;
+				if (_Value == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Float).AsSingle;
 				else return _Value.GetValue().AsSingle;
 			}
 			set
 			{
-				if (_Value != null) _Value.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Value != null) _Value.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -64,7 +64,7 @@ namespace Valnetro
 			{
 				// Acked has no setter, so this script can read the acknowledgement state but never
 				// change it.
-				if (_Acked == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+				if (_Acked == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 				else return _Acked.GetValue().AsBoolean;
 			}
 		}
@@ -75,12 +75,12 @@ namespace Valnetro
 		{
 			get
 			{
-				if (_Active == null) return new Ralvatix.Tools.AttributeValue(Ralvatix.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
+				if (_Active == null) return new Krug.Tools.AttributeValue(Krug.Tools.AttributeValue.TypeCode.Boolean).AsBoolean;
 				else return _Active.GetValue().AsBoolean;
 			}
 			set
 			{
-				if (_Active != null) _Active.SetValue(new Ralvatix.Tools.AttributeValue(value));
+				if (_Active != null) _Active.SetValue(new Krug.Tools.AttributeValue(value));
 			}
 		}
 
@@ -96,19 +96,19 @@ namespace Valnetro
 				// The element node is two ownership levels above the script descriptor; this cast
 				// chain assumes that layout and throws if it differs, and the catch below only
 				// traces the message.
-				var node = ((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner as Ralvatix.ObjectModel.Trees.ObjectTreeNode;
-			    var parent = ((Ralvatix.ObjectModel.ProjectManaging.ProjectItemBoundObject) node).Owner as Ralvatix.ObjectModel.Trees.ObjectTreeNode;
+				var node = ((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject)Client).Owner.Owner as Krug.ObjectModel.Trees.ObjectTreeNode;
+			    var parent = ((Krug.ObjectModel.ProjectManaging.ProjectItemBoundObject) node).Owner as Krug.ObjectModel.Trees.ObjectTreeNode;
                 // Events are sent only when the element sits under a non-folder node; elements
                 // placed directly in a folder stay silent.
                 if (!parent.IsFolder)
 				{
 				    // tagged is not read anywhere in this method.
-				    var tagged = parent as Ralvatix.ObjectModel.Trees.ITaggedObjectTreeNode;
+				    var tagged = parent as Krug.ObjectModel.Trees.ITaggedObjectTreeNode;
 				    var subsystem = node.FullName;
 					// Fixed severity level for every event from this script, unlike the parameter
 					// script, which picks the level from the sub-condition.
 					byte level = 8;
-					Ralvatix.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
+					Krug.ObjectModel.AlarmServiceInterfaces.AlarmServiceHelper.SendSimpleEvent(
 						Client, 
                         string.Format("{0}", subsystem), 
                         level,
@@ -125,17 +125,17 @@ namespace Valnetro
 		#endregion
 		#region IStandartScript__TEMPLATE
 
-		public void _RalvatixScriptLoad(Ralvatix.Tools.Scripting.ScriptModule module)
+		public void _KrugScriptLoad(Krug.Tools.Scripting.ScriptModule module)
 		{
 			this.Module = module;
 			this.Client = module.Client as ScriptDescriptor;
 
             
 
-			this._Name = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("e5faefc1-deb7-4b25-9050-6d6a69634a7c"));
-			this._Value = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("cf6bc7b0-0164-45ee-bde3-de03083e9994"));
-			this._Acked = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("60f64a85-ea46-4976-ab01-22406612a9ca"));
-			this._Active = ((Ralvatix.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("c68c0e26-13c4-40be-b535-58c3ab3838f9"));
+			this._Name = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("e5faefc1-deb7-4b25-9050-6d6a69634a7c"));
+			this._Value = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("cf6bc7b0-0164-45ee-bde3-de03083e9994"));
+			this._Acked = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("60f64a85-ea46-4976-ab01-22406612a9ca"));
+			this._Active = ((Krug.Tools.Scripting.Arguments.ArgumentEngineWithBoundValues)this.Module.ArgumentEngine).GetBoundValue(new System.Guid("c68c0e26-13c4-40be-b535-58c3ab3838f9"));
 
 			// A binding is subscribed only if its argument is flagged IsStartScript and the
 			// binding resolved; _Stop repeats the same test so the unsubscribe matches exactly.
@@ -165,7 +165,7 @@ namespace Valnetro
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		private void _StopUserCode()
@@ -176,13 +176,13 @@ namespace Valnetro
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 		#endregion
 		#region IValueChangedCallback_TEMPLATE
 
-		public void OnAttributeChanged(Ralvatix.Tools.Binding.BoundValue sender)
+		public void OnAttributeChanged(Krug.Tools.Binding.BoundValue sender)
 		{
 			try
 			{
@@ -195,7 +195,7 @@ namespace Valnetro
 			}
 			catch (Exception ex)
 			{
-				Ralvatix.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
+				Krug.Tools.Logging.Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex);
 			}
 		}
 

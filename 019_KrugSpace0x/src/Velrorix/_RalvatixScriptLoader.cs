@@ -2,24 +2,24 @@
 
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Events;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Binding;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Reports;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.Resources;
-using Ralvatix.ObjectModel.Parameters;
-using Ralvatix.ObjectModel.Variables;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools.Logging;
+using Krug.Tools;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Events;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Binding;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Reports;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.Resources;
+using Krug.ObjectModel.Parameters;
+using Krug.ObjectModel.Variables;
+using Krug.ObjectModel.AlarmServiceInterfaces;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools.Logging;
 
 namespace Velrorix
 {
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject
+    public sealed class _KrugScriptLoader : MarshalByRefObject
         , IValueChangedCallback, IStandartScript
     {
     	private ScriptDescriptor Client;
@@ -133,7 +133,7 @@ namespace Velrorix
             }
         }
         
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
             this.Client = (ScriptDescriptor)module.Client;

@@ -5,31 +5,31 @@ namespace Zentatro
     using System.Messaging;
     using System.Security.Cryptography.X509Certificates;
     using SystemTrace = System.Diagnostics.Trace;
-    using Ralvatix.ObjectModel.AlarmServiceInterfaces;
-    using Ralvatix.ObjectModel.NodeTypes;
-    using Ralvatix.ObjectModel.Reports;
-    using Ralvatix.ObjectModel.Trees;
-    using Ralvatix.Tools;
-    using Ralvatix.Tools.Binding;
-    using Ralvatix.Tools.Data;
-    using Ralvatix.Tools.Filtering;
-    using Ralvatix.Tools.Geometry;
-    using Ralvatix.Tools.Logging;
-    using Ralvatix.Tools.Scripting;
-    using Ralvatix.Tools.Scripting.Arguments;
-    using Ralvatix.Tools.Scripting.References;
-    using Ralvatix.Tools.Serialization;
-    using Ralvatix.Client.Interfaces;
+    using Krug.ObjectModel.AlarmServiceInterfaces;
+    using Krug.ObjectModel.NodeTypes;
+    using Krug.ObjectModel.Reports;
+    using Krug.ObjectModel.Trees;
+    using Krug.Tools;
+    using Krug.Tools.Binding;
+    using Krug.Tools.Data;
+    using Krug.Tools.Filtering;
+    using Krug.Tools.Geometry;
+    using Krug.Tools.Logging;
+    using Krug.Tools.Scripting;
+    using Krug.Tools.Scripting.Arguments;
+    using Krug.Tools.Scripting.References;
+    using Krug.Tools.Serialization;
+    using Krug.Client.Interfaces;
     using Drawing;
-    using Ralvatix.Tools.Scripting.ScriptEventArgs;
-    using Ralvatix.ObjectModel.ScriptManaging;
-    using Ralvatix.ObjectModel.ProjectManaging;
+    using Krug.Tools.Scripting.ScriptEventArgs;
+    using Krug.ObjectModel.ScriptManaging;
+    using Krug.ObjectModel.ProjectManaging;
     
     /// <summary>
     /// Sends a "lower pre-alarm limit changed" event on any change to the user name or to the
     /// LowLow argument.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, IValueChangedCallback, IStandartScript
     {
         private ScriptDescriptor Client;
         private ScriptModule Module;
@@ -90,7 +90,7 @@ namespace Zentatro
             }
         }
         
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
             Client = (ScriptDescriptor)module.Client;

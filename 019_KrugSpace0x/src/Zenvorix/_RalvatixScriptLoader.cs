@@ -2,26 +2,26 @@
 
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Units;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Events;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Binding;
-using Ralvatix.ObjectModel.Trees;
-using Ralvatix.ObjectModel.Reports;
-using Ralvatix.ObjectModel.ProjectManaging;
-using Ralvatix.ObjectModel.Resources;
-using Ralvatix.ObjectModel.Parameters;
-using Ralvatix.ObjectModel.Variables;
-using Ralvatix.ObjectModel.ScriptManaging;
-using Ralvatix.Tools.Logging;
-using Ralvatix.ObjectModel.Persistence;
-using Ralvatix.ObjectModel.AlarmServiceInterfaces;
+using Krug.Tools;
+using Krug.Tools.Units;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Events;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Binding;
+using Krug.ObjectModel.Trees;
+using Krug.ObjectModel.Reports;
+using Krug.ObjectModel.ProjectManaging;
+using Krug.ObjectModel.Resources;
+using Krug.ObjectModel.Parameters;
+using Krug.ObjectModel.Variables;
+using Krug.ObjectModel.ScriptManaging;
+using Krug.Tools.Logging;
+using Krug.ObjectModel.Persistence;
+using Krug.ObjectModel.AlarmServiceInterfaces;
 
 namespace Zenvorix
 {
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject
+    public sealed class _KrugScriptLoader : MarshalByRefObject
         , IValueChangedCallback, IStandartScript
     {
     	private ScriptDescriptor Client;
@@ -35,7 +35,7 @@ namespace Zenvorix
         /// Set only in _StartUserCode. It stays null if creation failed there, and MySendEvent then
         /// fails inside its own catch.
         /// </summary>
-        private Ralvatix.ObjectModel.ObjectModelBrowser browser;
+        private Krug.ObjectModel.ObjectModelBrowser browser;
 
         public string Value_UserName
         {
@@ -94,7 +94,7 @@ namespace Zenvorix
             }
         }
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
             this.Client = (ScriptDescriptor)module.Client;
@@ -124,7 +124,7 @@ namespace Zenvorix
             {
 // Created on start so the node is available when the first change arrives. Failure is logged and
 // leaves browser null.
-browser = Ralvatix.ObjectModel.ObjectModelBrowser.CreateOnClient(Client);
+browser = Krug.ObjectModel.ObjectModelBrowser.CreateOnClient(Client);
             }
             catch (Exception exc)
             {

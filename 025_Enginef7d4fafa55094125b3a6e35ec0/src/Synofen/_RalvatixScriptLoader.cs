@@ -1,19 +1,19 @@
 using System;
 using System.Diagnostics;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Db;
-using Ralvatix.Tools.Exceptions;
-using Ralvatix.Tools.Reflection;
-using Ralvatix.Tools.Querying;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.Localization;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using GraphicEngineTypes = Ralvatix.GraphicEngine.Primitives.Rectangle;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
+using Krug.Tools;
+using Krug.Tools.Db;
+using Krug.Tools.Exceptions;
+using Krug.Tools.Reflection;
+using Krug.Tools.Querying;
+using Krug.Tools.Binding;
+using Krug.Tools.Logging;
+using Krug.Tools.Localization;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using GraphicEngineTypes = Krug.GraphicEngine.Primitives.Rectangle;
+using Krug.Tools.Scripting.Arguments;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms.Reactions;
 
 namespace Synofen
 {
@@ -23,7 +23,7 @@ namespace Synofen
 		/// MarshalByRefObject so the host can call it across an application domain boundary by
 		/// reference rather than by copy.
 		/// </summary>
-		public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IStandartScript
+		public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 		{
 			private GraphicEngineTypes Client;
 			private ScriptModule Module;
@@ -85,7 +85,7 @@ namespace Synofen
 			/// Called once by the host before any event can fire. The bound values must be resolved
 			/// before the handler is subscribed, because the handler reads them.
 			/// </summary>
-			public void _RalvatixScriptLoad(ScriptModule module)
+			public void _KrugScriptLoad(ScriptModule module)
 			{
 				this.Module = module;
 				// The direct cast throws InvalidCastException if this script is attached to
@@ -97,18 +97,18 @@ namespace Synofen
 				// The proxy instance is kept in a field so that _Stop can detach the exact same
 				// delegate it attached here.
 				_OnReactionc6a4aa071a7e47528dea60e67f5be257_Proxy = new EventProxy(new EventHandler(OnReactionc6a4aa071a7e47528dea60e67f5be257));
-				_primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
-				Reactionc6a4aa071a7e47528dea60e67f5be257 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionc6a4aa071a7e47528dea60e67f5be257");
+				_primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+				Reactionc6a4aa071a7e47528dea60e67f5be257 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionc6a4aa071a7e47528dea60e67f5be257");
 				Reactionc6a4aa071a7e47528dea60e67f5be257.ReactionStart += _OnReactionc6a4aa071a7e47528dea60e67f5be257_Proxy.OnEvent;
 				_StartUserCode();
 			}
 			private EventProxy _OnReactionc6a4aa071a7e47528dea60e67f5be257_Proxy;
-			private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
-			private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reactionc6a4aa071a7e47528dea60e67f5be257;
+			private Krug.GraphicEngine.Primitives.Rectangle _primitive;
+			private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactionc6a4aa071a7e47528dea60e67f5be257;
 			/// <summary>
 			/// Stops the user code first, then unsubscribes before clearing the fields, so the
 			/// handler never runs against fields that are already null. Calling this before
-			/// _RalvatixScriptLoad, or calling it twice, throws NullReferenceException because the
+			/// _KrugScriptLoad, or calling it twice, throws NullReferenceException because the
 			/// reaction field is null.
 			/// </summary>
 			public void _Stop()

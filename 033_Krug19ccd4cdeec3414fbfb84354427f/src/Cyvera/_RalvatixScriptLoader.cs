@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.HistoricalService;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.HistoricalService;
 
 namespace Cyvera
 {
@@ -13,22 +13,22 @@ namespace Cyvera
     /// Script for a rectangle element that binds its host and "_primitive"; the hooks are empty so
     /// no events are handled.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 
-        private Ralvatix.GraphicEngine.Primitives.Rectangle Client;
+        private Krug.GraphicEngine.Primitives.Rectangle Client;
         private ScriptModule Module;
-        private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
+        private Krug.GraphicEngine.Primitives.Rectangle _primitive;
         #endregion
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
-            this.Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+            this.Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
             // Both references must be Rectangle; another element type makes the cast throw at
             // load.
-            this._primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)this.Module.Client.GetEventSourceInstance("_primitive");
+            this._primitive = (Krug.GraphicEngine.Primitives.Rectangle)this.Module.Client.GetEventSourceInstance("_primitive");
             this._StartUserCode();
         }
 
@@ -46,7 +46,7 @@ namespace Cyvera
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
 
@@ -57,7 +57,7 @@ namespace Cyvera
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
     }

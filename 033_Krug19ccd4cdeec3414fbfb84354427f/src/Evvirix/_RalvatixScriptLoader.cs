@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.HistoricalService;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.HistoricalService;
 
 namespace Evvirix
 {
@@ -12,22 +12,22 @@ namespace Evvirix
     /// Script for a Group element that binds its host and "_primitive"; the start and stop hooks
     /// are empty.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 
-        private Ralvatix.GraphicEngine.Group Client;
+        private Krug.GraphicEngine.Group Client;
         private ScriptModule Module;
-        private Ralvatix.GraphicEngine.Group _primitive;
+        private Krug.GraphicEngine.Group _primitive;
         #endregion
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
-            this.Client = (Ralvatix.GraphicEngine.Group)module.Client;
+            this.Client = (Krug.GraphicEngine.Group)module.Client;
             // The cast requires "_primitive" to be a Group; a mismatch fails the load before
             // _StartUserCode.
-            this._primitive = (Ralvatix.GraphicEngine.Group)this.Module.Client.GetEventSourceInstance("_primitive");
+            this._primitive = (Krug.GraphicEngine.Group)this.Module.Client.GetEventSourceInstance("_primitive");
             this._StartUserCode();
         }
 
@@ -45,7 +45,7 @@ namespace Evvirix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
 
@@ -56,7 +56,7 @@ namespace Evvirix
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
     }

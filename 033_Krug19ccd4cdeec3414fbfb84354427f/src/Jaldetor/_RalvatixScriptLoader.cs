@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.HistoricalService;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.HistoricalService;
 
 namespace Jaldetor
 {
@@ -12,23 +12,23 @@ namespace Jaldetor
     /// Script for a Group element that only binds its host and "_primitive"; load and stop do no
     /// other work.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 
-        private Ralvatix.GraphicEngine.Group Client;
+        private Krug.GraphicEngine.Group Client;
         private ScriptModule Module;
-        private Ralvatix.GraphicEngine.Group _primitive;
+        private Krug.GraphicEngine.Group _primitive;
 
         #endregion
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
-            this.Client = (Ralvatix.GraphicEngine.Group)module.Client;
+            this.Client = (Krug.GraphicEngine.Group)module.Client;
             // The cast fails at load if the "_primitive" source is not a Group, before the start
             // hook runs.
-            this._primitive = (Ralvatix.GraphicEngine.Group)this.Module.Client.GetEventSourceInstance("_primitive");
+            this._primitive = (Krug.GraphicEngine.Group)this.Module.Client.GetEventSourceInstance("_primitive");
             this._StartUserCode();
         }
 
@@ -47,7 +47,7 @@ namespace Jaldetor
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
 
@@ -58,7 +58,7 @@ namespace Jaldetor
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
     }

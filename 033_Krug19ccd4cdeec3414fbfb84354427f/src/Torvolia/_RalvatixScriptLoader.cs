@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.HistoricalService;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.HistoricalService;
 
 namespace Torvolia
 {
@@ -13,38 +13,38 @@ namespace Torvolia
     /// Script for a rectangle whose outline colour is set by two reactions and whose third reaction
     /// opens a history trend window; each handler is wrapped in an EventProxy.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 
-        private Ralvatix.GraphicEngine.Primitives.Rectangle Client;
+        private Krug.GraphicEngine.Primitives.Rectangle Client;
         private ScriptModule Module;
 
-        private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction1e63e83a5fe048feb12ce03678e4d101_Proxy;
-        private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction4d7379182f2f4807a02dcfa303956ab7_Proxy;
-        private Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction5231606f2d264c4287edea0927021ea5_Proxy;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction1e63e83a5fe048feb12ce03678e4d101_Proxy;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction4d7379182f2f4807a02dcfa303956ab7_Proxy;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnReaction5231606f2d264c4287edea0927021ea5_Proxy;
 
-        private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
-        private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction1e63e83a5fe048feb12ce03678e4d101;
-        private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction4d7379182f2f4807a02dcfa303956ab7;
-        private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction5231606f2d264c4287edea0927021ea5;
+        private Krug.GraphicEngine.Primitives.Rectangle _primitive;
+        private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction1e63e83a5fe048feb12ce03678e4d101;
+        private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction4d7379182f2f4807a02dcfa303956ab7;
+        private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction5231606f2d264c4287edea0927021ea5;
         #endregion
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
-            this.Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+            this.Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
 
             // Proxies are created before subscribing because the same proxy instances are needed
             // later to unsubscribe; a fresh proxy would not match the stored delegate.
-            this._OnReaction1e63e83a5fe048feb12ce03678e4d101_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction1e63e83a5fe048feb12ce03678e4d101));
-            this._OnReaction4d7379182f2f4807a02dcfa303956ab7_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction4d7379182f2f4807a02dcfa303956ab7));
-            this._OnReaction5231606f2d264c4287edea0927021ea5_Proxy = new Ralvatix.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction5231606f2d264c4287edea0927021ea5));
+            this._OnReaction1e63e83a5fe048feb12ce03678e4d101_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction1e63e83a5fe048feb12ce03678e4d101));
+            this._OnReaction4d7379182f2f4807a02dcfa303956ab7_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction4d7379182f2f4807a02dcfa303956ab7));
+            this._OnReaction5231606f2d264c4287edea0927021ea5_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new EventHandler(this.OnReaction5231606f2d264c4287edea0927021ea5));
 
-            this._primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)this.Module.Client.GetEventSourceInstance("_primitive");
-            this.Reaction1e63e83a5fe048feb12ce03678e4d101 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)this.Module.Client.GetEventSourceInstance("Reaction1e63e83a5fe048feb12ce03678e4d101");
-            this.Reaction4d7379182f2f4807a02dcfa303956ab7 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)this.Module.Client.GetEventSourceInstance("Reaction4d7379182f2f4807a02dcfa303956ab7");
-            this.Reaction5231606f2d264c4287edea0927021ea5 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)this.Module.Client.GetEventSourceInstance("Reaction5231606f2d264c4287edea0927021ea5");
+            this._primitive = (Krug.GraphicEngine.Primitives.Rectangle)this.Module.Client.GetEventSourceInstance("_primitive");
+            this.Reaction1e63e83a5fe048feb12ce03678e4d101 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)this.Module.Client.GetEventSourceInstance("Reaction1e63e83a5fe048feb12ce03678e4d101");
+            this.Reaction4d7379182f2f4807a02dcfa303956ab7 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)this.Module.Client.GetEventSourceInstance("Reaction4d7379182f2f4807a02dcfa303956ab7");
+            this.Reaction5231606f2d264c4287edea0927021ea5 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)this.Module.Client.GetEventSourceInstance("Reaction5231606f2d264c4287edea0927021ea5");
             // Subscriptions come after all three reactions are fetched; a null source here throws
             // NullReferenceException and leaves earlier subscriptions attached.
             this.Reaction1e63e83a5fe048feb12ce03678e4d101.ReactionStart += new EventHandler(this._OnReaction1e63e83a5fe048feb12ce03678e4d101_Proxy.OnEvent);
@@ -95,7 +95,7 @@ namespace Torvolia
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
@@ -115,7 +115,7 @@ namespace Torvolia
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
@@ -129,18 +129,18 @@ namespace Torvolia
             {
                 // The locator is stored as a serialized string; if it cannot be read, the
                 // exception is logged and no window opens.
-                PresentationLocator locator = Ralvatix.SCADA.Core.Desktops.AlgorithmCrossing.Base64StringToPresentationLocator(
+                PresentationLocator locator = Krug.SCADA.Core.Desktops.AlgorithmCrossing.Base64StringToPresentationLocator(
                     "AAEAAAD/////AQAAAAAAAAAMAgAAAFZLcnVnLk9iamVjdE1vZGVsLCBWZXJzaW9uPTMuMy4zMDgxLjAsIEN1bHR1cmU9bmV1dHJhbCwgUHVibGljS2V5VG9rZW49NjY2ZGM2MDEyNmJmMjJjMgUBAAAALEtydWcuT2JqZWN0TW9kZWwuQmluZGluZy5QcmVzZW50YXRpb25Mb2NhdG9yBAAAAAhQYXRoVHlwZQhIaW50UGF0aBBQcmVzZW50YXRpb25OYW1lDU9iamVjdExvY2F0b3IAAQEECC5LcnVnLk9iamVjdE1vZGVsLkJpbmRpbmcuT2JqZWN0VHJlZU5vZGVMb2NhdG9yAgAAAAIAAAABAAAABgMAAACmAdCR0LjQsdC70LjQvtGC0LXQutCwINC+0LHRitC10LrRgtC+0LIg0YPRh9GR0YLQsCDRjdC90LXRgNCz0L7RgNC10YHRg9GA0YHQvtCyLtCt0LvQtdC60YLRgNC+0Y3QvdC10YDQs9C40Y8u0JzQtdGA0LrRg9GA0LjQuSAyMzBb0JDQvdCw0LvQuNGC0LjRh9C10YHQutC40Lkg0YLRgNC10L3QtF0GBAAAACXQkNC90LDQu9C40YLQuNGH0LXRgdC60LjQuSDRgtGA0LXQvdC0CQUAAAAFBQAAAC5LcnVnLk9iamVjdE1vZGVsLkJpbmRpbmcuT2JqZWN0VHJlZU5vZGVMb2NhdG9yBgAAAAhQYXRoVHlwZQhIaW50UGF0aA1Qcm9qZWN0SXRlbUlkBlRyZWVJZApUcmVlTm9kZUlkDFJlbGF0aXZlUGF0aAABAwMDAQgLU3lzdGVtLkd1aWQLU3lzdGVtLkd1aWQLU3lzdGVtLkd1aWQCAAAAAQAAAAYGAAAAf9CR0LjQsdC70LjQvtGC0LXQutCwINC+0LHRitC10LrRgtC+0LIg0YPRh9GR0YLQsCDRjdC90LXRgNCz0L7RgNC10YHRg9GA0YHQvtCyLtCt0LvQtdC60YLRgNC+0Y3QvdC10YDQs9C40Y8u0JzQtdGA0LrRg9GA0LjQuSAyMzAE+f///wtTeXN0ZW0uR3VpZAsAAAACX2ECX2ICX2MCX2QCX2UCX2YCX2cCX2gCX2kCX2oCX2sAAAAAAAAAAAAAAAgHBwICAgICAgICAAAAAAAAAAAAAAAAAAAAAAH4////+f///wAAAAAAAAAAAAAAAAAAAAAB9/////n///8AAAAAAAAAAAAAAAAAAAAABgoAAAAACwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==");
 
                 // Behaviour value 3 and the flag arguments select how the window is shown; the
                 // host element is passed as the owner and e is forwarded unchanged.
-                Ralvatix.SCADA.Core.Desktops.AlgorithmCrossing.FunctionExpression(
+                Krug.SCADA.Core.Desktops.AlgorithmCrossing.FunctionExpression(
                     Client, 
-                    (Ralvatix.SCADA.Core.Desktops.AlgorithmCrossingBehavior)3,
+                    (Krug.SCADA.Core.Desktops.AlgorithmCrossingBehavior)3,
                     new Guid("00000000-0000-0000-0000-000000000000"),
                     new Guid("00000000-0000-0000-0000-000000000000"),
                     new Guid("00000000-0000-0000-0000-000000000000"),
-                    (Ralvatix.Tools.Binding.Locator)locator,                    
+                    (Krug.Tools.Binding.Locator)locator,                    
                     new Point(200, 200),
                     new Size(800, 600),
                     e,
@@ -154,7 +154,7 @@ namespace Torvolia
             }
             catch (Exception ex)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, ex);
             }
         }
 
@@ -169,7 +169,7 @@ namespace Torvolia
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
 
@@ -180,7 +180,7 @@ namespace Torvolia
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
     }

@@ -3,9 +3,9 @@ using System.Drawing;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.HistoricalService;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.HistoricalService;
 
 namespace Zalvarex
 {
@@ -13,22 +13,22 @@ namespace Zalvarex
     /// Script for an image element that binds its host and "_primitive"; nothing else happens on
     /// load or stop.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 
-        private Ralvatix.GraphicEngine.Primitives.Image Client;
+        private Krug.GraphicEngine.Primitives.Image Client;
         private ScriptModule Module;
-        private Ralvatix.GraphicEngine.Primitives.Image _primitive;
+        private Krug.GraphicEngine.Primitives.Image _primitive;
         #endregion
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
-            this.Client = (Ralvatix.GraphicEngine.Primitives.Image)module.Client;
+            this.Client = (Krug.GraphicEngine.Primitives.Image)module.Client;
             // Both the host and "_primitive" must be Image elements or the cast throws during
             // load.
-            this._primitive = (Ralvatix.GraphicEngine.Primitives.Image)this.Module.Client.GetEventSourceInstance("_primitive");
+            this._primitive = (Krug.GraphicEngine.Primitives.Image)this.Module.Client.GetEventSourceInstance("_primitive");
             this._StartUserCode();
         }
 
@@ -47,7 +47,7 @@ namespace Zalvarex
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
 
@@ -58,7 +58,7 @@ namespace Zalvarex
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
     }

@@ -2,9 +2,9 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Ralvatix.Tools.Scripting;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.ObjectModel.HistoricalService;
+using Krug.Tools.Scripting;
+using Krug.ObjectModel.Binding;
+using Krug.ObjectModel.HistoricalService;
 
 namespace Zenreren
 {
@@ -12,23 +12,23 @@ namespace Zenreren
     /// Script for a group element that only binds its host objects; the start and stop hooks hold
     /// no user code yet, so load and stop just set and clear references.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 
-        private Ralvatix.SCADA.Core.Primitives.Scene2 Client;
+        private Krug.SCADA.Core.Primitives.Scene2 Client;
         private ScriptModule Module;
-        private Ralvatix.SCADA.Core.Primitives.Scene2 _primitive;
+        private Krug.SCADA.Core.Primitives.Scene2 _primitive;
 
         #endregion
 
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             this.Module = module;
             // The casts throw InvalidCastException if the host or the "_primitive" source is not a
             // Scene2, failing the load before _StartUserCode runs.
-            this.Client = (Ralvatix.SCADA.Core.Primitives.Scene2)module.Client;
-            this._primitive = (Ralvatix.SCADA.Core.Primitives.Scene2)this.Module.Client.GetEventSourceInstance("_primitive");
+            this.Client = (Krug.SCADA.Core.Primitives.Scene2)module.Client;
+            this._primitive = (Krug.SCADA.Core.Primitives.Scene2)this.Module.Client.GetEventSourceInstance("_primitive");
             this._StartUserCode();
         }
 
@@ -47,7 +47,7 @@ namespace Zenreren
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
 
@@ -58,7 +58,7 @@ namespace Zenreren
             }
             catch (Exception e)
             {
-                Ralvatix.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
+                Krug.Tools.Logging.Log.System.TraceData(TraceEventType.Warning, 0, e);
             }
         }
     }

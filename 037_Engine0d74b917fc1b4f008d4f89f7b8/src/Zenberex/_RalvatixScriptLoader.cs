@@ -3,14 +3,14 @@
 using System;
 using System.Diagnostics;
 
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Logging;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Primitives;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Binding;
+using Krug.Tools;
+using Krug.Tools.Logging;
+using Krug.GraphicEngine.Algorithms.Reactions;
 
 #endregion
 
@@ -21,12 +21,12 @@ namespace  Zenberex
     /// Script for one screen element: binds three arguments and reacts to the element's reaction
     /// start.
     /// </summary>
-    public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript 
+    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
     {
         /// <summary>
         /// Reference to the script client.
         /// </summary>
-        private Ralvatix.GraphicEngine.Primitives.Rectangle Client;
+        private Krug.GraphicEngine.Primitives.Rectangle Client;
         /// <summary>
         /// Reference to the script module instance.
         /// </summary>
@@ -40,11 +40,11 @@ namespace  Zenberex
         /// <summary>
         /// Reference to the script client element instance.
         /// </summary>
-        private Ralvatix.GraphicEngine.Primitives.Rectangle _primitive;
+        private Krug.GraphicEngine.Primitives.Rectangle _primitive;
         /// <summary>
         /// Reference to the script client element instance.
         /// </summary>
-        private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reactionc6a4aa071a7e47528dea60e67f5be257;
+        private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactionc6a4aa071a7e47528dea60e67f5be257;
         
         private BoundValue _IsLightPenMode;
         
@@ -109,10 +109,10 @@ namespace  Zenberex
         /// Must be called once before any reaction can fire. The casts throw if the client or event
         /// sources are not of the expected types.
         /// </summary>
-        public void _RalvatixScriptLoad(ScriptModule module)
+        public void _KrugScriptLoad(ScriptModule module)
         {
             Module = module;
-            Client = (Ralvatix.GraphicEngine.Primitives.Rectangle)module.Client;
+            Client = (Krug.GraphicEngine.Primitives.Rectangle)module.Client;
             
             // Bindings are looked up by fixed argument ids; any of them may come back null, and
             // the properties below fall back to defaults in that case.
@@ -122,8 +122,8 @@ namespace  Zenberex
 
 
             _OnReactionc6a4aa071a7e47528dea60e67f5be257_Proxy = new EventProxy(new EventHandler(OnReactionc6a4aa071a7e47528dea60e67f5be257));
-            _primitive = (Ralvatix.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
-            Reactionc6a4aa071a7e47528dea60e67f5be257 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionc6a4aa071a7e47528dea60e67f5be257");
+            _primitive = (Krug.GraphicEngine.Primitives.Rectangle)Module.Client.GetEventSourceInstance("_primitive");
+            Reactionc6a4aa071a7e47528dea60e67f5be257 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactionc6a4aa071a7e47528dea60e67f5be257");
             // Subscribes through the proxy rather than the handler directly; _Stop undoes exactly
             // this subscription.
             Reactionc6a4aa071a7e47528dea60e67f5be257.ReactionStart += new EventHandler(_OnReactionc6a4aa071a7e47528dea60e67f5be257_Proxy.OnEvent);

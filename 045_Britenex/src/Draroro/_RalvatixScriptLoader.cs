@@ -3,112 +3,112 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
-using Ralvatix.ObjectModel;
-using Ralvatix.ObjectModel.Binding;
-using Ralvatix.Tools;
-using Ralvatix.Tools.Binding;
-using Ralvatix.Tools.Collections;
-using Ralvatix.Tools.Controls;
-using Ralvatix.Tools.Controls.Attached;
-using Ralvatix.Tools.Controls.ClientInformation;
-using Ralvatix.Tools.Controls.DockingRectifier;
-using Ralvatix.Tools.Controls.GroupHeaderSelectingControl;
-using Ralvatix.Tools.Controls.SplitterProvider;
-using Ralvatix.Tools.Controls.SplitterProvider.Splitter;
-using Ralvatix.Tools.Controls.StatusBarItems.Holders;
-using Ralvatix.Tools.Converters;
-using Ralvatix.Tools.Database;
-using Ralvatix.Tools.DragDrop;
-using Ralvatix.Tools.Logging;
-using Ralvatix.Tools.NetWrap;
-using Ralvatix.Tools.Parsers.ScadaScript;
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.Tools.Scripting.Arguments.ArgumentProviders;
-using Ralvatix.Tools.Scripting.Arguments.ArgumentProviders.DataProvider;
-using Ralvatix.Tools.Scripting.Arguments.ArgumentProviders.DataProvider.Attributes;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Scripting.EventsBasedScripting.Events;
-using Ralvatix.Tools.Scripting.Events;
-using Ralvatix.Tools.Scripting.EventsBasedScripting.Transition;
-using Ralvatix.Tools.Scripting.ScadaScripts;
-using Ralvatix.Tools.Scripting.TransitionScripting;
-using Ralvatix.Tools.Scripting.TransitionScripting.Context;
-using Ralvatix.Tools.Scripting.TransitionScripting.Context.ContextResolvers;
-using Ralvatix.Tools.Scripting.TransitionScripting.Events;
-using Ralvatix.Tools.Serialization;
-using Ralvatix.Tools.Serialization.BinarySerializer;
-using Ralvatix.Tools.Serialization.Compiler;
-using Ralvatix.Tools.Serialization.Decompiler;
-using Ralvatix.Tools.Serialization.Detailed;
-using Ralvatix.Tools.Serialization.Simple;
-using Ralvatix.Tools.Visitors;
-using Ralvatix.Tools.WindowsUtils;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Cartography;
-using Ralvatix.GraphicEngine.Core;
-using Ralvatix.GraphicEngine.Primitives.ActionsWithPrimitives;
-using Ralvatix.GraphicEngine.Primitives.ClosedFigures;
-using Ralvatix.GraphicEngine.Primitives.Geometries;
-using Ralvatix.GraphicEngine.Primitives.Images;
-using Ralvatix.GraphicEngine.Primitives.Initializers;
-using Ralvatix.GraphicEngine.Primitives.OpenFigures;
-using Ralvatix.GraphicEngine.Primitives.Others;
-using Ralvatix.GraphicEngine.Primitives.Texts;
-using Ralvatix.GraphicEngine.Algorithms.AlgorithmTree;
-using Ralvatix.GraphicEngine.Algorithms.Reactions;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Algorithms.Plugins;
-using Ralvatix.GraphicEngine.Algorithms.Reactions.Comparers;
-using Ralvatix.GraphicEngine.Primitives.Builders;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Primitives.Texts.Fonts;
-using Ralvatix.GraphicEngine.Primitives.Texts.Fonts.Editors;
-using Ralvatix.GraphicEngine.Primitives.Texts.Fonts.NewFontStorage;
-using Ralvatix.GraphicEngine.Primitives.Texts.TextBox;
-using Ralvatix.GraphicEngine.ViewModel;
-using Ralvatix.GraphicEngine.Presenter;
-using Ralvatix.GraphicEngine.ViewModel.DebugInformation;
-using Ralvatix.GraphicEngine.ViewModel.FolderContainers;
-using Ralvatix.GraphicEngine.ViewModel.ModalFramesStorages.Storages;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Binding;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Collections;
+using Krug.Tools.Controls;
+using Krug.Tools.Controls.Attached;
+using Krug.Tools.Controls.ClientInformation;
+using Krug.Tools.Controls.DockingRectifier;
+using Krug.Tools.Controls.GroupHeaderSelectingControl;
+using Krug.Tools.Controls.SplitterProvider;
+using Krug.Tools.Controls.SplitterProvider.Splitter;
+using Krug.Tools.Controls.StatusBarItems.Holders;
+using Krug.Tools.Converters;
+using Krug.Tools.Database;
+using Krug.Tools.DragDrop;
+using Krug.Tools.Logging;
+using Krug.Tools.NetWrap;
+using Krug.Tools.Parsers.ScadaScript;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.Tools.Scripting.Arguments.ArgumentProviders;
+using Krug.Tools.Scripting.Arguments.ArgumentProviders.DataProvider;
+using Krug.Tools.Scripting.Arguments.ArgumentProviders.DataProvider.Attributes;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.EventsBasedScripting.Events;
+using Krug.Tools.Scripting.Events;
+using Krug.Tools.Scripting.EventsBasedScripting.Transition;
+using Krug.Tools.Scripting.ScadaScripts;
+using Krug.Tools.Scripting.TransitionScripting;
+using Krug.Tools.Scripting.TransitionScripting.Context;
+using Krug.Tools.Scripting.TransitionScripting.Context.ContextResolvers;
+using Krug.Tools.Scripting.TransitionScripting.Events;
+using Krug.Tools.Serialization;
+using Krug.Tools.Serialization.BinarySerializer;
+using Krug.Tools.Serialization.Compiler;
+using Krug.Tools.Serialization.Decompiler;
+using Krug.Tools.Serialization.Detailed;
+using Krug.Tools.Serialization.Simple;
+using Krug.Tools.Visitors;
+using Krug.Tools.WindowsUtils;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Cartography;
+using Krug.GraphicEngine.Core;
+using Krug.GraphicEngine.Primitives.ActionsWithPrimitives;
+using Krug.GraphicEngine.Primitives.ClosedFigures;
+using Krug.GraphicEngine.Primitives.Geometries;
+using Krug.GraphicEngine.Primitives.Images;
+using Krug.GraphicEngine.Primitives.Initializers;
+using Krug.GraphicEngine.Primitives.OpenFigures;
+using Krug.GraphicEngine.Primitives.Others;
+using Krug.GraphicEngine.Primitives.Texts;
+using Krug.GraphicEngine.Algorithms.AlgorithmTree;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Plugins;
+using Krug.GraphicEngine.Algorithms.Reactions.Comparers;
+using Krug.GraphicEngine.Primitives.Builders;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Primitives.Texts.Fonts;
+using Krug.GraphicEngine.Primitives.Texts.Fonts.Editors;
+using Krug.GraphicEngine.Primitives.Texts.Fonts.NewFontStorage;
+using Krug.GraphicEngine.Primitives.Texts.TextBox;
+using Krug.GraphicEngine.ViewModel;
+using Krug.GraphicEngine.Presenter;
+using Krug.GraphicEngine.ViewModel.DebugInformation;
+using Krug.GraphicEngine.ViewModel.FolderContainers;
+using Krug.GraphicEngine.ViewModel.ModalFramesStorages.Storages;
 using SpatialLib.Geometry;
 using SpatialLib.Geometry.Buildings;
-using Ralvatix.GraphicEngine.Core.FastWeaks;
-using Ralvatix.GraphicEngine.Core.FastWeaks.RenderAttributes;
-using Ralvatix.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders;
-using Ralvatix.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.MeasureArrows;
-using Ralvatix.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.MiniСharts;
-using Ralvatix.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.Rects;
-using Ralvatix.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.Shapes;
-using Ralvatix.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.Texts;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionActuators;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionActuators.BackgroundSuppliers;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionActuators.Transformators;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionFolders;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionTemplates;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.DependentTransformators;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Bounds;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Desktops;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.DynamicScaling;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Geometry;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Positioning;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Shapes;
-using Ralvatix.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Style;
+using Krug.GraphicEngine.Core.FastWeaks;
+using Krug.GraphicEngine.Core.FastWeaks.RenderAttributes;
+using Krug.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders;
+using Krug.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.MeasureArrows;
+using Krug.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.MiniСharts;
+using Krug.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.Rects;
+using Krug.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.Shapes;
+using Krug.GraphicEngine.Core.FastWeaks.RenderAttributes.Renders.Texts;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionActuators;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionActuators.BackgroundSuppliers;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionActuators.Transformators;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionFolders;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.ActionTemplates;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Actions.DependentTransformators;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Bounds;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Desktops;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.DynamicScaling;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Geometry;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Positioning;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Shapes;
+using Krug.GraphicEngine.Core.FastWeaks.SurfaceLayers.FastFigures.Style;
 namespace Draroro
 {
 /// <summary>
 /// Класс предназначен для инициализации скриптов из эксрессий
 /// </summary>
-public sealed class _RalvatixScriptLoader : MarshalByRefObject, IStandartScript
+public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 {
 /// <summary>
-/// Empty constructor. The host must call _RalvatixScriptLoad before any other member, since every
+/// Empty constructor. The host must call _KrugScriptLoad before any other member, since every
 /// field stays null until then.
 /// </summary>
-public _RalvatixScriptLoader()
+public _KrugScriptLoader()
 {
 }
 
@@ -118,12 +118,12 @@ public _RalvatixScriptLoader()
 /// </summary>
 private EventProxy _OnReaction0c33736e814c46ce81c41887a8953582_Proxy;
 private EventProxy _OnReaction8b1179f582454300abac5fe064e0a893_Proxy;
-private Ralvatix.GraphicEngine.Group _primitive;
+private Krug.GraphicEngine.Group _primitive;
 private Reaction Reaction0c33736e814c46ce81c41887a8953582;
 private Reaction Reaction8b1179f582454300abac5fe064e0a893;
 private BoundValue _ТЗ;
 
-private Ralvatix.GraphicEngine.Group Client;
+private Krug.GraphicEngine.Group Client;
 private ScriptModule Module;
 /// <summary>
 /// Wires this script to its client group. The order matters: the bound value and proxies are
@@ -131,16 +131,16 @@ private ScriptModule Module;
 /// then does user start code run. Nothing here is wrapped in try/catch. A wrong cast, or a named
 /// source that is missing and comes back null, makes the load throw before _StartUserCode runs.
 /// </summary>
-public void _RalvatixScriptLoad(ScriptModule module)
+public void _KrugScriptLoad(ScriptModule module)
 {
 Module = module;
-Client = (Ralvatix.GraphicEngine.Group)module.Client;
+Client = (Krug.GraphicEngine.Group)module.Client;
 // Bound values are resolved by a fixed Guid. If the argument engine is not an
 // ArgumentEngineWithBoundValues, the cast throws here.
 _ТЗ = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new Guid(@"79f6da70-3a1f-43e3-b33e-27bd271fbde7"));
 _OnReaction0c33736e814c46ce81c41887a8953582_Proxy = new EventProxy(OnReaction0c33736e814c46ce81c41887a8953582);
 _OnReaction8b1179f582454300abac5fe064e0a893_Proxy = new EventProxy(OnReaction8b1179f582454300abac5fe064e0a893);
-_primitive = (Ralvatix.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
+_primitive = (Krug.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
 Reaction0c33736e814c46ce81c41887a8953582 = (Reaction)Module.Client.GetEventSourceInstance("Reaction0c33736e814c46ce81c41887a8953582");
 Reaction8b1179f582454300abac5fe064e0a893 = (Reaction)Module.Client.GetEventSourceInstance("Reaction8b1179f582454300abac5fe064e0a893");
 // Attached after both proxies exist. A reaction that fires during loading then always finds a live
@@ -204,7 +204,7 @@ private void OnReaction8b1179f582454300abac5fe064e0a893(object sender, EventArgs
 {
 try
 {
-PresentationLocator curveLocator = Ralvatix.SCADA.Core.Desktops.AlgorithmCrossing.Base64StringToPresentationLocator("AAEAAAD/////AQAAAAAAAAAMAgAAAFZLcnVnLk9iamVjdE1vZGVsLCBWZXJzaW9uPTMuNC4zMjc0LjAsIEN1bHR1cmU9bmV1dHJhbCwgUHVibGljS2V5VG9rZW49NjY2ZGM2MDEyNmJmMjJjMgUBAAAALEtydWcuT2JqZWN0TW9kZWwuQmluZGluZy5QcmVzZW50YXRpb25Mb2NhdG9yBAAAAAhQYXRoVHlwZQhIaW50UGF0aBBQcmVzZW50YXRpb25OYW1lDU9iamVjdExvY2F0b3IAAQEECC5LcnVnLk9iamVjdE1vZGVsLkJpbmRpbmcuT2JqZWN0VHJlZU5vZGVMb2NhdG9yAgAAAAIAAAABAAAABgMAAAB/0K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LOFvQoNCw0YHRiNC40YDQtdC90L3QvtC1INC+0LrQvdC+INGC0YDQtdGF0YTQsNC30L3QvtCz0L4g0YHRh9GR0YLRh9C40LrQsF8xXQYEAAAASdCg0LDRgdGI0LjRgNC10L3QvdC+0LUg0L7QutC90L4g0YLRgNC10YXRhNCw0LfQvdC+0LPQviDRgdGH0ZHRgtGH0LjQutCwXzEJBQAAAAUFAAAALktydWcuT2JqZWN0TW9kZWwuQmluZGluZy5PYmplY3RUcmVlTm9kZUxvY2F0b3IGAAAACFBhdGhUeXBlCEhpbnRQYXRoDVByb2plY3RJdGVtSWQGVHJlZUlkClRyZWVOb2RlSWQMUmVsYXRpdmVQYXRoAAEDAwMBCAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAIAAAABAAAABgYAAAA00K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LOAT5////C1N5c3RlbS5HdWlkCwAAAAJfYQJfYgJfYwJfZAJfZQJfZgJfZwJfaAJfaQJfagJfawAAAAAAAAAAAAAACAcHAgICAgICAgIAAAAAAAAAAAAAAAAAAAAAAfj////5////AAAAAAAAAAAAAAAAAAAAAAH3////+f///wAAAAAAAAAAAAAAAAAAAAAGCgAAAA4uLkVsbmV0X01DNV9LOAsAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==");Ralvatix.SCADA.Core.Desktops.AlgorithmCrossing.FunctionExpression((IScriptModuleClient)Client, Ralvatix.SCADA.Core.Desktops.AlgorithmCrossingBehavior.Boolean, new Guid(@"00000000-0000-0000-0000-000000000000"), new Guid(@"00000000-0000-0000-0000-000000000000"), new Guid(@"00000000-0000-0000-0000-000000000000"), curveLocator, new System.Drawing.Point(200, 200), new System.Drawing.Size(800, 600), e, @"AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==", false, false, true, false, @"", @"AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=="); }
+PresentationLocator curveLocator = Krug.SCADA.Core.Desktops.AlgorithmCrossing.Base64StringToPresentationLocator("AAEAAAD/////AQAAAAAAAAAMAgAAAFZLcnVnLk9iamVjdE1vZGVsLCBWZXJzaW9uPTMuNC4zMjc0LjAsIEN1bHR1cmU9bmV1dHJhbCwgUHVibGljS2V5VG9rZW49NjY2ZGM2MDEyNmJmMjJjMgUBAAAALEtydWcuT2JqZWN0TW9kZWwuQmluZGluZy5QcmVzZW50YXRpb25Mb2NhdG9yBAAAAAhQYXRoVHlwZQhIaW50UGF0aBBQcmVzZW50YXRpb25OYW1lDU9iamVjdExvY2F0b3IAAQEECC5LcnVnLk9iamVjdE1vZGVsLkJpbmRpbmcuT2JqZWN0VHJlZU5vZGVMb2NhdG9yAgAAAAIAAAABAAAABgMAAAB/0K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LOFvQoNCw0YHRiNC40YDQtdC90L3QvtC1INC+0LrQvdC+INGC0YDQtdGF0YTQsNC30L3QvtCz0L4g0YHRh9GR0YLRh9C40LrQsF8xXQYEAAAASdCg0LDRgdGI0LjRgNC10L3QvdC+0LUg0L7QutC90L4g0YLRgNC10YXRhNCw0LfQvdC+0LPQviDRgdGH0ZHRgtGH0LjQutCwXzEJBQAAAAUFAAAALktydWcuT2JqZWN0TW9kZWwuQmluZGluZy5PYmplY3RUcmVlTm9kZUxvY2F0b3IGAAAACFBhdGhUeXBlCEhpbnRQYXRoDVByb2plY3RJdGVtSWQGVHJlZUlkClRyZWVOb2RlSWQMUmVsYXRpdmVQYXRoAAEDAwMBCAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAIAAAABAAAABgYAAAA00K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LOAT5////C1N5c3RlbS5HdWlkCwAAAAJfYQJfYgJfYwJfZAJfZQJfZgJfZwJfaAJfaQJfagJfawAAAAAAAAAAAAAACAcHAgICAgICAgIAAAAAAAAAAAAAAAAAAAAAAfj////5////AAAAAAAAAAAAAAAAAAAAAAH3////+f///wAAAAAAAAAAAAAAAAAAAAAGCgAAAA4uLkVsbmV0X01DNV9LOAsAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==");Krug.SCADA.Core.Desktops.AlgorithmCrossing.FunctionExpression((IScriptModuleClient)Client, Krug.SCADA.Core.Desktops.AlgorithmCrossingBehavior.Boolean, new Guid(@"00000000-0000-0000-0000-000000000000"), new Guid(@"00000000-0000-0000-0000-000000000000"), new Guid(@"00000000-0000-0000-0000-000000000000"), curveLocator, new System.Drawing.Point(200, 200), new System.Drawing.Size(800, 600), e, @"AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==", false, false, true, false, @"", @"AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA=="); }
 catch(Exception ex)
 {
 // Any decoding or opening error is logged as a warning and swallowed, so the event source keeps

@@ -1,46 +1,46 @@
-using Ralvatix.Tools.Scripting;
-using Ralvatix.Tools.Scripting.EventsBasedScripting;
-using Ralvatix.Tools.Scripting.Arguments;
-using Ralvatix.GraphicEngine;
-using Ralvatix.GraphicEngine.Primitives;
-using Ralvatix.GraphicEngine.Algorithms;
-using Ralvatix.GraphicEngine.Algorithms.Shapes;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.EventsBasedScripting;
+using Krug.Tools.Scripting.Arguments;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Primitives;
+using Krug.GraphicEngine.Algorithms;
+using Krug.GraphicEngine.Algorithms.Shapes;
 
 namespace Evrelio
 {
 	using System;
-	using Ralvatix.Tools;
-	using Ralvatix.Tools.Logging;
+	using Krug.Tools;
+	using Krug.Tools.Logging;
 	using System.Diagnostics;
-	using Ralvatix.Tools.Binding;
-	using Ralvatix.Tools.Primitives;
-	using Ralvatix.Tools.Types;
-	using Ralvatix.GraphicEngine.Algorithms.CoordinateSystems;
-	using Ralvatix.GraphicEngine.Algorithms.Reactions;
-	using Ralvatix.GraphicEngine.Algorithms.Filters;
-	using Ralvatix.GraphicEngine.Algorithms.Shapes.Composite;
-	using Ralvatix.GraphicEngine.Algorithms.Shapes.ArrowGroup;
-	using Ralvatix.GraphicEngine.Algorithms.Shapes.MulticolorRectangle;
-	using Ralvatix.GraphicEngine.Algorithms.Shapes.StringValue;
-	using Ralvatix.GraphicEngine.Algorithms.ColorChanges;
-	using Ralvatix.GraphicEngine.Columns;
-	using Ralvatix.GraphicEngine.Sorter;
-	using Ralvatix.GraphicEngine.TableContent;
+	using Krug.Tools.Binding;
+	using Krug.Tools.Primitives;
+	using Krug.Tools.Types;
+	using Krug.GraphicEngine.Algorithms.CoordinateSystems;
+	using Krug.GraphicEngine.Algorithms.Reactions;
+	using Krug.GraphicEngine.Algorithms.Filters;
+	using Krug.GraphicEngine.Algorithms.Shapes.Composite;
+	using Krug.GraphicEngine.Algorithms.Shapes.ArrowGroup;
+	using Krug.GraphicEngine.Algorithms.Shapes.MulticolorRectangle;
+	using Krug.GraphicEngine.Algorithms.Shapes.StringValue;
+	using Krug.GraphicEngine.Algorithms.ColorChanges;
+	using Krug.GraphicEngine.Columns;
+	using Krug.GraphicEngine.Sorter;
+	using Krug.GraphicEngine.TableContent;
 	
 	
  	/// <summary>
  	/// Script for a group element with two reactions. Load wires both handlers and Stop unwires
  	/// them, so every subscription made in load needs a matching removal in Stop.
  	/// </summary>
- 	public sealed class _RalvatixScriptLoader : System.MarshalByRefObject, IStandartScript
+ 	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
  	{
-		private Ralvatix.GraphicEngine.Group Client;
-		private Ralvatix.Tools.Scripting.ScriptModule Module;
+		private Krug.GraphicEngine.Group Client;
+		private Krug.Tools.Scripting.ScriptModule Module;
 		private EventProxy _OnReactiondc781f84d2194da38f53c79e61a1e4ff_Proxy;
 		private EventProxy _OnReaction7c846f64699f473b81f993cb5252c3c5_Proxy;
-		private Ralvatix.GraphicEngine.Group _primitive;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reactiondc781f84d2194da38f53c79e61a1e4ff;
-		private Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction Reaction7c846f64699f473b81f993cb5252c3c5;
+		private Krug.GraphicEngine.Group _primitive;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactiondc781f84d2194da38f53c79e61a1e4ff;
+		private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction7c846f64699f473b81f993cb5252c3c5;
 		private BoundValue _ТЗ;
 		public double ТЗ 
 		{
@@ -58,18 +58,18 @@ namespace Evrelio
 			}
 		}
 		
-		public void _RalvatixScriptLoad(ScriptModule module)
+		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = (Ralvatix.GraphicEngine.Group)module.Client;
+			Client = (Krug.GraphicEngine.Group)module.Client;
 			// The GUID selects the bound argument. If it is not resolved, _ТЗ stays null and the
 			// property guards above take effect.
 			_ТЗ = ((ArgumentEngineWithBoundValues)Module.ArgumentEngine).GetBoundValue(new System.Guid("ace40447-8b92-4fd0-9d3b-3fc115dd794d"));
 			_OnReactiondc781f84d2194da38f53c79e61a1e4ff_Proxy = new EventProxy(OnReactiondc781f84d2194da38f53c79e61a1e4ff);
 			_OnReaction7c846f64699f473b81f993cb5252c3c5_Proxy = new EventProxy(OnReaction7c846f64699f473b81f993cb5252c3c5);
-			_primitive = (Ralvatix.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
-			Reactiondc781f84d2194da38f53c79e61a1e4ff = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactiondc781f84d2194da38f53c79e61a1e4ff");
-			Reaction7c846f64699f473b81f993cb5252c3c5 = (Ralvatix.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction7c846f64699f473b81f993cb5252c3c5");
+			_primitive = (Krug.GraphicEngine.Group)Module.Client.GetEventSourceInstance("_primitive");
+			Reactiondc781f84d2194da38f53c79e61a1e4ff = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reactiondc781f84d2194da38f53c79e61a1e4ff");
+			Reaction7c846f64699f473b81f993cb5252c3c5 = (Krug.GraphicEngine.Algorithms.Reactions.Reaction)Module.Client.GetEventSourceInstance("Reaction7c846f64699f473b81f993cb5252c3c5");
 			// The proxies are kept in fields so that _Stop can remove exactly the delegates added
 			// here. A new proxy would not match and would leave the handler attached.
 			Reactiondc781f84d2194da38f53c79e61a1e4ff.ReactionStart += _OnReactiondc781f84d2194da38f53c79e61a1e4ff_Proxy.OnEvent;
@@ -116,10 +116,10 @@ namespace Evrelio
 			{
 				// The locator is rebuilt from the embedded string on every trigger. If
 				// deserialising fails, the catch below logs it and no window opens.
-				var graphicProcessingPrimitive = (Ralvatix.ObjectModel.Binding.PresentationLocator)Ralvatix.SCADA.Core.Desktops.AlgorithmCrossing.Base64StringToPresentationLocator("AAEAAAD/////AQAAAAAAAAAMAgAAAFZLcnVnLk9iamVjdE1vZGVsLCBWZXJzaW9uPTMuNC4zMjc0LjAsIEN1bHR1cmU9bmV1dHJhbCwgUHVibGljS2V5VG9rZW49NjY2ZGM2MDEyNmJmMjJjMgUBAAAALEtydWcuT2JqZWN0TW9kZWwuQmluZGluZy5QcmVzZW50YXRpb25Mb2NhdG9yBAAAAAhQYXRoVHlwZQhIaW50UGF0aBBQcmVzZW50YXRpb25OYW1lDU9iamVjdExvY2F0b3IAAQEECC5LcnVnLk9iamVjdE1vZGVsLkJpbmRpbmcuT2JqZWN0VHJlZU5vZGVMb2NhdG9yAgAAAAIAAAABAAAABgMAAAB/0K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LNlvQoNCw0YHRiNC40YDQtdC90L3QvtC1INC+0LrQvdC+INGC0YDQtdGF0YTQsNC30L3QvtCz0L4g0YHRh9GR0YLRh9C40LrQsF8xXQYEAAAASdCg0LDRgdGI0LjRgNC10L3QvdC+0LUg0L7QutC90L4g0YLRgNC10YXRhNCw0LfQvdC+0LPQviDRgdGH0ZHRgtGH0LjQutCwXzEJBQAAAAUFAAAALktydWcuT2JqZWN0TW9kZWwuQmluZGluZy5PYmplY3RUcmVlTm9kZUxvY2F0b3IGAAAACFBhdGhUeXBlCEhpbnRQYXRoDVByb2plY3RJdGVtSWQGVHJlZUlkClRyZWVOb2RlSWQMUmVsYXRpdmVQYXRoAAEDAwMBCAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAIAAAABAAAABgYAAAA00K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LNgT5////C1N5c3RlbS5HdWlkCwAAAAJfYQJfYgJfYwJfZAJfZQJfZgJfZwJfaAJfaQJfagJfawAAAAAAAAAAAAAACAcHAgICAgICAgIAAAAAAAAAAAAAAAAAAAAAAfj////5////AAAAAAAAAAAAAAAAAAAAAAH3////+f///wAAAAAAAAAAAAAAAAAAAAAGCgAAAA4uLkVsbmV0X01DNV9LNgsAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==");
+				var graphicProcessingPrimitive = (Krug.ObjectModel.Binding.PresentationLocator)Krug.SCADA.Core.Desktops.AlgorithmCrossing.Base64StringToPresentationLocator("AAEAAAD/////AQAAAAAAAAAMAgAAAFZLcnVnLk9iamVjdE1vZGVsLCBWZXJzaW9uPTMuNC4zMjc0LjAsIEN1bHR1cmU9bmV1dHJhbCwgUHVibGljS2V5VG9rZW49NjY2ZGM2MDEyNmJmMjJjMgUBAAAALEtydWcuT2JqZWN0TW9kZWwuQmluZGluZy5QcmVzZW50YXRpb25Mb2NhdG9yBAAAAAhQYXRoVHlwZQhIaW50UGF0aBBQcmVzZW50YXRpb25OYW1lDU9iamVjdExvY2F0b3IAAQEECC5LcnVnLk9iamVjdE1vZGVsLkJpbmRpbmcuT2JqZWN0VHJlZU5vZGVMb2NhdG9yAgAAAAIAAAABAAAABgMAAAB/0K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LNlvQoNCw0YHRiNC40YDQtdC90L3QvtC1INC+0LrQvdC+INGC0YDQtdGF0YTQsNC30L3QvtCz0L4g0YHRh9GR0YLRh9C40LrQsF8xXQYEAAAASdCg0LDRgdGI0LjRgNC10L3QvdC+0LUg0L7QutC90L4g0YLRgNC10YXRhNCw0LfQvdC+0LPQviDRgdGH0ZHRgtGH0LjQutCwXzEJBQAAAAUFAAAALktydWcuT2JqZWN0TW9kZWwuQmluZGluZy5PYmplY3RUcmVlTm9kZUxvY2F0b3IGAAAACFBhdGhUeXBlCEhpbnRQYXRoDVByb2plY3RJdGVtSWQGVHJlZUlkClRyZWVOb2RlSWQMUmVsYXRpdmVQYXRoAAEDAwMBCAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAtTeXN0ZW0uR3VpZAIAAAABAAAABgYAAAA00K3Qu9C10LzQtdC90YIg0L/RgNC+0LXQutGC0LAuRWxuZXQgTUM1LkVsbmV0X01DNV9LNgT5////C1N5c3RlbS5HdWlkCwAAAAJfYQJfYgJfYwJfZAJfZQJfZgJfZwJfaAJfaQJfagJfawAAAAAAAAAAAAAACAcHAgICAgICAgIAAAAAAAAAAAAAAAAAAAAAAfj////5////AAAAAAAAAAAAAAAAAAAAAAH3////+f///wAAAAAAAAAAAAAAAAAAAAAGCgAAAA4uLkVsbmV0X01DNV9LNgsAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==");
 				// Opens the presentation at position 200,200 with size 800x600. The triggering
 				// event args are passed through.
-				Ralvatix.SCADA.Core.Desktops.AlgorithmCrossing.FunctionExpression((IScriptModuleClient)Client, Ralvatix.SCADA.Core.Desktops.AlgorithmCrossingBehavior.Default, new System.Guid("00000000-0000-0000-0000-000000000000"), new System.Guid("00000000-0000-0000-0000-000000000000"), new System.Guid("00000000-0000-0000-0000-000000000000"), graphicProcessingPrimitive, new System.Drawing.Point(200,200), new System.Drawing.Size(800,600), e, "AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==", false, false, true, false, "", "AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==");
+				Krug.SCADA.Core.Desktops.AlgorithmCrossing.FunctionExpression((IScriptModuleClient)Client, Krug.SCADA.Core.Desktops.AlgorithmCrossingBehavior.Default, new System.Guid("00000000-0000-0000-0000-000000000000"), new System.Guid("00000000-0000-0000-0000-000000000000"), new System.Guid("00000000-0000-0000-0000-000000000000"), graphicProcessingPrimitive, new System.Drawing.Point(200,200), new System.Drawing.Size(800,600), e, "AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==", false, false, true, false, "", "AwAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAAA==");
 			}
 			catch(Exception e2)
 			{
@@ -152,7 +152,7 @@ namespace Evrelio
 			}
 		}
 		
-		public _RalvatixScriptLoader()
+		public _KrugScriptLoader()
 		{
 		}
  	}

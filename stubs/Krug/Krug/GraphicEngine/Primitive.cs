@@ -1,0 +1,21 @@
+// Stand-in for the SCADA runtime's type: a screen primitive; the runtime registers its event sources,
+// its arguments and its place in the object tree.
+using System.Collections.Generic;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+
+namespace Krug.GraphicEngine
+{
+    public class Primitive : IScriptModuleClient
+    {
+        public Dictionary<string, object> EventSources { get; } = new Dictionary<string, object>();
+        public ArgumentEngineWithBoundValues Arguments { get; set; }
+        public string FullName { get; set; }
+
+        public object GetEventSourceInstance(string name)
+        {
+            object source;
+            return EventSources.TryGetValue(name, out source) ? source : null;
+        }
+    }
+}

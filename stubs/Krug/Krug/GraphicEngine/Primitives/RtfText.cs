@@ -1,0 +1,8 @@
+// Stand-in for the SCADA runtime's type: a text primitive.
+namespace Krug.GraphicEngine.Primitives
+{
+    public class RtfText : Primitive
+    {
+        public string Text { get; set; }
+    }
+}

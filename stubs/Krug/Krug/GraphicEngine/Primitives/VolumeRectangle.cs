@@ -1,0 +1,7 @@
+// Stand-in for the SCADA runtime's type: a volume rectangle primitive.
+namespace Krug.GraphicEngine.Primitives
+{
+    public class VolumeRectangle : Primitive
+    {
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for the SCADA runtime's type: sends events to the runtime's journal; the stand-in records them.
+using System;
+
+namespace Krug.ObjectModel.AlarmServiceInterfaces
+{
+    public static class AlarmServiceHelper
+    {
+        public enum KrugEventTypes
+        {
+            TECH
+        }
+
+        public static void SendSimpleEvent(object client, string source, object severity, object code, object text)
+        {
+            Host.Record(string.Format("event {0}: severity {1}, code {2}: {3}", source, Convert.ToInt32(severity), code, text));
+        }
+    }
+}

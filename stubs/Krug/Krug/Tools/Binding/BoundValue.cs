@@ -1,0 +1,40 @@
+// Stand-in for the SCADA runtime's type: one bound attribute value; setting it calls the value-changed callbacks.
+using System.Collections.Generic;
+
+namespace Krug.Tools.Binding
+{
+    public class BoundValue
+    {
+        readonly List<IValueChangedCallback> callbacks = new List<IValueChangedCallback>();
+        AttributeValue value;
+
+        public BoundValue(AttributeValue value)
+        {
+            this.value = value;
+        }
+
+        public string Name { get; set; }
+
+        public AttributeValue GetValue()
+        {
+            return value;
+        }
+
+        public void SetValue(AttributeValue newValue)
+        {
+            value = newValue;
+            foreach (var callback in callbacks.ToArray())
+                callback.OnAttributeChanged(this);
+        }
+
+        public void Advise(IValueChangedCallback callback)
+        {
+            callbacks.Add(callback);
+        }
+
+        public void Unadvise(IValueChangedCallback callback)
+        {
+            callbacks.Remove(callback);
+        }
+    }
+}

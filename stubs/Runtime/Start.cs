@@ -1,0 +1,228 @@
+// The start: a plain stand-in for the SCADA runtime that loads the registries of Scripts.dll, creates a
+// module's loader by key and drives it as the runtime would (refresh, clicks, value changes, input).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Krug;
+using Krug.GraphicEngine;
+using Krug.GraphicEngine.Algorithms.Reactions;
+using Krug.ObjectModel;
+using Krug.ObjectModel.Trees;
+using Krug.Tools;
+using Krug.Tools.Binding;
+using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
+
+namespace Runtime
+{
+    public class RunResult
+    {
+        public object Element;
+        public Dictionary<Guid, BoundValue> Bound;
+        public List<string> Lines;
+        public Exception Error;
+    }
+
+    public static class Start
+    {
+        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+        public static int Main(string[] args)
+        {
+            if (args.Length > 0 && args[0] == "list")
+            {
+                foreach (var line in List())
+                    Console.WriteLine(line);
+                return 0;
+            }
+            if (args.Length < 2 || args[0] != "run")
+            {
+                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [GUID=VALUE ...] [then STEP ...]");
+                Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer)");
+                return 2;
+            }
+            var result = Run(args.Skip(1).ToArray());
+            Print(result, Console.Out);
+            return result.Error == null ? 0 : 1;
+        }
+
+        // Every registry of Scripts.dll: a static class ScriptAssembly with ModuleFactories.
+        public static IEnumerable<KeyValuePair<Type, IDictionary<string, CreateAction<object>>>> Registries()
+        {
+            var scripts = Assembly.Load("Scripts");
+            foreach (var type in scripts.GetTypes().Where(t => t.Name == "ScriptAssembly").OrderBy(t => t.FullName, StringComparer.Ordinal))
+            {
+                const BindingFlags statics = BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+                var field = type.GetField("ModuleFactories", statics);
+                var property = type.GetProperty("ModuleFactories", statics);
+                var value = field != null ? field.GetValue(null) : property != null ? property.GetValue(null) : null;
+                if (value != null)
+                    yield return new KeyValuePair<Type, IDictionary<string, CreateAction<object>>>(type, (IDictionary<string, CreateAction<object>>)value);
+            }
+        }
+
+        public static IEnumerable<string> List()
+        {
+            foreach (var registry in Registries())
+                foreach (var entry in registry.Value)
+                {
+                    var loader = entry.Value();
+                    var client = loader.GetType().GetField("Client", Fields);
+                    yield return string.Join(" ", entry.Key, registry.Key.FullName, loader.GetType().FullName,
+                        client == null ? "-" : client.FieldType.FullName, string.Join(",", Sources(loader.GetType()).Select(f => f.Name)));
+                }
+        }
+
+        // The loader's fields that it asks the element for: _primitive, its transformations and reactions.
+        static IEnumerable<FieldInfo> Sources(Type loader)
+        {
+            return loader.GetFields(Fields).Where(f => f.Name == "_primitive"
+                || typeof(Transformation).IsAssignableFrom(f.FieldType) || typeof(Reaction).IsAssignableFrom(f.FieldType));
+        }
+
+        // args: KEY [node=PATH] [GUID=VALUE ...] [then STEP ...]
+        public static RunResult Run(params string[] args)
+        {
+            Host.Reset();
+            ObjectModelBrowser.Nodes.Clear();
+            var result = new RunResult { Lines = Host.Lines };
+            var factory = Registries().Select(r => r.Value).FirstOrDefault(r => r.ContainsKey(args[0]));
+            if (factory == null)
+            {
+                result.Error = new KeyNotFoundException("no registry names " + args[0]);
+                return result;
+            }
+            var loader = factory[args[0]]();
+            var type = loader.GetType();
+            var clientField = type.GetField("Client", Fields);
+            var element = clientField == null ? new Primitive() : Activator.CreateInstance(clientField.FieldType);
+            var engine = new ArgumentEngineWithBoundValues();
+            result.Element = element;
+            result.Bound = engine.BoundValues;
+
+            int then = Array.IndexOf(args, "then");
+            var setup = args.Skip(1).Take(then < 0 ? args.Length : then - 1);
+            var steps = then < 0 ? new string[0] : args.Skip(then + 1);
+            string path = null;
+            foreach (var arg in setup)
+            {
+                if (arg.StartsWith("node="))
+                    path = arg.Substring(5);
+                else
+                    engine.BoundValues[ParseGuid(arg)] = new BoundValue(new AttributeValue(Host.Parse(Value(arg))));
+            }
+            var primitive = element as Primitive;
+            if (primitive != null)
+            {
+                primitive.Arguments = engine;
+                primitive.FullName = path;
+                foreach (var field in Sources(type))
+                    primitive.EventSources[field.Name] = field.Name == "_primitive" ? element : Activator.CreateInstance(field.FieldType);
+            }
+            if (path != null)
+                ObjectModelBrowser.Nodes[element] = ObjectTreeNode.Parse(path);
+
+            var script = (IStandartScript)loader;
+            try
+            {
+                script._KrugScriptLoad(new ScriptModule { Client = (IScriptModuleClient)element, ArgumentEngine = engine });
+            }
+            catch (Exception e)
+            {
+                result.Error = e;
+                return result;
+            }
+            foreach (var field in type.GetFields(Fields).Where(f => f.FieldType == typeof(BoundValue)))
+            {
+                var bound = (BoundValue)field.GetValue(loader);
+                if (bound != null && bound.Name == null)
+                    bound.Name = field.Name.TrimStart('_');
+            }
+            Refresh(primitive);
+            foreach (var step in steps)
+            {
+                if (step.StartsWith("fire="))
+                    Raise(primitive == null ? null : primitive.GetEventSourceInstance(step.Substring(5)), element);
+                else if (step.StartsWith("input="))
+                    Host.Input.Enqueue(step.Substring(6));
+                else
+                {
+                    var bound = engine.GetBoundValue(ParseGuid(step));
+                    if (bound == null)
+                        Host.Record("not bound: " + step);
+                    else
+                        bound.SetValue(new AttributeValue(Host.Parse(Value(step))));
+                }
+                while (Host.Written.Count > 0)
+                    CallMarked(loader, Host.Written.Dequeue());
+            }
+            Refresh(primitive);
+            script._Stop();
+            return result;
+        }
+
+        static Guid ParseGuid(string arg)
+        {
+            return Guid.Parse(arg.Substring(0, arg.IndexOf('=')));
+        }
+
+        static string Value(string arg)
+        {
+            return arg.Substring(arg.IndexOf('=') + 1);
+        }
+
+        // A refresh raises every transformation of the element.
+        static void Refresh(Primitive primitive)
+        {
+            if (primitive == null)
+                return;
+            foreach (var source in primitive.EventSources.Values.OfType<Transformation>())
+                Raise(source, primitive);
+        }
+
+        // Raises every event of an event source that has handlers, with the element as sender.
+        static void Raise(object source, object element)
+        {
+            if (source == null)
+            {
+                Host.Record("no such event source");
+                return;
+            }
+            foreach (var e in source.GetType().GetEvents())
+            {
+                var handlers = source.GetType().GetField(e.Name, Fields).GetValue(source) as Delegate;
+                if (handlers != null)
+                    handlers.DynamicInvoke(element, EventArgs.Empty);
+            }
+        }
+
+        // After an input box wrote a value, the runtime calls the loader's methods marked with that field's Guid.
+        static void CallMarked(object loader, Guid field)
+        {
+            foreach (var method in loader.GetType().GetMethods(Fields))
+                foreach (var mark in method.GetCustomAttributesData().Where(a => a.AttributeType.Name == "VariableEventAttribute"))
+                    if (mark.ConstructorArguments.Count > 0 && Guid.Parse(mark.ConstructorArguments[0].Value.ToString()) == field)
+                        method.Invoke(loader, null);
+        }
+
+        public static void Print(RunResult result, TextWriter output)
+        {
+            if (result.Error != null)
+            {
+                output.WriteLine(result.Error);
+                return;
+            }
+            output.WriteLine("element " + result.Element.GetType().FullName);
+            foreach (var property in result.Element.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0
+                && p.Name != "EventSources" && p.Name != "Arguments"))
+                output.WriteLine("  {0} = {1}", property.Name, Convert.ToString(property.GetValue(result.Element), CultureInfo.InvariantCulture));
+            foreach (var bound in result.Bound)
+                output.WriteLine("bound {0} {1} = {2}", bound.Key, bound.Value.Name, bound.Value.GetValue().AsString);
+            foreach (var line in result.Lines)
+                output.WriteLine("runtime: " + line);
+        }
+    }
+}
