@@ -17,6 +17,8 @@ using Krug.ObjectModel.Trees;
 using Krug.ObjectModel.AlarmService;
 using Krug.ObjectModel.AlarmServiceInterfaces;
 using System.Diagnostics;
+using Binding = Krug.Tools.Binding;
+using Tools = Krug.Tools;
 
 namespace Engine69746204632742cb9372763d39b2aa8a
 {

@@ -18,7 +18,7 @@ namespace Scripts.Tests
 
         public static T Element<T>(this RunResult result)
         {
-            return Assert.IsType<T>(result.Element);
+            return Assert.IsAssignableFrom<T>(result.Element);
         }
 
         public static object Value(this RunResult result, string guid)

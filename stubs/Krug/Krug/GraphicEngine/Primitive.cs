@@ -11,6 +11,9 @@ namespace Krug.GraphicEngine
         public Dictionary<string, object> EventSources { get; } = new Dictionary<string, object>();
         public ArgumentEngineWithBoundValues Arguments { get; set; }
         public string FullName { get; set; }
+        // The visibility flags that the scripts set (15 shown, 0 hidden, 12 as the screen defines).
+        public Visible Visible { get; set; }
+        public string Name { get; set; }
 
         public object GetEventSourceInstance(string name)
         {

@@ -24,6 +24,11 @@ namespace Krug.Tools
 
         object value;
 
+        public static AttributeValue Default(TypeCode type)
+        {
+            return new AttributeValue(type);
+        }
+
         public AttributeValue(TypeCode type)
         {
             Type = type;

@@ -4,5 +4,6 @@ namespace Krug.GraphicEngine.Primitives
     public class RtfText : Primitive
     {
         public string Text { get; set; }
+        public System.Drawing.Color TextColor { get; set; }
     }
 }
