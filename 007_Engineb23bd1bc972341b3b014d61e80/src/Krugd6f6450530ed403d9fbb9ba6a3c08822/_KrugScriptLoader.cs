@@ -51,7 +51,7 @@ namespace Krugd6f6450530ed403d9fbb9ba6a3c08822
         private Primitive _primitive;
         private Reaction Reactionf561ffb9f3b848159f638b8f97f8b024;
 
-        private BoundValue _CurrentDrawTime;
+        private Krug.Tools.Binding.BoundValue _CurrentDrawTime;
         public DateTime CurrentDrawTime
         {
             get { return _CurrentDrawTime == null ? AttributeValue.Default(AttributeValue.TypeCode.DateTime).AsDateTime : _CurrentDrawTime.GetValue().AsDateTime; }

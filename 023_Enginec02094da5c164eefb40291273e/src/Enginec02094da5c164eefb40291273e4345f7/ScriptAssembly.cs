@@ -28,7 +28,7 @@ namespace Enginec02094da5c164eefb40291273e4345f7
             // by this name.
             ModuleFactories["Krugcf6d3cadd2fb450b83d09b35067797f8"] = () => new global::Krugcf6d3cadd2fb450b83d09b35067797f8._KrugScriptLoader();
 
-            ModuleFactories["Krugeb1a422e04324ec9b41320cf90ee9d13"] = () => new global::Zendavo._KrugScriptLoader();
+            ModuleFactories["Krugeb1a422e04324ec9b41320cf90ee9d13"] = () => new global::Krugeb1a422e04324ec9b41320cf90ee9d13._KrugScriptLoader();
 
             ModuleFactories["Krug3518d4f7140f46ef99039e880cc3ffc2"] = () => new global::Krug3518d4f7140f46ef99039e880cc3ffc2._KrugScriptLoader();
 

@@ -6,6 +6,7 @@ using Krug.Tools;
 using Krug.Tools.AlgorithmsService;
 using Krug.Tools.Logging;
 using Krug.Tools.Scripting;
+using EventsBasedScripting = Krug.Tools.Scripting.EventsBasedScripting;
 using Krug.Tools.Serialization.SerializationLibrary;
 using Krug.Tools.AlgorithmsService.PredefinedFunctions;
 using Krug.Tools.AlgorithmsService.Transformers;

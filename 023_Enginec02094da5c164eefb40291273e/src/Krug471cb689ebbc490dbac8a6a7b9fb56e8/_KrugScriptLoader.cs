@@ -64,7 +64,7 @@ namespace Krug471cb689ebbc490dbac8a6a7b9fb56e8
         private Krug.GraphicEngine.Primitives.RtfText Client;
         private ScriptModule Module;
         // Declaration event proxies
-        private EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;
+        private Krug.Tools.Scripting.EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;
         private RtfText _primitive;
         private Krug.GraphicEngine.Transformation Transformation_Text;
         
@@ -115,7 +115,7 @@ namespace Krug471cb689ebbc490dbac8a6a7b9fb56e8
             _TimeStamp = ((ArgumentEngineWithBoundValues) Module.ArgumentEngine).
                 GetBoundValue(new System.Guid("47ede7e4-57dd-4489-a463-6f99e362beb0"));
                         // Instantiating proxies
-            this._OnOnTransformationText_Proxy = new EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationText));
+            this._OnOnTransformationText_Proxy = new Krug.Tools.Scripting.EventsBasedScripting.EventProxy(new System.EventHandler(this.OnOnTransformationText));
             this._primitive = (Krug.GraphicEngine.Primitives.RtfText)Module.Client.GetEventSourceInstance("_primitive");
             // The name must match the transformation defined on the primitive; if it is absent,
             // the subscription below fails on a null reference.

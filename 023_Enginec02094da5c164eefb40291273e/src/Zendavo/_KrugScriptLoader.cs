@@ -1,4 +1,4 @@
-namespace Zendavo
+namespace Krugeb1a422e04324ec9b41320cf90ee9d13
 {
 	using System;
 	using System.Runtime.CompilerServices;

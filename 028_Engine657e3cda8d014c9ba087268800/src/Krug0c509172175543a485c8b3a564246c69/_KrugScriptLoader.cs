@@ -33,7 +33,7 @@ namespace Krug0c509172175543a485c8b3a564246c69
 		private const AttributeValue.TypeCode SingleTypeCode=(AttributeValue.TypeCode)5;
 		private const AttributeValue.TypeCode StringTypeCode=(AttributeValue.TypeCode)10;
 		private RtfText Client;
-		private ScriptModule Module;private EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;private EventsBasedScripting.EventProxy _OnReactiona14a85b171514523a0c4c496750cd933_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactiona14a85b171514523a0c4c496750cd933;private BoundValue _Hi;private BoundValue _Param_UserName;private ObjectModelBrowser browser;
+		private ScriptModule Module;private EventProxy _OnOnTransformationText_Proxy;private EventProxy _OnReactiona14a85b171514523a0c4c496750cd933_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reactiona14a85b171514523a0c4c496750cd933;private BoundValue _Hi;private BoundValue _Param_UserName;private ObjectModelBrowser browser;
 public float Hi
 {
 	get
@@ -62,8 +62,8 @@ public void _KrugScriptLoad(ScriptModule module)
 	// Fixed argument Guids bind Hi and Param_UserName. Either may be null when not bound on the
 	// screen.
 	Module=module; Client=(RtfText)(object)module.Client;_Hi=((ArgumentEngineWithBoundValues)(object)Module.ArgumentEngine).GetBoundValue(new Guid("6df3961b-b529-4933-8643-41bc0efa9e19"));_Param_UserName=((ArgumentEngineWithBoundValues)(object)Module.ArgumentEngine).GetBoundValue(new Guid("4fa85725-3126-4be5-8a0b-d17142f41159"));
-_OnOnTransformationText_Proxy=new EventsBasedScripting.EventProxy(new EventHandler(OnOnTransformationText));
-_OnReactiona14a85b171514523a0c4c496750cd933_Proxy=new EventsBasedScripting.EventProxy(new EventHandler(OnReactiona14a85b171514523a0c4c496750cd933));
+_OnOnTransformationText_Proxy=new EventProxy(new EventHandler(OnOnTransformationText));
+_OnReactiona14a85b171514523a0c4c496750cd933_Proxy=new EventProxy(new EventHandler(OnReactiona14a85b171514523a0c4c496750cd933));
 // Event sources are resolved by name first, then both handlers are attached through their proxies.
 _primitive=(RtfText)(object)Module.Client.GetEventSourceInstance("_primitive");Transformation_Text=(Krug.GraphicEngine.Transformation)(object)Module.Client.GetEventSourceInstance("Transformation_Text");Reactiona14a85b171514523a0c4c496750cd933=(Krug.GraphicEngine.Algorithms.Reactions.Reaction)(object)Module.Client.GetEventSourceInstance("Reactiona14a85b171514523a0c4c496750cd933");Transformation_Text.OnTransformation+=new EventHandler(_OnOnTransformationText_Proxy.OnEvent);Reactiona14a85b171514523a0c4c496750cd933.ReactionStart+=new EventHandler(_OnReactiona14a85b171514523a0c4c496750cd933_Proxy.OnEvent);
 _StartUserCode();

@@ -34,7 +34,7 @@ namespace Krug9d97be71f3234ba9aff4b5ea9320cb4c
 		/// </summary>
 		private const AttributeValue.TypeCode StringTypeCode=(AttributeValue.TypeCode)10;
 		private RtfText Client;
-		private ScriptModule Module;private EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private BoundValue _UserName;
+		private ScriptModule Module;private EventProxy _OnOnTransformationText_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private BoundValue _UserName;
 public string UserName
 {
 	get
@@ -56,7 +56,7 @@ public void _KrugScriptLoad(ScriptModule module)
 	Module=module; Client=(RtfText)(object)module.Client;_UserName=((ArgumentEngineWithBoundValues)(object)Module.ArgumentEngine).GetBoundValue(new Guid("9913b770-2372-413d-84ff-f902a1343931"));
 // The proxy wraps the handler so the event source holds the proxy rather than this object
 // directly.
-_OnOnTransformationText_Proxy=new EventsBasedScripting.EventProxy(new EventHandler(OnOnTransformationText));
+_OnOnTransformationText_Proxy=new EventProxy(new EventHandler(OnOnTransformationText));
 // The handler is subscribed last, after every field it reads has been assigned, so an early event
 // sees a complete state.
 _primitive=(RtfText)(object)Module.Client.GetEventSourceInstance("_primitive");Transformation_Text=(Krug.GraphicEngine.Transformation)(object)Module.Client.GetEventSourceInstance("Transformation_Text");Transformation_Text.OnTransformation+=new EventHandler(_OnOnTransformationText_Proxy.OnEvent);

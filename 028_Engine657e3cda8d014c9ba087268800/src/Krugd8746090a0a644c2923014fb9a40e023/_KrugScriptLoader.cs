@@ -34,7 +34,7 @@ namespace Krugd8746090a0a644c2923014fb9a40e023
 		private const AttributeValue.TypeCode SingleTypeCode=(AttributeValue.TypeCode)5;
 		private const AttributeValue.TypeCode StringTypeCode=(AttributeValue.TypeCode)10;
 		private RtfText Client;
-		private ScriptModule Module;private EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;private EventsBasedScripting.EventProxy _OnReaction733956c041684465894f0fa9a6c54ca0_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction733956c041684465894f0fa9a6c54ca0;private BoundValue _HiHi;private BoundValue _Param_UserName;private ObjectModelBrowser browser;
+		private ScriptModule Module;private EventProxy _OnOnTransformationText_Proxy;private EventProxy _OnReaction733956c041684465894f0fa9a6c54ca0_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private Krug.GraphicEngine.Algorithms.Reactions.Reaction Reaction733956c041684465894f0fa9a6c54ca0;private BoundValue _HiHi;private BoundValue _Param_UserName;private ObjectModelBrowser browser;
 public float HiHi
 {
 	get
@@ -63,8 +63,8 @@ public void _KrugScriptLoad(ScriptModule module)
 	// Both arguments are resolved by fixed Guids. Param_UserName is exposed as a property but is
 	// not read by the handlers here.
 	Module=module; Client=(RtfText)(object)module.Client;_HiHi=((ArgumentEngineWithBoundValues)(object)Module.ArgumentEngine).GetBoundValue(new Guid("9a01eb4c-4a16-4dd5-ab48-0538a02ef84e"));_Param_UserName=((ArgumentEngineWithBoundValues)(object)Module.ArgumentEngine).GetBoundValue(new Guid("abfa0cca-28cf-4527-9e9f-98b13b021c6f"));
-_OnOnTransformationText_Proxy=new EventsBasedScripting.EventProxy(new EventHandler(OnOnTransformationText));
-_OnReaction733956c041684465894f0fa9a6c54ca0_Proxy=new EventsBasedScripting.EventProxy(new EventHandler(OnReaction733956c041684465894f0fa9a6c54ca0));
+_OnOnTransformationText_Proxy=new EventProxy(new EventHandler(OnOnTransformationText));
+_OnReaction733956c041684465894f0fa9a6c54ca0_Proxy=new EventProxy(new EventHandler(OnReaction733956c041684465894f0fa9a6c54ca0));
 // Both events are hooked only after every event source is resolved. A missing source name causes a
 // cast or null failure here, before user code starts.
 _primitive=(RtfText)(object)Module.Client.GetEventSourceInstance("_primitive");Transformation_Text=(Krug.GraphicEngine.Transformation)(object)Module.Client.GetEventSourceInstance("Transformation_Text");Reaction733956c041684465894f0fa9a6c54ca0=(Krug.GraphicEngine.Algorithms.Reactions.Reaction)(object)Module.Client.GetEventSourceInstance("Reaction733956c041684465894f0fa9a6c54ca0");Transformation_Text.OnTransformation+=new EventHandler(_OnOnTransformationText_Proxy.OnEvent);Reaction733956c041684465894f0fa9a6c54ca0.ReactionStart+=new EventHandler(_OnReaction733956c041684465894f0fa9a6c54ca0_Proxy.OnEvent);

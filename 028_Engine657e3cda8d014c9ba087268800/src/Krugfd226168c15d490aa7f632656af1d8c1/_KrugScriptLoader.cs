@@ -33,7 +33,7 @@ namespace Krugfd226168c15d490aa7f632656af1d8c1
 		/// </summary>
 		private const AttributeValue.TypeCode StringTypeCode=(AttributeValue.TypeCode)10;
 		private RtfText Client;
-		private ScriptModule Module;private EventsBasedScripting.EventProxy _OnOnTransformationText_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private BoundValue _MeasureUnit;
+		private ScriptModule Module;private EventProxy _OnOnTransformationText_Proxy;private RtfText _primitive;private Krug.GraphicEngine.Transformation Transformation_Text;private BoundValue _MeasureUnit;
 public string MeasureUnit
 {
 	get
@@ -53,7 +53,7 @@ public void _KrugScriptLoad(ScriptModule module)
 	// The argument Guid must match the one defined on the screen. A mismatch leaves _MeasureUnit
 	// null.
 	Module=module; Client=(RtfText)(object)module.Client;_MeasureUnit=((ArgumentEngineWithBoundValues)(object)Module.ArgumentEngine).GetBoundValue(new Guid("4a202737-4c6c-4c16-bc35-abfe656e248d"));
-_OnOnTransformationText_Proxy=new EventsBasedScripting.EventProxy(new EventHandler(OnOnTransformationText));
+_OnOnTransformationText_Proxy=new EventProxy(new EventHandler(OnOnTransformationText));
 // The subscription comes after the primitive and transformation are resolved, so the handler never
 // runs against unassigned fields.
 _primitive=(RtfText)(object)Module.Client.GetEventSourceInstance("_primitive");Transformation_Text=(Krug.GraphicEngine.Transformation)(object)Module.Client.GetEventSourceInstance("Transformation_Text");Transformation_Text.OnTransformation+=new EventHandler(_OnOnTransformationText_Proxy.OnEvent);

@@ -13,7 +13,7 @@ namespace Cyvera
     /// Script for a rectangle element that binds its host and "_primitive"; the hooks are empty so
     /// no events are handled.
     /// </summary>
-    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 

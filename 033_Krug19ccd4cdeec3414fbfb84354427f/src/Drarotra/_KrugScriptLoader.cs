@@ -5,7 +5,7 @@ namespace Drarotra
     /// from the report-settings flag, and a third reaction opens another screen. It derives from
     /// MarshalByRefObject so the host can call it across an application-domain boundary.
     /// </summary>
-    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
+    public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
         private Krug.GraphicEngine.Primitives.Rectangle Client;
         private Krug.Tools.Scripting.ScriptModule Module;

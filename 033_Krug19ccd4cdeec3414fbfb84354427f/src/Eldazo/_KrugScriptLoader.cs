@@ -4,7 +4,7 @@ namespace Eldazo
     /// Scene script with no bindings or event handlers. It only holds the scene and its primitive
     /// between load and stop.
     /// </summary>
-    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
+    public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
         private Krug.SCADA.Core.Primitives.Scene2 Client;
         private Krug.Tools.Scripting.ScriptModule Module;

@@ -45,13 +45,13 @@ using Krug.GraphicEngine.CompoundPrimitives;
 using Krug.GraphicEngine.Manager;
 using Krug.GraphicEngine.Primitives;
 					
-namespace Evtania
+namespace Krug61f8226346cc4d7b87de994ce2e3f3c7
 {
     /// <summary>
     /// Script bound to a group. It recomputes the group's visibility from IsLightPenSet each time
     /// the visibility transformation fires.
     /// </summary>
-    public sealed class _KrugScriptLoader :
+    public sealed partial class _KrugScriptLoader :
         MarshalByRefObject, IStandartScript
     {
         private Group Client;

@@ -12,7 +12,7 @@ namespace Evvirix
     /// Script for a Group element that binds its host and "_primitive"; the start and stop hooks
     /// are empty.
     /// </summary>
-    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 

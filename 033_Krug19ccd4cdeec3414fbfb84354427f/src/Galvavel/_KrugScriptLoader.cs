@@ -5,7 +5,7 @@ namespace Galvavel
     /// an input field on the label. It derives from MarshalByRefObject so the host can call it
     /// across an application-domain boundary.
     /// </summary>
-    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
+    public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
         private Krug.GraphicEngine.Primitives.RtfText Client;
         private Krug.Tools.Scripting.ScriptModule Module;

@@ -12,7 +12,7 @@ namespace Jaldetor
     /// Script for a Group element that only binds its host and "_primitive"; load and stop do no
     /// other work.
     /// </summary>
-    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 

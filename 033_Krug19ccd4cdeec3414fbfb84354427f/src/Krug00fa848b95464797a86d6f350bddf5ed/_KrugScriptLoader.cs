@@ -50,7 +50,7 @@ namespace Krug00fa848b95464797a86d6f350bddf5ed
     /// Script bound to a text element. It shows the bound nearest-point value as the element's
     /// text.
     /// </summary>
-    public sealed class _KrugScriptLoader :
+    public sealed partial class _KrugScriptLoader :
         MarshalByRefObject, IStandartScript
     {
         private RtfText Client;

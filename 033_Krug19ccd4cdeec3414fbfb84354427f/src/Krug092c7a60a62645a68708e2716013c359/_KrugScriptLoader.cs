@@ -19,7 +19,7 @@ namespace Krug092c7a60a62645a68708e2716013c359
 	/// the fill from the PenVisibleQ flag, and a third reaction turns PenVisibleQ on and the other
 	/// four flags off.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;	

@@ -37,7 +37,7 @@ namespace Krug126faf8b5efa4f8489b55e2e19e13f76
 	/// drives its fill, and a third reaction makes P the only active option among the five display
 	/// flags.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;

@@ -259,7 +259,7 @@ public partial class _KrugScriptLoader {
 }
 }
 
-namespace Evtania {
+namespace Krug61f8226346cc4d7b87de994ce2e3f3c7 {
 public partial class _KrugScriptLoader {
 }
 }
@@ -620,7 +620,7 @@ static object _Krugafb483ee89bf4d6ea3c626802dd903ca() {
 			return new global::Krugafb483ee89bf4d6ea3c626802dd903ca._KrugScriptLoader();
 		}
 static object _Krug61f8226346cc4d7b87de994ce2e3f3c7() {
-			return new global::Evtania._KrugScriptLoader();
+			return new global::Krug61f8226346cc4d7b87de994ce2e3f3c7._KrugScriptLoader();
 		}
 static object _Krugf0d7ade07f3746c797a97fcc2c9c1bf2() {
 			return new global::Krugf0d7ade07f3746c797a97fcc2c9c1bf2._KrugScriptLoader();

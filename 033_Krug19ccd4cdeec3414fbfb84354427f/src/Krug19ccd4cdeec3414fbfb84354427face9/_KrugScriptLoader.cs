@@ -27,7 +27,7 @@ namespace Krug19ccd4cdeec3414fbfb84354427face9
 	/// host client and the named primitive so that the host can start and stop it like the other
 	/// scripts.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
 	{
 		GraphicEnginePrimitives.Rectangle Client;
 		ScriptModule Module;

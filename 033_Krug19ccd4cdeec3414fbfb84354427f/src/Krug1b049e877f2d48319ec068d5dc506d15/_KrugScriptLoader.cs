@@ -18,7 +18,7 @@ namespace Krug1b049e877f2d48319ec068d5dc506d15
 	/// Mirror of the first rectangle script. It uses the same GUIDs and colours, but its fill
 	/// follows PenVisibleS, and its reaction turns PenVisibleS on and the other four flags off.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;	

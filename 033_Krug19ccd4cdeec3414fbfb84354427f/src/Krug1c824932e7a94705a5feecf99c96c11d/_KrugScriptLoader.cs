@@ -27,7 +27,7 @@ namespace Krug1c824932e7a94705a5feecf99c96c11d
 	/// <summary>
 	/// Toggles five fill flags together, and colours the rectangle from the first flag.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
 	{
 		GraphicEnginePrimitives.Rectangle Client;
 		ScriptModule Module;

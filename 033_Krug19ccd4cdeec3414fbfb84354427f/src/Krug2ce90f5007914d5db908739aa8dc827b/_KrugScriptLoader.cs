@@ -27,7 +27,7 @@ namespace Krug2ce90f5007914d5db908739aa8dc827b
 	/// <summary>
 	/// Toggles history mode and recolours this rectangle from the same flag.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
 	{
 		GraphicEnginePrimitives.Rectangle Client;
 		ScriptModule Module;

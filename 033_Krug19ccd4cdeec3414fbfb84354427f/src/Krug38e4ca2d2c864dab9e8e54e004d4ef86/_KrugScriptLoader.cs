@@ -37,7 +37,7 @@ namespace Krug38e4ca2d2c864dab9e8e54e004d4ef86
 	/// drives its fill, and a third reaction makes R the only active option among the five display
 	/// flags.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;

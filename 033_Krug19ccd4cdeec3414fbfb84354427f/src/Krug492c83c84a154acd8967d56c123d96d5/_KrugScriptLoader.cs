@@ -35,7 +35,7 @@ namespace Krug492c83c84a154acd8967d56c123d96d5
 	/// Script for a group element. It caches the group itself and has no handlers, so start and
 	/// stop only call user code and clear the cache.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Group Client;
 		private ScriptModule Module;

@@ -12,7 +12,7 @@ namespace Krug501860b1c875415f8d999d36997f0407
 	/// <summary>
 	/// Script for a group primitive. It has no reactions and only empty start and stop hooks.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Declare
 

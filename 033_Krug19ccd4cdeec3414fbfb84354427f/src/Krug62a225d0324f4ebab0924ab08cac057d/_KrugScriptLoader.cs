@@ -21,7 +21,7 @@ namespace Krug62a225d0324f4ebab0924ab08cac057d
 	/// <summary>
 	/// Script for a text element: text and color follow AutoScale, and a reaction inverts it.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
 	{
 		private RtfText Client;
 		private ScriptModule Module;
@@ -165,7 +165,7 @@ namespace Krug66053475ded04fcfa2c559be8fbf8271
 	/// <summary>
 	/// Loader with no handlers; it only resolves its primitive and runs empty user code.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
 	{
 		private Group Client;
 		private ScriptModule Module;
@@ -216,7 +216,7 @@ namespace Krugb22a438db11b4544aeb8c5141a96159f
 	/// Script for a rectangle: two reactions recolor the outline, the fill follows PenVisibleA, and
 	/// one reaction sets A while clearing R, P, Q and S.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
 	{
 		private Rectangle Client;
 		private ScriptModule Module;
@@ -389,7 +389,7 @@ namespace Krugb22a438db11b4544aeb8c5141a96159f
 
 namespace Krugea8ace8405da4ac8a172f6235efee281
 {
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
 	{
 		private RtfText Client;
 		private ScriptModule Module;
@@ -434,7 +434,7 @@ namespace Krugea8ace8405da4ac8a172f6235efee281
 
 namespace Kruge0818a92e9474cfb9a5afc9070ad89a6
 {
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
 	{
 		private StrightLine Client;
 		private ScriptModule Module;
@@ -479,7 +479,7 @@ namespace Kruge0818a92e9474cfb9a5afc9070ad89a6
 
 namespace Krug0682d27c9d594d7eb901a079c2bb27b2
 {
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript 
 	{
 		private Group Client;
 		private ScriptModule Module;

@@ -12,7 +12,7 @@ namespace Krug62fb719b02bb41adbb1c1b82902097ad
 	/// <summary>
 	/// Script for a Mnemoscheme. It has no reactions and only empty start and stop hooks.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Declare
 

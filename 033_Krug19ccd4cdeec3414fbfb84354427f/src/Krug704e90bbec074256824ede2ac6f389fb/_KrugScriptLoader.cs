@@ -50,7 +50,7 @@ namespace Krug704e90bbec074256824ede2ac6f389fb
     /// Script bound to a group. It recomputes the group's visibility from PenVisible on each
     /// visibility transformation.
     /// </summary>
-    public sealed class _KrugScriptLoader :
+    public sealed partial class _KrugScriptLoader :
         MarshalByRefObject, IStandartScript
     {
         private Group Client;

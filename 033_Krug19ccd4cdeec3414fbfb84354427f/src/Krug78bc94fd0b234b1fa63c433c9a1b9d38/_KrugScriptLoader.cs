@@ -13,7 +13,7 @@ namespace Krug78bc94fd0b234b1fa63c433c9a1b9d38
 	/// Rectangle script with three reactions. One opens a parameter window, and the other two set
 	/// the outline to orange or to dark blue.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Declare
 

@@ -35,7 +35,7 @@ namespace Krug800aea96091743f89f93e04235ff14c6
 	/// Script for a group element. It caches the group and has no handlers, so start and stop only
 	/// call user code and clear the cache.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Group Client;
 		private ScriptModule Module;

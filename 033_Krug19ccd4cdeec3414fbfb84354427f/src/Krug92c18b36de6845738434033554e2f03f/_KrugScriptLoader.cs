@@ -10,7 +10,7 @@ namespace Krug92c18b36de6845738434033554e2f03f
 	/// <summary>
 	/// Script for a Scene2 primitive. It has no reactions and only empty start and stop hooks.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Declare
 

@@ -26,7 +26,7 @@ namespace Kruga24de2ae8a68438ca23d5342fad3e232
 	/// Same shape as the other argument-free loader: it caches the client and the "_primitive"
 	/// instance and runs empty start and stop hooks.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
 	{
 		GraphicEnginePrimitives.Rectangle Client;
 		ScriptModule Module;

@@ -50,7 +50,7 @@ namespace Krugafb483ee89bf4d6ea3c626802dd903ca
     /// Script bound to a trend element. It rescales the visible pen's data by kU and kI on each
     /// data update, and positions a value pointer near the mouse when one reaction starts.
     /// </summary>
-    public sealed class _KrugScriptLoader :
+    public sealed partial class _KrugScriptLoader :
         MarshalByRefObject, IStandartScript
     {
         private Trend Client;

@@ -28,7 +28,7 @@ namespace Krugc704fbeeac244d799773202ff27973a3
 	/// Mirror of the forward button: moves the trend view back by half the visible window, in
 	/// history mode only.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
 	{
 		GraphicEnginePrimitives.Rectangle Client;
 		ScriptModule Module;

@@ -13,7 +13,7 @@ namespace Krugcc67a5f0187542bb9e0fb99a72836bd6
 	/// Script bound to a rectangle primitive. Each of three reactions gets a handler: two recolour
 	/// the outline, one opens a window through AlgorithmCrossing.
 	/// </summary>
-	public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
 	{
 		#region Declare
 

@@ -17,7 +17,7 @@ namespace Krugd341b4bde13d4ae0a530f5e66f877778
 	/// Script for a rectangle element that only loads and unloads. It subscribes to no events and
 	/// changes nothing on the element.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Primitives.Rectangle Client;
 		private ScriptModule Module;	

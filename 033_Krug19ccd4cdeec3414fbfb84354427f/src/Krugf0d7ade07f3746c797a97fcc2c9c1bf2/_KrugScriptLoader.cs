@@ -44,7 +44,7 @@ namespace Krugf0d7ade07f3746c797a97fcc2c9c1bf2
     /// Script bound to a rectangle. It subscribes to no events and runs no user code; it only holds
     /// the primitive between load and stop.
     /// </summary>
-    public sealed class _KrugScriptLoader :
+    public sealed partial class _KrugScriptLoader :
         MarshalByRefObject, IStandartScript
     {
         private Rectangle Client;

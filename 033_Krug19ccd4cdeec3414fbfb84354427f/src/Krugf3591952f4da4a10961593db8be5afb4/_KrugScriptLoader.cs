@@ -27,7 +27,7 @@ namespace Krugf3591952f4da4a10961593db8be5afb4
 	/// <summary>
 	/// Moves the trend view forward by half the visible window, but only in history mode.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript 
 	{
 		GraphicEnginePrimitives.Rectangle Client;
 		ScriptModule Module;

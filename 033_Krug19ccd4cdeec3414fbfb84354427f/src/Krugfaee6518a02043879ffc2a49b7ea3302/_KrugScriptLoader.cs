@@ -16,7 +16,7 @@ namespace Krugfaee6518a02043879ffc2a49b7ea3302
 	/// Script for a group element. It only keeps the module, the client and the "_primitive"
 	/// source, and it subscribes to no events.
 	/// </summary>
-	public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+	public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
 	{
 		private Krug.GraphicEngine.Group Client;
 		private ScriptModule Module;	

@@ -4,7 +4,7 @@ namespace Obberio
     /// Rich-text label script with no bindings or event handlers. It only holds the client and its
     /// primitive between load and stop.
     /// </summary>
-    public sealed class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
+    public sealed partial class _KrugScriptLoader : System.MarshalByRefObject, Krug.Tools.Scripting.IStandartScript
     {
         private Krug.GraphicEngine.Primitives.RtfText Client;
         private Krug.Tools.Scripting.ScriptModule Module;

@@ -13,7 +13,7 @@ namespace Torvolia
     /// Script for a rectangle whose outline colour is set by two reactions and whose third reaction
     /// opens a history trend window; each handler is wrapped in an EventProxy.
     /// </summary>
-    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 

@@ -12,7 +12,7 @@ namespace Weldero
     /// Script for a Group element that binds its host and "_primitive" source and otherwise does
     /// nothing on load or stop.
     /// </summary>
-    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 

@@ -13,7 +13,7 @@ namespace Zalvarex
     /// Script for an image element that binds its host and "_primitive"; nothing else happens on
     /// load or stop.
     /// </summary>
-    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 

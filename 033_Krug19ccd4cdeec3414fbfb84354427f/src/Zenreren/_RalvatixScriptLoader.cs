@@ -12,7 +12,7 @@ namespace Zenreren
     /// Script for a group element that only binds its host objects; the start and stop hooks hold
     /// no user code yet, so load and stop just set and clear references.
     /// </summary>
-    public sealed class _KrugScriptLoader : MarshalByRefObject, IStandartScript
+    public sealed partial class _KrugScriptLoader : MarshalByRefObject, IStandartScript
     {
         #region Fields
 

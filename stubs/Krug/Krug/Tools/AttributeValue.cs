@@ -29,6 +29,11 @@ namespace Krug.Tools
             return new AttributeValue(type);
         }
 
+        // An empty value (type code Empty).
+        public AttributeValue()
+        {
+        }
+
         public AttributeValue(TypeCode type)
         {
             Type = type;
