@@ -13,6 +13,8 @@ namespace Krug.GraphicEngine
         public string FullName { get; set; }
         // The visibility flags that the scripts set (15 shown, 0 hidden, 12 as the screen defines).
         public Visible Visible { get; set; }
+        // The visibility that a visibility rule gives.
+        public VisibilityX Visibility { get; set; }
         public string Name { get; set; }
 
         public object GetEventSourceInstance(string name)

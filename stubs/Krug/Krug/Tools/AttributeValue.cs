@@ -12,13 +12,13 @@ namespace Krug.Tools
         {
             Empty, Object, Boolean, Int16, Int32, UInt32, Int64, Single, Double, String, DateTime, TimeSpan, Guid, Enum, DataSet,
             OBJECT = Object, ObjectInstance = Object, Analog = Double,
-            Bool = Boolean, BOOL = Boolean, BOOLEAN = Boolean, BooleanType = Boolean, MbBoolean = Boolean,
+            Bool = Boolean, BOOL = Boolean, BOOLEAN = Boolean, BooleanType = Boolean, MbBoolean = Boolean, @bool = Boolean,
             Int = Int32, Integer = Int32,
             Float = Single, Float32 = Single, AFloat = Single, Real32 = Single, SINGLE = Single, SNGL = Single,
             ST_Single = Single, TypeSingle = Single, float_type = Single,
             Real = Double, DoubleNumber = Double, MbDouble = Double,
             STR = String, STRING = String, AString = String, Text = String, MbString = String, ST_String = String,
-            TypeString = String, string_type = String,
+            TypeString = String, string_type = String, @text = String,
             TimeSpanType = TimeSpan, TimeType = DateTime, Enumeration = Enum
         }
 

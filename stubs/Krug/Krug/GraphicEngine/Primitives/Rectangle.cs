@@ -6,9 +6,8 @@ using Krug.Tools.Colors;
 
 namespace Krug.GraphicEngine.Primitives
 {
-    public class Rectangle : Figure
+    public class Rectangle : ClosedFigure
     {
-        public BrushX FillBrush { get; set; }
         public Krug.GraphicEngine.Core.Solid Fill { get; set; }
         public int Left { get; set; }
         public int Top { get; set; }

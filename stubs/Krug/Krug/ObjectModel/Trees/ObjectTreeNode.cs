@@ -2,12 +2,12 @@
 // from a path: segments joined by '.', a segment followed by '/' is a folder.
 namespace Krug.ObjectModel.Trees
 {
-    public class ObjectTreeNode
+    public class ObjectTreeNode : ProjectManaging.ProjectItemBoundObject
     {
         public string Name { get; set; }
         public bool IsFolder { get; set; }
         public ObjectTreeNode Parent { get; set; }
-        public object Owner { get { return Parent; } }
+        public override ProjectManaging.ProjectItemBoundObject Owner { get { return Parent; } set { Parent = (ObjectTreeNode)value; } }
 
         public string FullName
         {

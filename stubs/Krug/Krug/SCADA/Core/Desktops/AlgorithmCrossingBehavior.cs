@@ -4,6 +4,6 @@ namespace Krug.SCADA.Core.Desktops
     public enum AlgorithmCrossingBehavior
     {
         Default, Standart, Script, OpenInWindow, CrossingThroughXmlSerializer, CreateNew, CloseForms, Modal, Window,
-        Boolean, FromScripting, Ignore, InformOnceWhenValuesAreCrossed, Pushing, SelfExecuted, submission
+        Boolean, FromScripting, Ignore, InformOnceWhenValuesAreCrossed, Pushing, SelfExecuted, submission, гМассивFontParameter
     }
 }
