@@ -101,8 +101,8 @@ namespace Krugd6f6450530ed403d9fbb9ba6a3c08822
                     hRect = new Rectangle();
                     hRect.Left = 0;
                     hRect.Top = 0;
-                    hRect.Width = panel.Width;
-                    hRect.Height = 1;
+                    hRect.Width = 1;
+                    hRect.Height = panel.Height;
                     hRect.Layer = panel.Layer;
                     hRect.Fill = new Krug.GraphicEngine.Core.Solid(new Color(Color.Modes.Name, System.Drawing.Color.Red));
                     hRect.Visible = false;

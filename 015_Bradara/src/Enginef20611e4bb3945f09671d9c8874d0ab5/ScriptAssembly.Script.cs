@@ -29,7 +29,7 @@ public static class ScriptAssembly
 		ModuleFactories["Cydalix"] = delegate() { return new Cydalix._KrugScriptLoader(); };
 		ModuleFactories["Krugaded65f2e74e4b94b87ad5788569fa73"] = delegate() { return new Krugaded65f2e74e4b94b87ad5788569fa73._KrugScriptLoader(); };
 		ModuleFactories["Krug8d982438f7cb4b0aa2a2f745884e995d"] = delegate() { return new Krug8d982438f7cb4b0aa2a2f745884e995d._KrugScriptLoader(); };
-		ModuleFactories["Krug6337ac139fbf4cb4afab6bf1b068993a"] = delegate() { return new Garlevo._KrugScriptLoader(); };
+		ModuleFactories["Krug6337ac139fbf4cb4afab6bf1b068993a"] = delegate() { return new Krug6337ac139fbf4cb4afab6bf1b068993a._KrugScriptLoader(); };
 		ModuleFactories["Krugfe1fd67e7d0545bd8a79b2da783b5957"] = delegate() { return new Krugfe1fd67e7d0545bd8a79b2da783b5957._KrugScriptLoader(); };
 		ModuleFactories["Krugee93a68e073a4eb083e031b179f51830"] = delegate() { return new Krugee93a68e073a4eb083e031b179f51830._KrugScriptLoader(); };
 		ModuleFactories["Krug7fdf392effc84c489185d233f2249ba5"] = delegate() { return new Krug7fdf392effc84c489185d233f2249ba5._KrugScriptLoader(); };

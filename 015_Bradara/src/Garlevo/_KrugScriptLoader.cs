@@ -41,7 +41,7 @@ using Krug.GraphicEngine.Differences.Attribute;
 using Krug.Tools.Journal;
 
 
-namespace Garlevo
+namespace Krug6337ac139fbf4cb4afab6bf1b068993a
 {
     /// <summary>
     /// Script for one shift-screen text element. On each transformation pass it writes ki * ku *

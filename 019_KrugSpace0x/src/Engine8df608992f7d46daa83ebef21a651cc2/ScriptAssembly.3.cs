@@ -67,7 +67,7 @@ namespace Engine8df608992f7d46daa83ebef21a651cc2
         private static object ra() { return new Krug7a0d9e97894a4716b2627115eeb1792e._KrugScriptLoader(); }
         private static object rb() { return new Krugf573500b5cbe41dca75ded932688100d._KrugScriptLoader(); }
         private static object rc() { return new Krug2093cea2842e4c77a630ac6334f7c54b._KrugScriptLoader(); }
-        private static object rd() { return new Mellevia._KrugScriptLoader(); }
+        private static object rd() { return new Kruge754fd09d17346fbb0304bb5a129fbfe._KrugScriptLoader(); }
         private static object re() { return new Krug77515d63fbe5493a85cb9dad3a49b868._KrugScriptLoader(); }
         private static object rf() { return new Krug3222ba082846414bbbbea3c5f831c64e._KrugScriptLoader(); }
         private static object rg() { return new Krug168b232fee19492c90fb293238ec35cf._KrugScriptLoader(); }

@@ -255,7 +255,7 @@ namespace Engine8df608992f7d46daa83ebef21a651cc2 {
         return new Minolia._KrugScriptLoader();
       }
       private static object yt() {
-        return new Lordadex._KrugScriptLoader();
+        return new Zalrarel._KrugScriptLoader();
       }
       private static object yu() {
         return new Syrolin._KrugScriptLoader();

@@ -14,7 +14,7 @@ using Krug.Tools.Random;
 using Krug.Tools.Logging;
 using Krug.ObjectModel.AlarmServiceInterfaces;
 
-namespace Mellevia
+namespace Kruge754fd09d17346fbb0304bb5a129fbfe
 {
 /// <summary>
 	/// Скрипт для изменения атрибута "Low"

@@ -621,7 +621,7 @@ public sealed class _KrugScriptLoader : CustomBaseClass, IValueChangedCallback, 
 }
 }
 
-namespace Lordadex
+namespace Zalrarel
 {
 
 public sealed class _KrugScriptLoader : CustomBaseClass, IValueChangedCallback, IStandartScript

@@ -20,7 +20,8 @@ namespace Zentatro
     using Krug.Tools.Scripting.References;
     using Krug.Tools.Serialization;
     using Krug.Client.Interfaces;
-    using Drawing;
+    using Krug.Tools.Drawing;
+    using Krug.ObjectModel;
     using Krug.Tools.Scripting.ScriptEventArgs;
     using Krug.ObjectModel.ScriptManaging;
     using Krug.ObjectModel.ProjectManaging;

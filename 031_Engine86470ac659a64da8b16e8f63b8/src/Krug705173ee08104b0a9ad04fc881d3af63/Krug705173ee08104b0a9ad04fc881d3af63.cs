@@ -122,9 +122,9 @@ namespace Krug705173ee08104b0a9ad04fc881d3af63 {
         }    
  private void OnOnTransformationText(object sender, EventArgs e) {
   try {
-     // Only _DecimalCount is passed to the string transform. The current Text is the expression,
+     // Only _Value is passed to the string transform. The current Text is the expression,
      // and the result overwrites it.
-     Krug.GraphicEngine.Algorithms.InOutValuePairCollection param6 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();     	string result = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _DecimalCount /* Кол-во знаков после запятой */, param6, Client /* i */, new System.Guid("ab532ca6-1e61-496e-bfde-bf4703b0cd19") /* Снимок */);
+     Krug.GraphicEngine.Algorithms.InOutValuePairCollection param6 = new Krug.GraphicEngine.Algorithms.InOutValuePairCollection();     	string result = Krug.GraphicEngine.Algorithms.AlgorithmBasicTransformString.FunctionExpressionDiscret(Client.Text, _Value /* Значение */, param6, Client /* i */, new System.Guid("ab532ca6-1e61-496e-bfde-bf4703b0cd19") /* Снимок */);
 
      Client.Text = result.ToString();   
 

@@ -3,5 +3,7 @@ namespace Krug.GraphicEngine
 {
     public class Mnemoscheme : Primitive
     {
+        // What shows the screen (a HostOnControl when it is shown on a control).
+        public object Host { get; set; }
     }
 }

@@ -61,6 +61,16 @@ namespace Krug.Tools
         public double AsDouble { get { return Convert.ToDouble(value, CultureInfo.InvariantCulture); } set { AsObject = value; } }
         public string AsString { get { return Convert.ToString(value, CultureInfo.InvariantCulture); } set { AsObject = value; } }
         public DateTime AsDateTime { get { return Convert.ToDateTime(value, CultureInfo.InvariantCulture); } set { AsObject = value; } }
+        // A sample's time and quality, as the archive gives them.
+        public DateTime LastChangingTime { get; set; }
+        public int Quality { get; set; }
+
+        public void SetValue(object newValue, DateTime time, int quality)
+        {
+            AsObject = newValue;
+            LastChangingTime = time;
+            Quality = quality;
+        }
 
         public override string ToString()
         {
