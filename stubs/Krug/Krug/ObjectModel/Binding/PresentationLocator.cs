@@ -2,8 +2,7 @@
 // stays opaque: only the bytes are kept.
 namespace Krug.ObjectModel.Binding
 {
-    public class PresentationLocator
+    public class PresentationLocator : Krug.Tools.Binding.Locator
     {
-        public byte[] Data { get; set; }
     }
 }

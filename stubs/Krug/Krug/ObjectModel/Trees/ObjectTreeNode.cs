@@ -2,7 +2,7 @@
 // from a path: segments joined by '.', a segment followed by '/' is a folder.
 namespace Krug.ObjectModel.Trees
 {
-    public class ObjectTreeNode : ProjectManaging.ProjectItemBoundObject
+    public class ObjectTreeNode : ProjectManaging.ProjectItemBoundObject, ITaggedObjectTreeNode
     {
         public string Name { get; set; }
         public bool IsFolder { get; set; }

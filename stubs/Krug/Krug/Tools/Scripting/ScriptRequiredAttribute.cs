@@ -14,5 +14,6 @@ namespace Krug.Tools.Scripting
 
         public string Role { get; private set; }
         public string Description { get; set; }
+        public string Arguments { get; set; }
     }
 }

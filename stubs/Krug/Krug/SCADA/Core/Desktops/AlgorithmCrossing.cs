@@ -14,7 +14,7 @@ namespace Krug.SCADA.Core.Desktops
         }
 
         public static void FunctionExpression(object client, AlgorithmCrossingBehavior behavior, Guid first, Guid second, Guid third,
-            PresentationLocator locator, Point location, Size size, EventArgs e, string parameters, bool flag1, bool flag2, bool flag3,
+            Krug.Tools.Binding.Locator locator, Point location, Size size, EventArgs e, string parameters, bool flag1, bool flag2, bool flag3,
             bool flag4, string title, string state)
         {
             Host.Record(string.Format("window opened: \"{0}\" {1} at {2},{3} size {4}x{5}, locator {6} bytes",
