@@ -224,6 +224,17 @@ namespace Krug26a8ca1c6b074362bf1c6ee1a8c3d7fe
 				Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
 		#region UserCode
 
 		private void _StartUserCode()

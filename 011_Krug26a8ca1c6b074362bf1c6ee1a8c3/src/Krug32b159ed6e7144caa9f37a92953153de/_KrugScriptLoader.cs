@@ -208,6 +208,17 @@ namespace Krug32b159ed6e7144caa9f37a92953153de
 				Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
 		#region UserCode
 
 		private void _StartUserCode()

@@ -222,6 +222,17 @@ namespace Krug68f544faa7734001989ddd53bb3c65ef
 				Log.System.TraceData(TraceEventType.Warning, 0, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
 		#region UserCode
 
 		private void _StartUserCode()

@@ -224,6 +224,17 @@ namespace Krug948b8cec08f74ccbaaf5a1f33eee7530
 				Log.System.TraceData(TraceEventType.Warning, 0, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
 		#region UserCode
 
 		private void _StartUserCode()

@@ -160,6 +160,17 @@ namespace Kruga33437f1552c48d5b65c820980cfbf31
 				Log.System.TraceData(TraceEventType.Warning, 0, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
 		#region UserCode
 
 		/// <summary>

@@ -270,6 +270,17 @@ namespace Krugc7d2d075b44a4ad687394014f13f3214
 				Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
 		#region UserCode
 
 		private void _StartUserCode()

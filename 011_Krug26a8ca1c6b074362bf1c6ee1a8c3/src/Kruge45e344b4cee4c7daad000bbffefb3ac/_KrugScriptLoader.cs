@@ -228,6 +228,17 @@ namespace Kruge45e344b4cee4c7daad000bbffefb3ac
 				Log.System.TraceData(TraceEventType.Warning, 0, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, 0, x);
+		}
 		#region UserCode
 
 		private void _StartUserCode()

@@ -145,6 +145,17 @@ namespace Krugee022b120c5e4168a43e47f52ece05e7
 				Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
 			}
 		}
+		/// <summary>
+		/// A subscription or user code that failed at load or stop is traced; the others still run.
+		/// </summary>
+		private void _StartupExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
+		private void _StopExceptionProcessing(Exception x)
+		{
+			Log.System.TraceData(TraceEventType.Warning, Constants.TraceCodeScriptRuntime, x);
+		}
 		#region UserCode
 
 		private void _StartUserCode()

@@ -13,6 +13,7 @@ using Krug.Tools.Binding;
 using Krug.Tools.MTHelper;
 using Krug.Tools.Guidance;
 using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using Krug.Tools.Logging;
 using System.ServiceModel.Description;
 

@@ -61,6 +61,17 @@ namespace Krug.Tools
         public double AsDouble { get { return Convert.ToDouble(value, CultureInfo.InvariantCulture); } set { AsObject = value; } }
         public string AsString { get { return Convert.ToString(value, CultureInfo.InvariantCulture); } set { AsObject = value; } }
         public DateTime AsDateTime { get { return Convert.ToDateTime(value, CultureInfo.InvariantCulture); } set { AsObject = value; } }
+        public object Object { get { return value; } }
+
+        // The value converted to the type of the given code; an array converts each of its elements.
+        public static AttributeValue ApplyTypeCode(AttributeValue value, TypeCode type)
+        {
+            var array = value as AttributeArrayValue;
+            if (array != null)
+                return new AttributeArrayValue(Array.ConvertAll((AttributeValue[])array.AsArray, v => ApplyTypeCode(v, type)));
+            var sample = DefaultOf(type);
+            return sample == null ? value : new AttributeValue(Convert.ChangeType(value.value, sample.GetType(), CultureInfo.InvariantCulture));
+        }
         // A sample's time and quality, as the archive gives them.
         public DateTime LastChangingTime { get; set; }
         public int Quality { get; set; }

@@ -14,5 +14,10 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
         {
             Host.Record(string.Format("event {0}: severity {1}, code {2}: {3}", source, Convert.ToInt32(severity), code, text));
         }
+
+        public static void SendSimpleEvent(object client, string source, object severity, object[] arguments)
+        {
+            Host.Record(string.Format("event {0}: severity {1}: {2}", source, Convert.ToInt32(severity), string.Join(", ", arguments)));
+        }
     }
 }

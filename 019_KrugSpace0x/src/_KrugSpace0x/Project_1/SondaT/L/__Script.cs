@@ -6,6 +6,7 @@ using Krug.Tools.Declaration;
 using Krug.Tools.Diagnostics;
 using Krug.Tools.Logging;
 using Krug.Tools.Scripting;
+using Krug.Tools.Scripting.Arguments;
 using Krug.Tools.Scripting.Events;
 
 using Krug.ObjectModel;
