@@ -40,7 +40,7 @@ namespace Runtime
             }
             if (args.Length < 2 || args[0] != "run")
             {
-                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [GUID=VALUE ...] [then STEP ...]");
+                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [.PROPERTY=VALUE ...] [GUID=VALUE ...] [then STEP ...]");
                 Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer)");
                 return 2;
             }
@@ -83,7 +83,7 @@ namespace Runtime
                 || typeof(Transformation).IsAssignableFrom(f.FieldType) || typeof(Reaction).IsAssignableFrom(f.FieldType));
         }
 
-        // args: KEY [node=PATH] [GUID=VALUE ...] [then STEP ...]
+        // args: KEY [node=PATH] [.PROPERTY=VALUE ...] [GUID=VALUE ...] [then STEP ...]
         public static RunResult Run(params string[] args)
         {
             Host.Reset();
@@ -111,6 +111,8 @@ namespace Runtime
             {
                 if (arg.StartsWith("node="))
                     path = arg.Substring(5);
+                else if (arg.StartsWith("."))
+                    SetProperty(element, arg.Substring(1));
                 else
                     engine.BoundValues[ParseGuid(arg)] = new BoundValue(new AttributeValue(Host.Parse(Value(arg))));
             }
@@ -162,6 +164,13 @@ namespace Runtime
             Refresh(primitive);
             script._Stop();
             return result;
+        }
+
+        // ".NAME=VALUE": the element's property NAME as the screen sets it (e.g. a panel's size).
+        static void SetProperty(object element, string arg)
+        {
+            var property = element.GetType().GetProperty(arg.Substring(0, arg.IndexOf('=')));
+            property.SetValue(element, Convert.ChangeType(Host.Parse(Value(arg)), property.PropertyType, CultureInfo.InvariantCulture));
         }
 
         static Guid ParseGuid(string arg)

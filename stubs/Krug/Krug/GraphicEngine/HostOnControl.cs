@@ -5,6 +5,13 @@ namespace Krug.GraphicEngine
 {
     public class HostOnControl
     {
-        public Control Control { get; set; }
+        Control control;
+
+        // The control that shows the screen: a plain control until one is set.
+        public Control Control
+        {
+            get { return control ?? (control = new Control()); }
+            set { control = value; }
+        }
     }
 }
