@@ -41,7 +41,7 @@ namespace Krug09ff6277342844dab2c811e43d995223
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Active = module.ArgumentEngine.GetBoundValue(new Guid("c3f93fe8-bb70-4921-a3eb-fe66a2910452"));
 			if(Module.ArgumentEngine.GetArgument(new Guid("c3f93fe8-bb70-4921-a3eb-fe66a2910452")).IsStartScript)
 			if(_Active != null) _Active.Advise(this);

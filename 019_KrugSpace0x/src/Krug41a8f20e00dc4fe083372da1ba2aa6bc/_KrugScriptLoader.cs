@@ -123,7 +123,7 @@ namespace Krug41a8f20e00dc4fe083372da1ba2aa6bc
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Value_UserName = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016"));
 			_Hi = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("7034db88-d786-4ab4-82a4-8de0937accc4"));
 			if (Module.ArgumentEngine.GetArgument(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016")).IsStartScript && _Value_UserName != null) _Value_UserName.Advise(this);

@@ -56,7 +56,7 @@ namespace Krug6a5aec23d62a479a8d2d87ca7f4d938c
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Limit_consuption_Limit_value = module.ArgumentEngine.GetBoundValue(new Guid("0c799fc5-d44c-4928-8e3d-bd48053f4146"));
 			if(Module.ArgumentEngine.GetArgument(new Guid("0c799fc5-d44c-4928-8e3d-bd48053f4146")).IsStartScript)
 			if(_Limit_consuption_Limit_value != null) _Limit_consuption_Limit_value.Advise(this);

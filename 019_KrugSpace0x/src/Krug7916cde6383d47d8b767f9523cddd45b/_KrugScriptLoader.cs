@@ -228,7 +228,7 @@ namespace Krug7916cde6383d47d8b767f9523cddd45b
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Name = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("206a3f55-f462-4a67-b989-3acbc504b1d7"));
 			_MeasureUnit = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("5067dbd1-e995-4ec8-8f8e-1c23417e9cc8"));
 			_Description = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("2a773935-eb9e-46f6-9c76-9d7191cf8b90"));

@@ -55,7 +55,7 @@ namespace Krug7f59fdfddaa6472eb226572c0a3e433d
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Acked = module.ArgumentEngine.GetBoundValue(new Guid("2fff1baf-d584-404c-b6c2-63a1e0587e18"));
 			_Active = module.ArgumentEngine.GetBoundValue(new Guid("2643ab67-09d7-494e-b4fe-9180f06344fd"));
 			if(Module.ArgumentEngine.GetArgument(new Guid("2fff1baf-d584-404c-b6c2-63a1e0587e18")).IsStartScript)

@@ -43,7 +43,7 @@ namespace Krug828bd452329d49039c39f858126e2088
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Active1 = module.ArgumentEngine.GetBoundValue(new Guid("0229eed9-32d1-4cf0-926d-cf4a4194e68a"));
 			if(Module.ArgumentEngine.GetArgument(new Guid("0229eed9-32d1-4cf0-926d-cf4a4194e68a")).IsStartScript)
 			if(_Active1 != null) _Active1.Advise(this);

@@ -121,7 +121,7 @@ namespace Krugc3a5f08f227b4e7f866579fcd758af49
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Value_UserName = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("91f80792-ed64-40f9-aefc-a3bb637a60a4"));
 			_Description = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("10f9d2b5-4670-4a44-aa7d-952f98cb6228"));
 			if (Module.ArgumentEngine.GetArgument(new Guid("91f80792-ed64-40f9-aefc-a3bb637a60a4")).IsStartScript && _Value_UserName != null) _Value_UserName.Advise(this);

@@ -123,7 +123,7 @@ namespace Kruge43650fb1df542218f2060fc634aa8a6
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Value_UserName = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016"));
 			_LowLow = ((ArgumentEngineWithBoundValues)(Module.ArgumentEngine)).GetBoundValue(new Guid("d3f2f816-6f6f-478f-8b4a-01220ad96d35"));
 			if (Module.ArgumentEngine.GetArgument(new Guid("7d6da843-2518-4bc0-9cce-6ff300ce2016")).IsStartScript && _Value_UserName != null) _Value_UserName.Advise(this);

@@ -75,7 +75,7 @@ namespace Kruge580bf76b5fa4df6a1e24de6ca236a37
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Device_ku = module.ArgumentEngine.GetBoundValue(new Guid("57dfab1f-01ac-4dff-8e59-776a0eb17370"));
 			_Device_ki = module.ArgumentEngine.GetBoundValue(new Guid("494aee37-583c-43e2-86c7-b9e8b9052b44"));
 			_Limit_consuption_Value = module.ArgumentEngine.GetBoundValue(new Guid("c9440b13-65c5-41a3-bbe8-14de8ac807fa"));

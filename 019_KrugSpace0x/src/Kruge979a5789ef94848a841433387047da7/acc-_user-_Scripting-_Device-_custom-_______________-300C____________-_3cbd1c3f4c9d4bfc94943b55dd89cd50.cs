@@ -55,7 +55,7 @@ namespace Kruge979a5789ef94848a841433387047da7
 		public void _KrugScriptLoad(ScriptModule module)
 		{
 			Module = module;
-			Client = module.Client;
+			Client = (ScriptDescriptor)module.Client;
 			_Active1 = module.ArgumentEngine.GetBoundValue(new Guid("ef83baa1-4b9c-44c4-afb6-02155ab5bfb9"));
 			_Acked1 = module.ArgumentEngine.GetBoundValue(new Guid("c3f2c29e-fdad-4ab7-8a95-39b0a588a08a"));
 			if(Module.ArgumentEngine.GetArgument(new Guid("ef83baa1-4b9c-44c4-afb6-02155ab5bfb9")).IsStartScript)
