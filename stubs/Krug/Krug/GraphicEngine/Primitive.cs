@@ -9,6 +9,8 @@ namespace Krug.GraphicEngine
     public class Primitive : IScriptModuleClient
     {
         public Dictionary<string, object> EventSources { get; } = new Dictionary<string, object>();
+        // The element's named event broadcasters, as the screen defines them.
+        public readonly Dictionary<string, object> EventBroadcasters = new Dictionary<string, object>();
         public ArgumentEngineWithBoundValues Arguments { get; set; }
         public string FullName { get; set; }
         // The visibility flags that the scripts set (15 shown, 0 hidden, 12 as the screen defines).
@@ -21,6 +23,12 @@ namespace Krug.GraphicEngine
         {
             object source;
             return EventSources.TryGetValue(name, out source) ? source : null;
+        }
+
+        public object GetEventBroadcaster(string name)
+        {
+            object broadcaster;
+            return EventBroadcasters.TryGetValue(name, out broadcaster) ? broadcaster : null;
         }
     }
 }

@@ -11,6 +11,12 @@ namespace Krug.GraphicEngine.Algorithms
     {
         public static readonly AlgorithmInputField InputField = new AlgorithmInputField();
 
+        // The same input box, as an input field whose screen settings give it an expression.
+        public void FunctionExpressionDiscret(IScriptModuleClient client, Guid field)
+        {
+            FunctionExpressionDiscret2(client, field);
+        }
+
         public void FunctionExpressionDiscret2(IScriptModuleClient client, Guid field)
         {
             var primitive = (Primitive)client;

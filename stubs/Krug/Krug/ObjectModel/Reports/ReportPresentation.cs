@@ -9,5 +9,10 @@ namespace Krug.ObjectModel.Reports
         {
             return null;
         }
+
+        public object GetEventBroadcaster(string name)
+        {
+            return null;
+        }
     }
 }

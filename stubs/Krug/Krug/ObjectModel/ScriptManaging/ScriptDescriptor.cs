@@ -19,5 +19,10 @@ namespace Krug.ObjectModel.ScriptManaging
         {
             return null;
         }
+
+        public object GetEventBroadcaster(string name)
+        {
+            return null;
+        }
     }
 }

@@ -5,11 +5,11 @@ namespace Krug.Tools.Logging
 {
     public static class Log
     {
-        public static readonly TraceSource System = CreateSystem();
+        public static readonly LogSource System = CreateSystem();
 
-        static TraceSource CreateSystem()
+        static LogSource CreateSystem()
         {
-            var source = new TraceSource("System", SourceLevels.All);
+            var source = new LogSource("System", SourceLevels.All);
             source.Listeners.Clear();
             source.Listeners.Add(new ConsoleTraceListener());
             return source;

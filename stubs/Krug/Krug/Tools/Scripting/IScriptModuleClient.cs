@@ -4,5 +4,6 @@ namespace Krug.Tools.Scripting
     public interface IScriptModuleClient
     {
         object GetEventSourceInstance(string name);
+        object GetEventBroadcaster(string name);
     }
 }
