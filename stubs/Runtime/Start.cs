@@ -70,10 +70,18 @@ namespace Runtime
                 foreach (var entry in registry.Value)
                 {
                     var loader = entry.Value();
-                    var client = loader.GetType().GetField("Client", Fields);
+                    var client = ClientType(loader.GetType());
                     yield return string.Join(" ", entry.Key, registry.Key.FullName, loader.GetType().FullName,
-                        client == null ? "-" : client.FieldType.FullName, string.Join(",", Sources(loader.GetType()).Select(f => f.Name)));
+                        client == null ? "-" : client.FullName, string.Join(",", Sources(loader.GetType()).Select(f => f.Name)));
                 }
+        }
+
+        // The type of the loader's Client field or property: the element's type.
+        static Type ClientType(Type loader)
+        {
+            var field = loader.GetField("Client", Fields);
+            var property = loader.GetProperty("Client", Fields);
+            return field != null ? field.FieldType : property != null ? property.PropertyType : null;
         }
 
         // The loader's fields that it asks the element for: _primitive, its transformations and reactions.
@@ -97,8 +105,8 @@ namespace Runtime
             }
             var loader = factory[args[0]]();
             var type = loader.GetType();
-            var clientField = type.GetField("Client", Fields);
-            var element = clientField == null ? new Primitive() : Activator.CreateInstance(clientField.FieldType);
+            var clientType = ClientType(type);
+            var element = clientType == null ? new Primitive() : Activator.CreateInstance(clientType);
             var engine = new ArgumentEngineWithBoundValues();
             result.Element = element;
             result.Bound = engine.BoundValues;
