@@ -26,9 +26,16 @@ namespace Krug
         }
 
         // A value typed by the operator or given to the start: a boolean, a number, a time span,
-        // a date and time, else the text itself.
+        // a date and time, a series of values in brackets ("[2.5,4]"), else the text itself.
         public static object Parse(string text)
         {
+            if (text.StartsWith("[") && text.EndsWith("]"))
+            {
+                var series = new Series();
+                foreach (var item in text.Substring(1, text.Length - 2).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+                    series.Add(new Tools.AttributeValue(Parse(item)));
+                return series;
+            }
             bool flag;
             int whole;
             double number;
@@ -40,6 +47,15 @@ namespace Krug
             if (text.Contains(":") && !text.Contains("-") && TimeSpan.TryParse(text, CultureInfo.InvariantCulture, out span)) return span;
             if (DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal | DateTimeStyles.AssumeUniversal, out time)) return time;
             return text;
+        }
+
+        // A series of values (e.g. a trend's samples), shown as its values in brackets.
+        sealed class Series : List<Tools.AttributeValue>
+        {
+            public override string ToString()
+            {
+                return "[" + string.Join(",", this) + "]";
+            }
         }
     }
 }
