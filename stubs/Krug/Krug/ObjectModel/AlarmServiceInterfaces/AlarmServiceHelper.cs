@@ -5,9 +5,10 @@ namespace Krug.ObjectModel.AlarmServiceInterfaces
 {
     public static class AlarmServiceHelper
     {
+        // The value is the code that the scripts' numeric twins send in its place.
         public enum KrugEventTypes
         {
-            TECH
+            TECH = 3
         }
 
         public static void SendSimpleEvent(object client, string source, object severity, object code, object text)

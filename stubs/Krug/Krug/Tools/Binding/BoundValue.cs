@@ -20,9 +20,13 @@ namespace Krug.Tools.Binding
             return value;
         }
 
+        // The callbacks run when the value changes; writing the same value again changes nothing.
         public void SetValue(AttributeValue newValue)
         {
+            var same = value != null && newValue != null && Equals(value.AsObject, newValue.AsObject);
             value = newValue;
+            if (same)
+                return;
             foreach (var callback in callbacks.ToArray())
                 callback.OnAttributeChanged(this);
         }
