@@ -61,8 +61,6 @@ namespace Krug258bff2e37da4114968d60ce65581d33
         {
             try
             {
-                // browser stays null here because _StartUserCode never creates it, so this line
-                // throws and the catch traces it; no event reaches the alarm service.
                 ObjectTreeNode node = browser.Node;
                 if (!node.Parent.IsFolder)
                 {
@@ -129,6 +127,7 @@ namespace Krug258bff2e37da4114968d60ce65581d33
 		private void _StartUserCode()
 		{
                         try{
+                            browser = ObjectModelBrowser.CreateOnClient(Client);
                
 
             }

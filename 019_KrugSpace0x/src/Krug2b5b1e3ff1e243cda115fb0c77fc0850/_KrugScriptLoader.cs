@@ -116,6 +116,7 @@ namespace Krug2b5b1e3ff1e243cda115fb0c77fc0850
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 				
 			}
 			catch (Exception e) { Log.System.TraceData(TraceEventType.Warning, 0, e); }

@@ -97,6 +97,7 @@ namespace Krug3020c132415c4da8804765fad07db8f7
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 			}
 			catch (Exception error)
 			{

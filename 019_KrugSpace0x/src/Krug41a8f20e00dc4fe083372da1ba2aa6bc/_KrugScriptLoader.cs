@@ -142,6 +142,7 @@ namespace Krug41a8f20e00dc4fe083372da1ba2aa6bc
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 
 			}
 			catch (Exception exc)

@@ -130,6 +130,7 @@ namespace Krug51ee07024c0d4843839a33b4a266f64e
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 			}
 			catch (Exception ex)
 			{Log.System.TraceData(TraceEventType.Warning, 0, ex);}

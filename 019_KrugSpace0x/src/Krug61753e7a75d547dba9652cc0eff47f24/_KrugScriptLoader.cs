@@ -61,8 +61,6 @@ namespace Krug61753e7a75d547dba9652cc0eff47f24
         {
             try
             {
-                // Nothing in this module sets browser, so this dereference throws, the catch
-                // traces it, and no event is sent.
                 ObjectTreeNode node = browser.Node;
                 if (!node.Parent.IsFolder)
                 {
@@ -129,6 +127,7 @@ namespace Krug61753e7a75d547dba9652cc0eff47f24
 		private void _StartUserCode()
 		{
                         try{
+                            browser = ObjectModelBrowser.CreateOnClient(Client);
                
 
             }

@@ -97,6 +97,7 @@ namespace Krug6b9dedd5e6bc425b8e764dcdc0966a25
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 			}
 			catch (Exception error)
 			{

@@ -120,6 +120,7 @@ namespace Krug735b85f2b5d145a3a987412c1077f58b
         {
             try
             {
+                browser = ObjectModelBrowser.CreateOnClient(Client);
             }
             catch (Exception ex)
             {

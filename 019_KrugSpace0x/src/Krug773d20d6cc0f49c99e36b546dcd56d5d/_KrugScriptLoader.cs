@@ -60,8 +60,6 @@ namespace Krug773d20d6cc0f49c99e36b546dcd56d5d
         {
             try
             {
-                // browser is never assigned in this module, so this throws and the catch only
-                // traces; no event is sent.
                 ObjectTreeNode node = browser.Node;
                 if (!node.Parent.IsFolder)
                 {
@@ -128,6 +126,7 @@ namespace Krug773d20d6cc0f49c99e36b546dcd56d5d
 		private void _StartUserCode()
 		{
                         try{
+                            browser = ObjectModelBrowser.CreateOnClient(Client);
                
 
             }

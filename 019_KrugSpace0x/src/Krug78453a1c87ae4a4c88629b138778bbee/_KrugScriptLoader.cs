@@ -124,6 +124,7 @@ namespace Krug78453a1c87ae4a4c88629b138778bbee
         {
             try
             {
+                browser = ObjectModelBrowser.CreateOnClient(Client);
             }
             catch (Exception ex)
             {

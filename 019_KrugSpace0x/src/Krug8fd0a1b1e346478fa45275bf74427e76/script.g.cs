@@ -97,6 +97,7 @@ namespace Krug8fd0a1b1e346478fa45275bf74427e76
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 			}
 			catch (Exception error)
 			{

@@ -101,7 +101,7 @@ AlarmServiceHelper.SendSimpleEvent(Client, jjj,t,priority, text);
 
         private void _StartUserCode()
         {
-            try { }catch (Exception ex) { Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); }
+            try { browser = ObjectModelBrowser.CreateOnClient(Client); }catch (Exception ex) { Log.System.TraceData(System.Diagnostics.TraceEventType.Warning, 0, ex); }
         }
         private void _StopUserCode()
         {

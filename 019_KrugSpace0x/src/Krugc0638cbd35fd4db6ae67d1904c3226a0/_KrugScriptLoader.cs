@@ -142,6 +142,7 @@ namespace Krugc0638cbd35fd4db6ae67d1904c3226a0
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 
 			}
 			catch (Exception exc)

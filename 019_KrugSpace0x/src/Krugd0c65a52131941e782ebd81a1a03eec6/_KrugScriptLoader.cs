@@ -122,6 +122,7 @@ namespace Krugd0c65a52131941e782ebd81a1a03eec6
         {
             try
             {
+                browser = ObjectModelBrowser.CreateOnClient(Client);
             }
             catch (Exception ex)
             {

@@ -142,6 +142,7 @@ namespace Kruge43650fb1df542218f2060fc634aa8a6
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 
 			}
 			catch (Exception exc)

@@ -54,8 +54,6 @@ namespace Kruge5853b28abbb435992a93eea96220347
 		{
 		    try
 		    {
-                // With a null browser this throws. The exception is traced below and no event is
-                // sent.
                 ObjectTreeNode prop = browser.Node;
                 // No event is sent for properties whose parent is a folder.
                 if (!prop.Parent.IsFolder)
@@ -110,10 +108,9 @@ namespace Kruge5853b28abbb435992a93eea96220347
 		[DebuggerStepThrough]
 		private void _StartUserCode()
 		{	
-			// Nothing here creates browser, so MySendEvent sees a null browser unless browser is
-			// assigned elsewhere.
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 			}
 			catch( Exception e )
 			{

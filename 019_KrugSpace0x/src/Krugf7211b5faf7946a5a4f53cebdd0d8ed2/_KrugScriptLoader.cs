@@ -117,6 +117,7 @@ namespace Krugf7211b5faf7946a5a4f53cebdd0d8ed2
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 				
 			}
 			catch (Exception e) { Log.System.TraceData(TraceEventType.Warning, 0, e); }

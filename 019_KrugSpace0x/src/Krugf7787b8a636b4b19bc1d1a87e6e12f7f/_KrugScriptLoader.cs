@@ -116,6 +116,7 @@ namespace Krugf7787b8a636b4b19bc1d1a87e6e12f7f
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 				
 			}
 			catch (Exception e) { Log.System.TraceData(TraceEventType.Warning, 0, e); }

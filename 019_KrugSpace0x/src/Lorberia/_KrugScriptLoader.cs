@@ -125,14 +125,14 @@ namespace Lorberia
 		}
 
 		/// <summary>
-		/// Empty start code leaves browser null, so MySendEvent always ends in its catch block and
-		/// only writes a trace line.
+		/// Creates the browser that MySendEvent takes the object's node from.
 		/// </summary>
 		void _StartUserCode()
 		{
 			try
 			{
 				//<UserCode:_StartUserCode guid="adbc690a-883d-4792-8f1b-6e6406499af0">
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 				//</UserCode:_StartUserCode guid="adbc690a-883d-4792-8f1b-6e6406499af0">
 			}
 			catch(Exception e)

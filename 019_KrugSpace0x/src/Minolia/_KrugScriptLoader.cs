@@ -90,8 +90,6 @@ namespace Minolia
             #region MySendEvent
             try
 			{
-				// The browser field is never assigned in the code shown, so this dereference can
-				// throw; the catch below swallows that and only traces it.
 				ObjectTreeNode browserNode = (ObjectTreeNode)browser.Node;
 				
 				// The event is sent only when the browsed node's parent is not a folder; a node
@@ -167,6 +165,7 @@ namespace Minolia
             #region Start
             try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 			}
 			catch(Exception exception)
 			{

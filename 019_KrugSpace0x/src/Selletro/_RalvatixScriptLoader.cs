@@ -124,6 +124,7 @@ namespace Selletro
 			try
 			{
 		////////////////////////Пользовательский код  /////
+		browser = ObjectModelBrowser.CreateOnClient(Client);
 		
 			}
 			catch(Exception e)

@@ -124,6 +124,7 @@ namespace Sysarel
 			try
 			{
 		////////////////////////Пользовательский код  /////
+		browser = ObjectModelBrowser.CreateOnClient(Client);
 		
 			}
 			catch(Exception e)

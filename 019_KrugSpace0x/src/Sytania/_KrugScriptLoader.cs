@@ -86,8 +86,6 @@ namespace Sytania
 		{
 			try
 			{
-				// browser is never assigned in this script, so its value here depends entirely on
-				// the field's state. Any exception is caught and traced.
 				ObjectTreeNode node = browser.Node;
 				ObjectTreeNode parent = node.Parent;
 				// Events are sent only when the node's parent is not a folder.
@@ -176,6 +174,7 @@ namespace Sytania
 		{
 			try
 			{
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 
 
 

@@ -125,14 +125,14 @@ namespace Telmedor
 		}
 
 		/// <summary>
-		/// Empty start code leaves browser null, so MySendEvent always ends in its catch block and
-		/// only writes a trace line.
+		/// Creates the browser that MySendEvent takes the object's node from.
 		/// </summary>
 		void _StartUserCode()
 		{
 			try
 			{
 				//<UserCode:_StartUserCode guid="d45f04a0-8a2b-4918-9305-539d9cb6532d">
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 				//</UserCode:_StartUserCode guid="d45f04a0-8a2b-4918-9305-539d9cb6532d">
 			}
 			catch(Exception e)

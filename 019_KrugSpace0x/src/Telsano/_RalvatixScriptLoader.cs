@@ -99,6 +99,7 @@ namespace Telsano
             try
             {
                 /*ralvatix_on_start_user_code_begin*/
+                browser = Krug.ObjectModel.ObjectModelBrowser.CreateOnClient(Client);
                 /*ralvatix_on_start_user_code_end*/
             }
             catch(Exception e)

@@ -126,14 +126,14 @@ namespace Zaldevio
 		}
 
 		/// <summary>
-		/// Empty start code leaves browser null, so each MySendEvent call fails on browser.Node and
-		/// only writes a trace line.
+		/// Creates the browser that MySendEvent takes the object's node from.
 		/// </summary>
 		void _StartUserCode()
 		{
 			try
 			{
 				//<UserCode:_StartUserCode guid="0720fcb1-5ff7-485b-b0ce-c251511b1ff9">
+				browser = ObjectModelBrowser.CreateOnClient(Client);
 				//</UserCode:_StartUserCode guid="0720fcb1-5ff7-485b-b0ce-c251511b1ff9">
 			}
 			catch(Exception e)

@@ -134,7 +134,7 @@ namespace Zalmeria
 				Timer1.Interval = 10000;
 				Timer1.Elapsed += new System.Timers.ElapsedEventHandler(OnTimer1);
 				// определяем состояние, нужно сканировать или нет | Scan state
-				ScanNeeded = CheckScanState(Value, System.DateTime.Now);
+				ScanNeeded = CheckScanState(Value, System.DateTime.UtcNow);
 				// старт таймера
 				if (!ScanNeeded)
 				{
