@@ -10,6 +10,7 @@ namespace Krug.ClientServer.EventFramework { }
 namespace Krug.Common { }
 namespace Krug.Communication { }
 namespace Krug.Communications { }
+namespace Krug.ComplexConditions { }
 namespace Krug.Consts { }
 namespace Krug.Data { }
 namespace Krug.Data.Objects { }
@@ -46,8 +47,10 @@ namespace Krug.GraphicEngine.Algorithms.DateRange { }
 namespace Krug.GraphicEngine.Algorithms.DesignerAlgorithms { }
 namespace Krug.GraphicEngine.Algorithms.Diagrams { }
 namespace Krug.GraphicEngine.Algorithms.DynamicElements { }
+namespace Krug.GraphicEngine.Algorithms.EventAlgorithms { }
 namespace Krug.GraphicEngine.Algorithms.Events { }
 namespace Krug.GraphicEngine.Algorithms.ExchangeData { }
+namespace Krug.GraphicEngine.Algorithms.Experimental { }
 namespace Krug.GraphicEngine.Algorithms.Filters { }
 namespace Krug.GraphicEngine.Algorithms.FunctionKeys { }
 namespace Krug.GraphicEngine.Algorithms.Functions { }
@@ -56,9 +59,11 @@ namespace Krug.GraphicEngine.Algorithms.Functions.TransformationFunctions { }
 namespace Krug.GraphicEngine.Algorithms.Geometry { }
 namespace Krug.GraphicEngine.Algorithms.Graphics { }
 namespace Krug.GraphicEngine.Algorithms.InputField { }
+namespace Krug.GraphicEngine.Algorithms.Interactors { }
 namespace Krug.GraphicEngine.Algorithms.Localization { }
 namespace Krug.GraphicEngine.Algorithms.ManualControl { }
 namespace Krug.GraphicEngine.Algorithms.Math { }
+namespace Krug.GraphicEngine.Algorithms.MathStats { }
 namespace Krug.GraphicEngine.Algorithms.Maths { }
 namespace Krug.GraphicEngine.Algorithms.MediaPlayerControl { }
 namespace Krug.GraphicEngine.Algorithms.Messaging { }
@@ -88,6 +93,7 @@ namespace Krug.GraphicEngine.Algorithms.Surfaces { }
 namespace Krug.GraphicEngine.Algorithms.Surfaces.Primitives { }
 namespace Krug.GraphicEngine.Algorithms.TimeClock { }
 namespace Krug.GraphicEngine.Algorithms.TimeImpulse { }
+namespace Krug.GraphicEngine.Algorithms.Timers { }
 namespace Krug.GraphicEngine.Algorithms.TimingVariableString { }
 namespace Krug.GraphicEngine.Algorithms.TrendHandling { }
 namespace Krug.GraphicEngine.Algorithms.Tricks { }
@@ -234,6 +240,7 @@ namespace Krug.GraphicEngine.Scripting.CustomScripting { }
 namespace Krug.GraphicEngine.Scripting.EventsBasedScripting { }
 namespace Krug.GraphicEngine.Scripting.StateBasedScripting { }
 namespace Krug.GraphicEngine.Sorter { }
+namespace Krug.GraphicEngine.Style { }
 namespace Krug.GraphicEngine.TableContent { }
 namespace Krug.GraphicEngine.Tools { }
 namespace Krug.GraphicEngine.Tools.Primitives { }
@@ -242,6 +249,7 @@ namespace Krug.GraphicEngine.Transformations { }
 namespace Krug.GraphicEngine.TypeConvertors { }
 namespace Krug.GraphicEngine.Types { }
 namespace Krug.GraphicEngine.Utils { }
+namespace Krug.GraphicEngine.Validation { }
 namespace Krug.GraphicEngine.ViewModel { }
 namespace Krug.GraphicEngine.ViewModel.DebugInformation { }
 namespace Krug.GraphicEngine.ViewModel.FolderContainers { }
@@ -713,6 +721,7 @@ namespace Krug.Tools.Chart { }
 namespace Krug.Tools.Collection { }
 namespace Krug.Tools.Collections { }
 namespace Krug.Tools.Collections.ConnectionPoints { }
+namespace Krug.Tools.Collections.Generic { }
 namespace Krug.Tools.Communication { }
 namespace Krug.Tools.ComponentModel { }
 namespace Krug.Tools.Configuration { }
@@ -796,6 +805,7 @@ namespace Krug.Tools.MTHelper { }
 namespace Krug.Tools.Maps { }
 namespace Krug.Tools.Master { }
 namespace Krug.Tools.Math { }
+namespace Krug.Tools.MathEx { }
 namespace Krug.Tools.Mathematics { }
 namespace Krug.Tools.Mathematics.Expressions { }
 namespace Krug.Tools.MdbRuntime { }
@@ -827,6 +837,7 @@ namespace Krug.Tools.PciDass20M { }
 namespace Krug.Tools.PerformProxy { }
 namespace Krug.Tools.Persistance.XmlNotation { }
 namespace Krug.Tools.Persistence { }
+namespace Krug.Tools.Persistences { }
 namespace Krug.Tools.Persistency { }
 namespace Krug.Tools.Platforms { }
 namespace Krug.Tools.PortableBoundValues { }
@@ -875,6 +886,7 @@ namespace Krug.Tools.Scripting.ExternalPostLoad { }
 namespace Krug.Tools.Scripting.Formulas { }
 namespace Krug.Tools.Scripting.Functions { }
 namespace Krug.Tools.Scripting.Functions.Specialized { }
+namespace Krug.Tools.Scripting.Helpers { }
 namespace Krug.Tools.Scripting.Historical { }
 namespace Krug.Tools.Scripting.Invocations { }
 namespace Krug.Tools.Scripting.Krug { }
@@ -915,6 +927,7 @@ namespace Krug.Tools.Scripting.ScriptEventArgs { }
 namespace Krug.Tools.Scripting.ScriptModuleScripting { }
 namespace Krug.Tools.Scripting.ScriptObjects { }
 namespace Krug.Tools.Scripting.Security { }
+namespace Krug.Tools.Scripting.Simple { }
 namespace Krug.Tools.Scripting.Specialized { }
 namespace Krug.Tools.Scripting.StateBasedScripting { }
 namespace Krug.Tools.Scripting.Tags { }
@@ -924,6 +937,7 @@ namespace Krug.Tools.Scripting.TransitionScripting.Context { }
 namespace Krug.Tools.Scripting.TransitionScripting.Context.ContextResolvers { }
 namespace Krug.Tools.Scripting.TransitionScripting.Events { }
 namespace Krug.Tools.Scripting.Triggers { }
+namespace Krug.Tools.Scripting.TypedWrapper { }
 namespace Krug.Tools.Scripting.UserScriptManaging { }
 namespace Krug.Tools.Scripting.Values { }
 namespace Krug.Tools.Scripting.VariableSets { }
@@ -946,6 +960,7 @@ namespace Krug.Tools.Stl.Graph { }
 namespace Krug.Tools.Storages { }
 namespace Krug.Tools.Strings { }
 namespace Krug.Tools.Synchronization { }
+namespace Krug.Tools.SyntaxisTools { }
 namespace Krug.Tools.Tag { }
 namespace Krug.Tools.Threading { }
 namespace Krug.Tools.Time { }
@@ -959,6 +974,7 @@ namespace Krug.Tools.Trends.TryingToInsert { }
 namespace Krug.Tools.Trends.Watching { }
 namespace Krug.Tools.TypeConvertors { }
 namespace Krug.Tools.TypeScript { }
+namespace Krug.Tools.TypedNames { }
 namespace Krug.Tools.Types { }
 namespace Krug.Tools.Unit { }
 namespace Krug.Tools.Units { }

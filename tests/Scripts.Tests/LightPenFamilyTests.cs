@@ -15,6 +15,7 @@ namespace Scripts.Tests
         [InlineData("Krug09188b79a7db435c96651a8527a4dc1d", Mode, Time, Width, Click)]
         [InlineData("Krugc9ec763d9e0c45ddbfcdc7ba2391da46", Mode, Time, Width, Click)]
         [InlineData("Krug7a9aa52c8d1747a2bff1e376a8b9b91f", Mode, Time, Width, Click)]
+        [InlineData("Krugb1726efecff84bea8cbb53aaeee079b0", Mode, Time, Width, Click)]
         [InlineData("Synofen", Mode, Time, Width, Click)]
         [InlineData("Garrivex", Mode, Time, Width, Click)]
         [InlineData("Krug0e261600e8bb4e78b53e22bcc1cb8438", Mode, Time, Width, Click)]
