@@ -41,7 +41,8 @@ namespace Runtime
             if (args.Length < 2 || args[0] != "run")
             {
                 Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [.PROPERTY=VALUE ...] [GUID=VALUE ...] [then STEP ...]");
-                Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer)");
+                Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer),");
+                Console.WriteLine("        tick (one interval of the module's running timers passes)");
                 return 2;
             }
             var result = Run(args.Skip(1).ToArray());
@@ -158,6 +159,8 @@ namespace Runtime
                     Raise(primitive == null ? null : primitive.GetEventSourceInstance(step.Substring(5)), element);
                 else if (step.StartsWith("input="))
                     Host.Input.Enqueue(step.Substring(6));
+                else if (step == "tick")
+                    Tick(loader);
                 else
                 {
                     var bound = engine.GetBoundValue(ParseGuid(step));
@@ -213,6 +216,23 @@ namespace Runtime
                 var handlers = source.GetType().GetField(e.Name, Fields).GetValue(source) as Delegate;
                 if (handlers != null)
                     handlers.DynamicInvoke(element, EventArgs.Empty);
+            }
+        }
+
+        // One interval of each running System.Timers.Timer of the loader passes: its Elapsed handlers run now.
+        static void Tick(object loader)
+        {
+            foreach (var field in loader.GetType().GetFields(Fields).Where(f => f.FieldType == typeof(System.Timers.Timer)))
+            {
+                var timer = (System.Timers.Timer)field.GetValue(loader);
+                if (timer == null || !timer.Enabled)
+                    continue;
+                var constructor = typeof(System.Timers.ElapsedEventArgs).GetConstructors(Fields).First();
+                var now = DateTime.Now.ToFileTime();
+                var args = constructor.GetParameters().Length == 1 ? new object[] { DateTime.Now } : new object[] { (int)now, (int)(now >> 32) };
+                var handlers = typeof(System.Timers.Timer).GetFields(Fields).Select(f => f.GetValue(timer)).OfType<System.Timers.ElapsedEventHandler>().FirstOrDefault();
+                if (handlers != null)
+                    handlers(timer, (System.Timers.ElapsedEventArgs)constructor.Invoke(args));
             }
         }
 
