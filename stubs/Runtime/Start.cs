@@ -10,6 +10,7 @@ using Krug;
 using Krug.GraphicEngine;
 using Krug.GraphicEngine.Algorithms.Reactions;
 using Krug.ObjectModel;
+using Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend;
 using Krug.ObjectModel.Trees;
 using Krug.Tools;
 using Krug.Tools.Binding;
@@ -40,7 +41,7 @@ namespace Runtime
             }
             if (args.Length < 2 || args[0] != "run")
             {
-                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [.PROPERTY=VALUE ...] [GUID=VALUE ...] [then STEP ...]");
+                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE ...] [then STEP ...]");
                 Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer),");
                 Console.WriteLine("        tick (one interval of the module's running timers passes)");
                 return 2;
@@ -92,7 +93,7 @@ namespace Runtime
                 || typeof(Transformation).IsAssignableFrom(f.FieldType) || typeof(Reaction).IsAssignableFrom(f.FieldType));
         }
 
-        // args: KEY [node=PATH] [.PROPERTY=VALUE ...] [GUID=VALUE ...] [then STEP ...]
+        // args: KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE ...] [then STEP ...]
         public static RunResult Run(params string[] args)
         {
             Host.Reset();
@@ -122,6 +123,8 @@ namespace Runtime
                     path = arg.Substring(5);
                 else if (arg.StartsWith("."))
                     SetProperty(element, arg.Substring(1));
+                else if (arg.StartsWith("pen="))
+                    AddPen(element, arg.Substring(4));
                 else
                     engine.BoundValues[ParseGuid(arg)] = new BoundValue(new AttributeValue(Host.Parse(Value(arg))));
             }
@@ -175,6 +178,13 @@ namespace Runtime
             Refresh(primitive);
             script._Stop();
             return result;
+        }
+
+        // "pen=NAME=[v1,v2,...]": a visible pen of a trend element, with its samples.
+        static void AddPen(object element, string arg)
+        {
+            var pens = (IList<TrendPenProperties>)element.GetType().GetProperty("Pens").GetValue(element);
+            pens.Add(new TrendPenProperties { Name = arg.Substring(0, arg.IndexOf('=')), PenVisible = true, Data = Host.Parse(Value(arg)) });
         }
 
         // ".NAME=VALUE": the element's property NAME as the screen sets it (e.g. a panel's size).
@@ -245,6 +255,15 @@ namespace Runtime
                         method.Invoke(loader, null);
         }
 
+        // A value as text; a list (a trend's pens, an element's children) as its items.
+        static string Text(object value)
+        {
+            var items = value as System.Collections.IEnumerable;
+            if (items == null || value is string)
+                return Convert.ToString(value, CultureInfo.InvariantCulture);
+            return "[" + string.Join(", ", items.Cast<object>().Select(Text)) + "]";
+        }
+
         public static void Print(RunResult result, TextWriter output)
         {
             if (result.Error != null)
@@ -255,7 +274,7 @@ namespace Runtime
             output.WriteLine("element " + result.Element.GetType().FullName);
             foreach (var property in result.Element.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0
                 && p.Name != "EventSources" && p.Name != "Arguments"))
-                output.WriteLine("  {0} = {1}", property.Name, Convert.ToString(property.GetValue(result.Element), CultureInfo.InvariantCulture));
+                output.WriteLine("  {0} = {1}", property.Name, Text(property.GetValue(result.Element)));
             foreach (var bound in result.Bound)
                 output.WriteLine("bound {0} {1} = {2}", bound.Key, bound.Value.Name, bound.Value.GetValue().AsString);
             foreach (var line in result.Lines)

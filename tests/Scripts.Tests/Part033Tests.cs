@@ -80,6 +80,19 @@ namespace Scripts.Tests
             Assert.Equal(VisibilityX.Hidden, Run.Key(key, flag + "=true", "then", flag + "=false").Element<Group>().Visibility);
         }
 
+        // Each refresh (after the load and after the steps) scales the first visible pen's samples by kU·kI,
+        // divided by 1000 unless the pen's name holds "+"; the other pens stay as they are.
+        [Theory]
+        [InlineData("P", 0.03)]
+        [InlineData("P+", 30000.0)]
+        public void TrendScalesTheFirstVisiblePenByBothRatios(string pen, double expected)
+        {
+            var trend = Run.Key("Krugafb483ee89bf4d6ea3c626802dd903ca", "pen=" + pen + "=[3]", "pen=Q=[7]",
+                "d9719c1c-871b-469a-99e5-96e92b1dd128=200", "3031bcd1-3d16-4e49-a49f-b2e8b22d8dc9=0.5").Element<Trend>();
+            Assert.Equal(expected, ((System.Collections.Generic.IList<Krug.Tools.AttributeValue>)trend.Pens[0].Data)[0].AsDouble, 6);
+            Assert.Equal(7, ((System.Collections.Generic.IList<Krug.Tools.AttributeValue>)trend.Pens[1].Data)[0].AsDouble);
+        }
+
         [Fact]
         public void TrendClickSetsTheLightPenAndShowsThePointerAndTheOtherClickClearsIt()
         {

@@ -14,5 +14,10 @@ namespace Krug.ObjectModel.HistoricalService.Primitives.PrimitiveTrend
         public void ClearCache()
         {
         }
+
+        public override string ToString()
+        {
+            return Name + " " + Data;
+        }
     }
 }
