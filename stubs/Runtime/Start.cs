@@ -41,7 +41,7 @@ namespace Runtime
             }
             if (args.Length < 2 || args[0] != "run")
             {
-                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE ...] [then STEP ...]");
+                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE|GUID:=VALUE ...] [then STEP ...]");
                 Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer),");
                 Console.WriteLine("        tick (one interval of the module's running timers passes)");
                 return 2;
@@ -126,7 +126,11 @@ namespace Runtime
                 else if (arg.StartsWith("pen="))
                     AddPen(element, arg.Substring(4));
                 else
+                {
                     engine.BoundValues[ParseGuid(arg)] = new BoundValue(new AttributeValue(Host.Parse(Value(arg))));
+                    if (arg.Contains(":="))
+                        engine.NotStarting.Add(ParseGuid(arg));
+                }
             }
             var primitive = element as Primitive;
             if (primitive != null)
@@ -196,7 +200,7 @@ namespace Runtime
 
         static Guid ParseGuid(string arg)
         {
-            return Guid.Parse(arg.Substring(0, arg.IndexOf('=')));
+            return Guid.Parse(arg.Substring(0, arg.IndexOf('=')).TrimEnd(':'));
         }
 
         static string Value(string arg)

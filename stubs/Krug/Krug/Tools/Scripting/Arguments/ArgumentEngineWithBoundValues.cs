@@ -8,6 +8,8 @@ namespace Krug.Tools.Scripting.Arguments
     public class ArgumentEngineWithBoundValues
     {
         public Dictionary<Guid, BoundValue> BoundValues { get; } = new Dictionary<Guid, BoundValue>();
+        // Bound arguments whose changes the host is set not to start the script with.
+        public HashSet<Guid> NotStarting { get; } = new HashSet<Guid>();
 
         public BoundValue GetBoundValue(Guid id)
         {
@@ -17,7 +19,7 @@ namespace Krug.Tools.Scripting.Arguments
 
         public Argument GetArgument(Guid id)
         {
-            return new Argument { IsStartScript = BoundValues.ContainsKey(id) };
+            return new Argument { IsStartScript = BoundValues.ContainsKey(id) && !NotStarting.Contains(id) };
         }
     }
 }
