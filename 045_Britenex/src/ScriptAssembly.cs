@@ -5,13 +5,13 @@ namespace EngineBritenex
 {
     /// <summary>
     /// Registry of the script modules of this part, keyed by the namespace name of each module's loader class.
-    /// Obsator is not here: the registry of part 009 names its own Obsator, and this part's copy is left out of the build.
     /// </summary>
     public static class ScriptAssembly
     {
         public static readonly Dictionary<string, CreateAction<object>> ModuleFactories = new Dictionary<string, CreateAction<object>>
         {
             {"Britenex", () => new Britenex._KrugScriptLoader()},
+            {"Britenex.Obsator", () => new Britenex.Obsator._KrugScriptLoader()},
             {"Cynonex", () => new Cynonex._KrugScriptLoader()},
             {"Dormelia", () => new Dormelia._KrugScriptLoader()},
             {"Draroro", () => new Draroro._KrugScriptLoader()},

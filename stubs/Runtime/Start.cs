@@ -41,7 +41,7 @@ namespace Runtime
             }
             if (args.Length < 2 || args[0] != "run")
             {
-                Console.WriteLine("usage: Runtime.exe list | run KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE|GUID:=VALUE ...] [then STEP ...]");
+                Console.WriteLine("usage: Runtime.exe list | run KEY|REGISTRY:KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE|GUID:=VALUE ...] [then STEP ...]");
                 Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer),");
                 Console.WriteLine("        tick (one interval of the module's running timers passes)");
                 return 2;
@@ -93,19 +93,22 @@ namespace Runtime
                 || typeof(Transformation).IsAssignableFrom(f.FieldType) || typeof(Reaction).IsAssignableFrom(f.FieldType));
         }
 
-        // args: KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE ...] [then STEP ...]
+        // args: KEY|REGISTRY:KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE ...] [then STEP ...]
         public static RunResult Run(params string[] args)
         {
             Host.Reset();
             ObjectModelBrowser.Nodes.Clear();
             var result = new RunResult { Lines = Host.Lines };
-            var factory = Registries().Select(r => r.Value).FirstOrDefault(r => r.ContainsKey(args[0]));
+            // "REGISTRY:KEY" names the registry (its full name, as list prints it); a bare KEY takes the first that names it.
+            int colon = args[0].LastIndexOf(':');
+            string registry = colon < 0 ? null : args[0].Substring(0, colon), key = args[0].Substring(colon + 1);
+            var factory = Registries().Where(r => registry == null || r.Key.FullName == registry).Select(r => r.Value).FirstOrDefault(r => r.ContainsKey(key));
             if (factory == null)
             {
                 result.Error = new KeyNotFoundException("no registry names " + args[0]);
                 return result;
             }
-            var loader = factory[args[0]]();
+            var loader = factory[key]();
             var type = loader.GetType();
             var clientType = ClientType(type);
             var element = clientType == null ? new Primitive() : Activator.CreateInstance(clientType);

@@ -26,6 +26,7 @@ namespace Scripts.Tests
         [InlineData("Krug7eba72d40f2b4deead3cc7090ef2ac6e", "9681034f-4769-41c5-9e68-7ce1083ff179", "7034db88-d786-4ab4-82a4-8de0937accc4", "Изменена верхняя предупредительная граница.")]
         [InlineData("Melriza", "87625f0f-4653-4e42-a2c3-d64415c83300", "1ab11a4d-f1a5-49f7-ae64-a96bf8300107", "Изменена нижняя предупредительная граница.")]
         [InlineData("Calnenix", "01df5b50-825d-4db8-97a3-610b272d99e2", "d3f2f816-6f6f-478f-8b4a-01220ad96d35", "Изменена нижняя предаварийная граница.")]
+        [InlineData("Engine8df608992f7d46daa83ebef21a651cc2.ScriptAssembly:Drarotra", "9681034f-4769-41c5-9e68-7ce1083ff179", "7034db88-d786-4ab4-82a4-8de0937accc4", "Изменена верхняя предупредительная граница.")]
         [InlineData("_KrugSpace0x.Project_1.SondaT.L", "91f80792-ed64-40f9-aefc-a3bb637a60a4", "10f9d2b5-4670-4a44-aa7d-952f98cb6228", "Изменено описание параметра.")]
         public void LimitOrDescriptionChangeWritesAJournalNote(string key, string user, string attribute, string message)
         {
@@ -76,6 +77,7 @@ namespace Scripts.Tests
         [InlineData("Krugfebf9ed913e948079cf0ede5e31302ed", "1ac45af6-b9c8-480a-8bc1-fbf524c43be1")]
         [InlineData("Calvatra", Sub)]
         [InlineData("Bralatro", Acked)]
+        [InlineData("Engine8df608992f7d46daa83ebef21a651cc2.ScriptAssembly:Drarotra", "7034db88-d786-4ab4-82a4-8de0937accc4")]
         public void NothingIsSentForAnObjectDirectlyInAFolder(string key, string attribute)
         {
             foreach (var node in new[] { Node, "node=Plant/Pressure" })

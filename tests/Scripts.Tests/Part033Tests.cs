@@ -126,7 +126,7 @@ namespace Scripts.Tests
 
         // Krugcc67a5f0…'s locator had an invalid base64 length, so its window never opened.
         [Theory]
-        [InlineData("Drarotra", "Reactionf0a486ad150e4a3c84d2278c95865aa0", "\"\" OpenInWindow at 200,200")]
+        [InlineData("Engine9fc3f531cad240a88165c0459a038d53.ScriptAssembly:Drarotra", "Reactionf0a486ad150e4a3c84d2278c95865aa0", "\"\" OpenInWindow at 200,200")]
         [InlineData("Krug78bc94fd0b234b1fa63c433c9a1b9d38", "Reaction3239fa93dbf44bf38148e6674feb157a", "\"Настройка параметров\" Default at 412,361")]
         [InlineData("Krugcc67a5f0187542bb9e0fb99a72836bd6", "Reaction5231606f2d264c4287edea0927021ea5", "\"\" Default at 200,200")]
         [InlineData("Torvolia", "Reaction5231606f2d264c4287edea0927021ea5", "\"\" OpenInWindow at 200,200")]

@@ -19,6 +19,7 @@ namespace Scripts.Tests
         [InlineData("Krugbc9406a10028403895cf929b4d357fea", "287e17f4-478d-4be3-91c4-4e649a77bba9")]
         [InlineData("Krugc6626b2ac2694169acb810237a6f74a7", "bcbc858e-d56f-4ef4-b478-0fdd2737a0e3")]
         [InlineData("Krugdcf09f6d3c9b4ea4a7413d91220851bb", "937e24e2-9870-4455-84c8-f729e7c02e52")]
+        [InlineData("Britenex.Obsator", "8650dba8-fe05-4a15-9fd1-b34686e4d153")]
         public void MeterHighlightFollowsTheSelectedMeter(string key, string tz)
         {
             var first = Run.Key(key, tz + "=1").Element<VolumeRectangle>();

@@ -47,7 +47,7 @@ using Krug.ObjectModel.Scheduler;
 using Krug.ObjectModel.Options.Ini;
 using Krug.ObjectModel.AlarmServiceInterfaces;
 
-namespace Drarotra {
+namespace _KrugSpace0x.Drarotra {
 	/// <summary>
 	/// Script that logs an operator event when the upper warning limit or the user name changes.
 	/// </summary>

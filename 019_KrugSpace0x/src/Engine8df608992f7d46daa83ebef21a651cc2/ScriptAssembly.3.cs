@@ -118,7 +118,7 @@ namespace Engine8df608992f7d46daa83ebef21a651cc2
         private static object sv() { return new Torvoto._KrugScriptLoader(); }
         private static object sw() { return new Dorrotor._KrugScriptLoader(); }
         private static object sx() { return new Quarevia._KrugScriptLoader(); }
-        private static object sy() { return new Drarotra._KrugScriptLoader(); }
+        private static object sy() { return new _KrugSpace0x.Drarotra._KrugScriptLoader(); }
         private static object sz() { return new Torbenor._KrugScriptLoader(); }
         /// <summary>
         /// A missing or renamed loader namespace breaks the whole partial class at compile time,

@@ -6,7 +6,7 @@ using Krug.GraphicEngine.Primitives;
 using Krug.GraphicEngine.Algorithms;
 using Krug.GraphicEngine.Algorithms.Shapes;
 
-namespace Obsator
+namespace Britenex.Obsator
 {
 	using System;
 	using Krug.Tools;
