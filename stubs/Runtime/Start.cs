@@ -120,6 +120,9 @@ namespace Runtime
             var setup = args.Skip(1).Take(then < 0 ? args.Length : then - 1);
             var steps = then < 0 ? new string[0] : args.Skip(then + 1);
             string path = null;
+            // The sample lists given (a bound value's or a pen's, as last written), handed afresh before each refresh.
+            var samples = new Dictionary<Guid, string>();
+            var pens = new List<KeyValuePair<TrendPenProperties, string>>();
             foreach (var arg in setup)
             {
                 if (arg.StartsWith("node="))
@@ -127,12 +130,14 @@ namespace Runtime
                 else if (arg.StartsWith("."))
                     SetProperty(element, arg.Substring(1));
                 else if (arg.StartsWith("pen="))
-                    AddPen(element, arg.Substring(4));
+                    pens.Add(AddPen(element, arg.Substring(4)));
                 else
                 {
                     engine.BoundValues[ParseGuid(arg)] = new BoundValue(new AttributeValue(Host.Parse(Value(arg))));
                     if (arg.Contains(":="))
                         engine.NotStarting.Add(ParseGuid(arg));
+                    if (Value(arg).StartsWith("["))
+                        samples[ParseGuid(arg)] = Value(arg);
                 }
             }
             var primitive = element as Primitive;
@@ -162,7 +167,7 @@ namespace Runtime
                 if (bound != null && bound.Name == null)
                     bound.Name = field.Name.TrimStart('_');
             }
-            Refresh(primitive);
+            Refresh(primitive, engine, samples, pens);
             foreach (var step in steps)
             {
                 if (step.StartsWith("fire="))
@@ -178,27 +183,32 @@ namespace Runtime
                         Host.Record("not bound: " + step);
                     else
                         bound.SetValue(new AttributeValue(Host.Parse(Value(step))));
+                    if (bound != null && Value(step).StartsWith("["))
+                        samples[ParseGuid(step)] = Value(step);
                 }
                 while (Host.Written.Count > 0)
                     CallMarked(loader, Host.Written.Dequeue());
             }
-            Refresh(primitive);
+            Refresh(primitive, engine, samples, pens);
             script._Stop();
             return result;
         }
 
         // "pen=NAME=[v1,v2,...]": a visible pen of a trend element, with its samples.
-        static void AddPen(object element, string arg)
+        static KeyValuePair<TrendPenProperties, string> AddPen(object element, string arg)
         {
             var pens = (IList<TrendPenProperties>)element.GetType().GetProperty("Pens").GetValue(element);
-            pens.Add(new TrendPenProperties { Name = arg.Substring(0, arg.IndexOf('=')), PenVisible = true, Data = Host.Parse(Value(arg)) });
+            var pen = new TrendPenProperties { Name = arg.Substring(0, arg.IndexOf('=')), PenVisible = true };
+            pens.Add(pen);
+            return new KeyValuePair<TrendPenProperties, string>(pen, Value(arg));
         }
 
         // ".NAME=VALUE": the element's property NAME as the screen sets it (e.g. a panel's size).
         static void SetProperty(object element, string arg)
         {
             var property = element.GetType().GetProperty(arg.Substring(0, arg.IndexOf('=')));
-            property.SetValue(element, Convert.ChangeType(Host.Parse(Value(arg)), property.PropertyType, CultureInfo.InvariantCulture));
+            property.SetValue(element, property.PropertyType.IsEnum ? Enum.Parse(property.PropertyType, Value(arg))
+                : Convert.ChangeType(Host.Parse(Value(arg)), property.PropertyType, CultureInfo.InvariantCulture));
         }
 
         static Guid ParseGuid(string arg)
@@ -211,9 +221,14 @@ namespace Runtime
             return arg.Substring(arg.IndexOf('=') + 1);
         }
 
-        // A refresh raises every transformation of the element.
-        static void Refresh(Primitive primitive)
+        // A refresh raises every transformation of the element, after the runtime has loaded the samples afresh.
+        static void Refresh(Primitive primitive, ArgumentEngineWithBoundValues engine, Dictionary<Guid, string> samples,
+            List<KeyValuePair<TrendPenProperties, string>> pens)
         {
+            foreach (var sample in samples)
+                engine.GetBoundValue(sample.Key).GetValue().AsObject = Host.Parse(sample.Value);
+            foreach (var pen in pens)
+                pen.Key.Data = Host.Parse(pen.Value);
             if (primitive == null)
                 return;
             foreach (var source in primitive.EventSources.Values.OfType<Transformation>())
@@ -262,13 +277,32 @@ namespace Runtime
                         method.Invoke(loader, null);
         }
 
-        // A value as text; a list (a trend's pens, an element's children) as its items.
+        // A value as text; a list (a trend's pens) as its items.
         static string Text(object value)
         {
             var items = value as System.Collections.IEnumerable;
             if (items == null || value is string)
                 return Convert.ToString(value, CultureInfo.InvariantCulture);
             return "[" + string.Join(", ", items.Cast<object>().Select(Text)) + "]";
+        }
+
+        // An element's properties; each child element's properties indented beneath it.
+        static void PrintElement(object element, string indent, TextWriter output)
+        {
+            output.WriteLine(indent + "element " + element.GetType().FullName);
+            foreach (var property in element.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0
+                && p.Name != "EventSources" && p.Name != "Arguments"))
+            {
+                var children = property.GetValue(element) as IEnumerable<Primitive>;
+                if (children == null)
+                    output.WriteLine(indent + "  {0} = {1}", property.Name, Text(property.GetValue(element)));
+                else
+                {
+                    output.WriteLine(indent + "  {0}:", property.Name);
+                    foreach (var child in children)
+                        PrintElement(child, indent + "    ", output);
+                }
+            }
         }
 
         public static void Print(RunResult result, TextWriter output)
@@ -278,10 +312,7 @@ namespace Runtime
                 output.WriteLine(result.Error);
                 return;
             }
-            output.WriteLine("element " + result.Element.GetType().FullName);
-            foreach (var property in result.Element.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0
-                && p.Name != "EventSources" && p.Name != "Arguments"))
-                output.WriteLine("  {0} = {1}", property.Name, Text(property.GetValue(result.Element)));
+            PrintElement(result.Element, "", output);
             foreach (var bound in result.Bound)
                 output.WriteLine("bound {0} {1} = {2}", bound.Key, bound.Value.Name, bound.Value.GetValue().AsString);
             foreach (var line in result.Lines)

@@ -139,11 +139,11 @@ namespace Scripts.Tests
             Assert.Equal(false, Run.Key("Brivefen", pen + "=true", "then", "fire=Reaction4591d4c31a564e189435bc9af3b3a38f").Value(pen));
         }
 
-        // Each refresh scales the samples by kU (name with "U"), kI (with "I") or kI*kU; a run refreshes twice.
+        // A refresh scales the samples by kU (name with "U"), kI (with "I") or kI*kU; each refresh gets them afresh.
         [Theory]
-        [InlineData("Ua", 4)]
-        [InlineData("Ib", 100)]
-        [InlineData("P", 400)]
+        [InlineData("Ua", 2)]
+        [InlineData("Ib", 10)]
+        [InlineData("P", 20)]
         public void TrendDataIsScaledByTheSeriesCoefficient(string name, double factor)
         {
             const string data = "08a76ec2-46ec-49b8-86d5-9bb9425beea2";

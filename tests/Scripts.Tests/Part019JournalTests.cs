@@ -73,6 +73,15 @@ namespace Scripts.Tests
             Assert.StartsWith(Event + "8", line);
         }
 
+        // The name's default is read by type code number 10, a text: unbound, it is empty.
+        [Fact]
+        public void AnUnboundNameIsAnEmptyText()
+        {
+            var line = Assert.Single(Events("Krug68003443d21043ea81268c642ea9e0b1", Node, "cf6bc7b0-0164-45ee-bde3-de03083e9994=5",
+                Acked + "=true", Active + "=false", "then", Active + "=true"));
+            Assert.Equal(Event + "8, code : 5", line);
+        }
+
         [Theory]
         [InlineData("Krugfebf9ed913e948079cf0ede5e31302ed", "1ac45af6-b9c8-480a-8bc1-fbf524c43be1")]
         [InlineData("Calvatra", Sub)]

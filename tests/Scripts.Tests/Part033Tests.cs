@@ -80,11 +80,11 @@ namespace Scripts.Tests
             Assert.Equal(VisibilityX.Hidden, Run.Key(key, flag + "=true", "then", flag + "=false").Element<Group>().Visibility);
         }
 
-        // Each refresh (after the load and after the steps) scales the first visible pen's samples by kU·kI,
-        // divided by 1000 unless the pen's name holds "+"; the other pens stay as they are.
+        // A refresh scales the first visible pen's samples (loaded afresh before it) by kU·kI, divided by 1000
+        // unless the pen's name holds "+"; the other pens stay as they are.
         [Theory]
-        [InlineData("P", 0.03)]
-        [InlineData("P+", 30000.0)]
+        [InlineData("P", 0.3)]
+        [InlineData("P+", 300.0)]
         public void TrendScalesTheFirstVisiblePenByBothRatios(string pen, double expected)
         {
             var trend = Run.Key("Krugafb483ee89bf4d6ea3c626802dd903ca", "pen=" + pen + "=[3]", "pen=Q=[7]",

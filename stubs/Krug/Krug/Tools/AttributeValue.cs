@@ -7,10 +7,11 @@ namespace Krug.Tools
 {
     public class AttributeValue
     {
-        // The runtime's type codes; the other names stand for the same codes.
+        // The runtime's type codes, numbered as the scripts cast them (3, 5, 6, 7, 10); the other names stand
+        // for the same codes.
         public enum TypeCode
         {
-            Empty, Object, Boolean, Int16, Int32, UInt32, Int64, Single, Double, String, DateTime, TimeSpan, Guid, Enum, DataSet,
+            Empty, Object, Int16, Int32, UInt32, Single, Double, Boolean, Int64, DateTime, String, TimeSpan, Guid, Enum, DataSet,
             OBJECT = Object, ObjectInstance = Object, Analog = Double,
             Bool = Boolean, BOOL = Boolean, BOOLEAN = Boolean, BooleanType = Boolean, MbBoolean = Boolean, @bool = Boolean,
             Int = Int32, Integer = Int32,
