@@ -43,7 +43,7 @@ namespace Runtime
             {
                 Console.WriteLine("usage: Runtime.exe list | run KEY|REGISTRY:KEY [node=PATH] [.PROPERTY=VALUE ...] [pen=NAME=[V,...] ...] [GUID=VALUE|GUID:=VALUE ...] [then STEP ...]");
                 Console.WriteLine("  STEP: GUID=VALUE (change a bound value), fire=NAME (raise an event source), input=TEXT (operator's answer),");
-                Console.WriteLine("        tick (one interval of the module's running timers passes)");
+                Console.WriteLine("        tick (one interval of the module's running timers passes), call=METHOD(V,...) (call a public method of the module)");
                 return 2;
             }
             var result = Run(args.Skip(1).ToArray());
@@ -176,6 +176,8 @@ namespace Runtime
                     Host.Input.Enqueue(step.Substring(6));
                 else if (step == "tick")
                     Tick(loader);
+                else if (step.StartsWith("call="))
+                    Call(loader, step.Substring(5));
                 else
                 {
                     var bound = engine.GetBoundValue(ParseGuid(step));
@@ -266,6 +268,22 @@ namespace Runtime
                 if (handlers != null)
                     handlers(timer, (System.Timers.ElapsedEventArgs)constructor.Invoke(args));
             }
+        }
+
+        // "call=METHOD(V,...)": the module's public method of that name, called as a caller of the module calls it,
+        // with the values read as the start reads values and converted to its parameters' types.
+        static void Call(object loader, string call)
+        {
+            int open = call.IndexOf('(');
+            var values = call.Substring(open + 1, call.Length - open - 2).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            var method = loader.GetType().GetMethods().FirstOrDefault(m => m.Name == call.Substring(0, open) && m.GetParameters().Length == values.Length);
+            if (method == null)
+            {
+                Host.Record("no such method: " + call);
+                return;
+            }
+            var parameters = method.GetParameters();
+            method.Invoke(loader, values.Select((v, i) => Convert.ChangeType(Host.Parse(v), parameters[i].ParameterType, CultureInfo.InvariantCulture)).ToArray());
         }
 
         // After an input box wrote a value, the runtime calls the loader's methods marked with that field's Guid.
