@@ -14,6 +14,8 @@ namespace Scripts.Tests
         [InlineData("Krug145d9d787b764085a725baad01066db2", 6)]
         [InlineData("Evnetia", 6)]
         [InlineData("Krugbfab4b7f69774ed4b755a30c43fa5474", 30)]
+        // primary current from the secondary: the current ratio alone, though the voltage ratio is bound
+        [InlineData("Krug46ceff3985f446babb9a70ba99f4f369", 6)]
         public void AbsValueIsTheValueTimesTheRatios(string key, double expected)
         {
             var result = Run.Key(key, "node=P/O.I", Value + "=1", AbsValue + "=0", "d350de04-39ac-43b3-8de3-5ee73b1af64d=2",

@@ -91,7 +91,7 @@ namespace Krugb2e6b2d5f4774de6a113dadace15ce26
             (HistoricalValueProvider sender, ProvidingRecordsEventArgs ea) => 
             {
               if (ea.Type == RecordsType.Before)
-                HistoricalPoint.Value.AddHistoricalRecord((Client as TextLabel).AttributesBindings.First().Value as string, ea.LastRecord.Time);
+                HistoricalPoint.Value.AddHistoricalRecord((Client as TextLabel).Text, ea.LastRecord.Time);
             };
             }
             catch(Exception ex)
