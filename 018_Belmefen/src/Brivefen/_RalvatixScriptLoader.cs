@@ -407,14 +407,14 @@ namespace Brivefen
 
 		#region User code
 		/// <summary>
-		/// Records the new coefficient. CacheData is a by-value parameter, so negating it twice
-		/// changes only the local copy and leaves the bound value untouched.
+		/// Records the new coefficient and negates the bound CacheData value twice, so the cache
+		/// flag is toggled and restored.
 		/// </summary>
 		private void ResetCache(bool CacheData, double coef)
 		{
 			LastValue = coef;
-			CacheData = !CacheData;
-			CacheData = !CacheData;
+			this.CacheData = !this.CacheData;
+			this.CacheData = !this.CacheData;
 		}
 		
 		/// <summary>
