@@ -236,11 +236,11 @@ public sealed class _KrugScriptLoader
 		{
 			try
 			{
-				// Primary current is the product of both ratios and the secondary current, e.g. kI
-				// 40, kU 1, Value 2.5 A gives 100 A. Any unbound input reads as the Single
+				// Primary current is the product of the current ratio and the secondary current, e.g. kI
+				// 40, Value 2.5 A gives 100 A. Any unbound input reads as the Single
 				// default, and the product is recomputed on every change of any subscribed
 				// argument, including AbsValue itself if it is marked to start the script.
-				AbsValue = ( kI * kU * Value );
+				AbsValue = ( kI * Value );
 			}
 			catch ( Exception __e)
 			{
