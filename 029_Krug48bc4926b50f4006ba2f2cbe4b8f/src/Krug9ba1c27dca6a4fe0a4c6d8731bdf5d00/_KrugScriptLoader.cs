@@ -176,6 +176,7 @@ namespace Krug9ba1c27dca6a4fe0a4c6d8731bdf5d00
             {
                 /// Событие при запуске реакции 
                 AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("2e6e2255-7971-4213-a024-d40e90d19986"));
+                MySendEvent();
             }
             catch (Exception exc)
             {
