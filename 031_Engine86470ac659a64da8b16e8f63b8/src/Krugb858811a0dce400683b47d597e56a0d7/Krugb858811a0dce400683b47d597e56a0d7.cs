@@ -151,6 +151,7 @@ Krug.Tools.Logging.Log.System.TraceData(
      	// The element and the input field identifier are the only arguments. Writing back the
      	// entered value is left to InputField.
      	Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client /* i */, new System.Guid("2e6e2255-7971-4213-a024-d40e90d19986") /* Поле ввода */);
+     	MySendEvent();
  } catch(Exception ex) {
 Krug.Tools.Logging.Log.System.TraceData(
           TraceEventType.Warning, 
