@@ -274,6 +274,23 @@ namespace Krug6ff9c8c3c9824c3aae4776276466b00e
     }
 }
 
+namespace Krug12e570f9ecbc4f818a2dd27247cd3c34
+{
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+    {
+        ScriptModule Module;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+        }
+
+        public void _Stop()
+        {
+        }
+    }
+}
+
 namespace Krug19596780d3744c82ab4307b2dee79287
 {
     public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript

@@ -226,7 +226,7 @@ namespace Engine120cf60092524baf93e4957fadb1f78c
         
         private static object Create07c99ddc7c4f4747aeb9e6cd1beb352eScript()
         {
-            return new Jalridor._KrugScriptLoader();
+            return new Krug12e570f9ecbc4f818a2dd27247cd3c34._KrugScriptLoader();
         }
         
         private static object Create502afcc1b08b4b35a932c665e64e5e44Script()
