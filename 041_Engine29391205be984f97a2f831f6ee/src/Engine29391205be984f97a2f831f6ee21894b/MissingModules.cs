@@ -257,6 +257,23 @@ namespace Krugba73aaefe72b444dabff73acdd7b22eb
     }
 }
 
+namespace Krug1f99cff15055413fab5e035101b8320d
+{
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+    {
+        ScriptModule Module;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+        }
+
+        public void _Stop()
+        {
+        }
+    }
+}
+
 namespace Krugaa441db2190848a5a7e29ad7bea9bcdf
 {
     public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript

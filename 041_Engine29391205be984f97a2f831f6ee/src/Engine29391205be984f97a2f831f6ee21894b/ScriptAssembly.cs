@@ -137,7 +137,7 @@ namespace Engine29391205be984f97a2f831f6ee21894b
 		}
 		private static object CreateLoader17()
 		{
-			return new Talderex._KrugScriptLoader();
+			return new Krug1f99cff15055413fab5e035101b8320d._KrugScriptLoader();
 		}
 		private static object CreateLoader18()
 		{
