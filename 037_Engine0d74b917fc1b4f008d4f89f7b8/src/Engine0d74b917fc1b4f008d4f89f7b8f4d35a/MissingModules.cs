@@ -19,6 +19,23 @@ namespace Krug8dcbd5c845bb4150985622f15670ad5f
     }
 }
 
+namespace Krugbd0564f53182494ca70b8f036c9074ad
+{
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+    {
+        ScriptModule Module;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+        }
+
+        public void _Stop()
+        {
+        }
+    }
+}
+
 namespace Krug2ee0b965c5954cd0833251f2632c7914
 {
     public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript

@@ -36,7 +36,7 @@ namespace Engine0d74b917fc1b4f008d4f89f7b8f4d35a
             // uses the default ordinal, case-sensitive string comparison.
             ModuleFactories["Zenberex"] = () => new Zenberex._KrugScriptLoader();
             ModuleFactories["Krug8dcbd5c845bb4150985622f15670ad5f"] = () => new Krug8dcbd5c845bb4150985622f15670ad5f._KrugScriptLoader();
-            ModuleFactories["Krugbd0564f53182494ca70b8f036c9074ad"] = () => new Dordelin._KrugScriptLoader();
+            ModuleFactories["Krugbd0564f53182494ca70b8f036c9074ad"] = () => new Krugbd0564f53182494ca70b8f036c9074ad._KrugScriptLoader();
             ModuleFactories["Krug2ee0b965c5954cd0833251f2632c7914"] = () => new Krug2ee0b965c5954cd0833251f2632c7914._KrugScriptLoader();
             ModuleFactories["Krug86ef289c3c4d4661b3286c0e73093348"] = () => new Krug86ef289c3c4d4661b3286c0e73093348._KrugScriptLoader();
             ModuleFactories["Krug15c6edb7efb743659406d9c40f568ca8"] = () => new Krug15c6edb7efb743659406d9c40f568ca8._KrugScriptLoader();
