@@ -206,6 +206,23 @@ namespace Krugc6c75819c5e346ecae780d672d67c51b
     }
 }
 
+namespace Krugb8e3373dab9c4784b2405c6f460b9dd9
+{
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+    {
+        ScriptModule Module;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+        }
+
+        public void _Stop()
+        {
+        }
+    }
+}
+
 namespace Krug03ef8c71891041b2ae0a3604f9f19f0d
 {
     public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript

@@ -50,7 +50,7 @@ namespace Engine116d5b065eca4901b20ab584fef22b97 {
             ModuleFactories["Krug74eeefd9be1d4df2a304467d2d883508"] = () => new Krug74eeefd9be1d4df2a304467d2d883508._KrugScriptLoader();
             ModuleFactories["Krug8adf37ee9d1c4242b74e2bc9da1f1ba5"] = () => new Krug8adf37ee9d1c4242b74e2bc9da1f1ba5._KrugScriptLoader();
             ModuleFactories["Krugc6c75819c5e346ecae780d672d67c51b"] = () => new Krugc6c75819c5e346ecae780d672d67c51b._KrugScriptLoader();
-            ModuleFactories["Krugb8e3373dab9c4784b2405c6f460b9dd9"] = () => new Zenvolix._KrugScriptLoader();
+            ModuleFactories["Krugb8e3373dab9c4784b2405c6f460b9dd9"] = () => new Krugb8e3373dab9c4784b2405c6f460b9dd9._KrugScriptLoader();
             ModuleFactories["Krug03ef8c71891041b2ae0a3604f9f19f0d"] = () => new Krug03ef8c71891041b2ae0a3604f9f19f0d._KrugScriptLoader();
             ModuleFactories["Krug1645b52e402446598007cbaf5545e44d"] = () => new Krug1645b52e402446598007cbaf5545e44d._KrugScriptLoader();
             ModuleFactories["Krug9bcc3764b2934b57a4906d0d83db2f8e"] = () => new Krug9bcc3764b2934b57a4906d0d83db2f8e._KrugScriptLoader();

@@ -291,6 +291,23 @@ namespace Krugdf6edcf9afdc471ea0ba12033440a6c3
     }
 }
 
+namespace Krug09b3c73ba24c47dcb7dcf97add193ea9
+{
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+    {
+        ScriptModule Module;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+        }
+
+        public void _Stop()
+        {
+        }
+    }
+}
+
 namespace Krug5a46a610ca4b4959a2f4efacfc0588dd
 {
     public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
@@ -360,6 +377,23 @@ namespace Krug90bb3b83b6a84185ab6dfdc9df92d124
 }
 
 namespace Krugfb40e17ab97340a59cce34ef3a308991
+{
+    public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
+    {
+        ScriptModule Module;
+
+        public void _KrugScriptLoad(ScriptModule module)
+        {
+            Module = module;
+        }
+
+        public void _Stop()
+        {
+        }
+    }
+}
+
+namespace Krug41d0f1736e23459eb39680019861f511
 {
     public sealed class _KrugScriptLoader : System.MarshalByRefObject, IStandartScript
     {
