@@ -497,6 +497,7 @@ namespace Krugb7b79d5c408d43c2a2b5022a9af02a29
                     // rethrown, so a failed reaction leaves the screen unchanged.
                     Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField
     .FunctionExpressionDiscret2(Client, new Guid("a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+                    MySendEvent();
 			}
 			catch (Exception e1)
 			{
@@ -643,6 +644,7 @@ namespace Krug86d87df56ae8428a8c4ae835e85d2148
                      // warning.
                      Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField
         .FunctionExpressionDiscret2(Client, new Guid("2e6e2255-7971-4213-a024-d40e90d19986"));
+                     MySendEvent();
 			}
 			catch (Exception e1)
 			{

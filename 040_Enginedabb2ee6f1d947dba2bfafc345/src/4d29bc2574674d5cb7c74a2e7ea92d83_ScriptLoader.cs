@@ -257,6 +257,7 @@ namespace Krug82dc35b39e484a7d9fd2642b68144a80
       {
         //---------- On Node_ID - "Reaction733956c041684465894f0fa9a6c54ca0"----------^^
         Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client,new System.Guid(0xa374d62a, 0xd507, 0x4dbc, 0x88, 0xa5, 0x27, 0x37, 0x70, 0x7d, 0xc7, 0xcf));
+        MySendEvent();
       }
       catch(System.Exception exc)
       {
@@ -387,6 +388,7 @@ namespace Krug867409068b604807a553c4152505f480
       {
         //---------- On Node_ID - "Reactiona14a85b171514523a0c4c496750cd933"----------^^
         Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client,new System.Guid(0x2e6e2255, 0x7971, 0x4213, 0xa0, 0x24, 0xd4, 0x0e, 0x90, 0xd1, 0x99, 0x86));
+        MySendEvent();
       }
       catch(System.Exception exc)
       {
@@ -516,6 +518,7 @@ namespace Krug432c30c02138437487c3ee566f4ed12e
       {
         //---------- On Node_ID - "Reaction188817be4bb04962a6f2b1fa86a2c76d"----------^^
         Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client,new System.Guid(0xea0e65b7, 0xfab8, 0x4b52, 0x9d, 0x80, 0x7a, 0xc9, 0xb9, 0x1f, 0xf5, 0x01));
+        MySendEvent();
       }
       catch(System.Exception exc)
       {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Krug.GraphicEngine.Primitives;
 using Xunit;
 
@@ -11,9 +12,11 @@ namespace Scripts.Tests
             OnHi = "Reactiona14a85b171514523a0c4c496750cd933", OnHiHi = "Reaction733956c041684465894f0fa9a6c54ca0",
             OnLow = "Reaction188817be4bb04962a6f2b1fa86a2c76d",
             UserName = "9913b770-2372-413d-84ff-f902a1343931", Unit = "4a202737-4c6c-4c16-bc35-abfe656e248d";
+        static readonly Dictionary<string, string> Notes = new Dictionary<string, string> { { Hi, "верхняя предупредительная" },
+            { HiHi, "верхняя предаварийная" }, { Low, "нижняя предупредительная" }, { LowLow, "нижняя предаварийная" } };
 
-        // The limit is shown; a click opens the input box, whose answer becomes the limit and its text.
-        // No journal event is sent: MySendEvent is called and marked by nothing.
+        // The limit is shown; a click opens the input box, whose answer becomes the limit and its text,
+        // and the change is noted in the journal (028's editors note nothing).
         [Theory]
         [InlineData("Kruge89dfa6abefb40e09214e75f0b98fae0", Hi, OnHi)]
         [InlineData("Krugfbef654c1413452ab4455d655931bfa6", HiHi, OnHiHi)]
@@ -25,8 +28,8 @@ namespace Scripts.Tests
         [InlineData("Krug54838670c65f464aaafbe6a4bc3954e5", HiHi, OnHiHi)]
         [InlineData("Krug88bf04c7b72e4d5eaab22c7db86a7165", Hi, OnHi)]
         [InlineData("Krugd51bc3d78a25401c89c1b5ee3b535751", Low, OnLow)]
-        [InlineData("Krug0c509172175543a485c8b3a564246c69", Hi, OnHi)]
-        [InlineData("Krugd8746090a0a644c2923014fb9a40e023", HiHi, OnHiHi)]
+        [InlineData("Krug0c509172175543a485c8b3a564246c69", Hi, OnHi, false)]
+        [InlineData("Krugd8746090a0a644c2923014fb9a40e023", HiHi, OnHiHi, false)]
         [InlineData("Krug48bc4926b50f4006ba2f2cbe4b8f2c4c", HiHi, OnHiHi)]
         [InlineData("Krug9ba1c27dca6a4fe0a4c6d8731bdf5d00", Hi, OnHi)]
         [InlineData("Krugdacc7366b78447399d80c3dd938e8e26", Low, OnLow)]
@@ -34,12 +37,15 @@ namespace Scripts.Tests
         [InlineData("Krugd33438dbc9f349a195310f8ab7f53f28", HiHi, OnHiHi)]
         [InlineData("Kruga0b16af7120f4cfe989bb2c112b8451c", Low, OnLow)]
         [InlineData("Kruga6cd1e5fbb5a40b9b539dc2d9a3f5eed", Low, "Reactiona575924e29e7e538cf31ffc1e7340210")]
-        public void LimitIsShownAndEditedOnClick(string key, string limit, string click)
+        public void LimitIsShownAndEditedOnClick(string key, string limit, string click, bool noted = true)
         {
             var result = Run.Key(key, "node=Подстанция/Ячейка.Ток", limit + "=70", "then", "input=80", "fire=" + click);
             Assert.Equal("80", result.Element<RtfText>().Text);
             Assert.Equal(80, result.Value(limit));
-            Assert.StartsWith("input box", Assert.Single(result.Lines));
+            Assert.StartsWith("input box", result.Lines[0]);
+            Assert.Equal(noted ? 2 : 1, result.Lines.Count);
+            if (noted)
+                Assert.Matches("^event Подстанция.Ячейка.Ток: severity [0-9]+, code 500: . Изменена " + Notes[limit] + " граница.$", result.Lines[1]);
         }
 
         [Theory]

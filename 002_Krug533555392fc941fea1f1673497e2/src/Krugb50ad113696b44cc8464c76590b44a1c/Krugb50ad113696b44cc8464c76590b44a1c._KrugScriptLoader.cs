@@ -109,6 +109,7 @@ namespace Krugb50ad113696b44cc8464c76590b44a1c
 			try
 			{
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client,new Guid( "bc8cf76a-c28e-4bfe-8dd0-9d79feefdcd4" ) );
+				MySendEvent();
 			}
 			catch( Exception exc )
 			{

@@ -273,6 +273,7 @@ Client.Text = id00c6352665004187b31206aa550b3db9.ToString();
     //{{START_KrugCodeGenerator_id34f08a4d6aa94e669939f166133531e2:FunctionExpressionDiscret2
 Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2((Krug.Tools.Scripting.IScriptModuleClient)Client, new System.Guid("33103a70-c0e1-4008-9550-4fe6d90671fb"));
 //}}END_KrugCodeGenerator_id34f08a4d6aa94e669939f166133531e2
+    MySendEvent();
    }
    catch (Exception ex)
    {

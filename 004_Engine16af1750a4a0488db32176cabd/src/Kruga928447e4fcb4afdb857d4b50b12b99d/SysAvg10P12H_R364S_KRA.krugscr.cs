@@ -263,6 +263,7 @@ namespace Kruga928447e4fcb4afdb857d4b50b12b99d
 				// The GUID selects the input-field configuration for this element and must match
 				// its definition.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(  ( IScriptModuleClient )this.Client, new Guid("ed112458-fbb1-4fa0-b717-3bdac9f6c01c") );
+				MySendEvent();
 			}
 			catch( Exception ex )
 			{

@@ -274,6 +274,7 @@ namespace Krugad4f38d09c9944619ce4af52a5a856b4
 				// The GUID selects the input-field configuration opened on click; it has to match
 				// the one defined for this element.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(  ( IScriptModuleClient )this.Client, new Guid("0e75cf15-47eb-4f7d-a3e4-e6b51e918dee") );
+				MySendEvent();
 			}
 			catch( Exception ex )
 			{

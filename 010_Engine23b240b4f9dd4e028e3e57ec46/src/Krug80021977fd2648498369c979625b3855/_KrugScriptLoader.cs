@@ -193,6 +193,7 @@ namespace Krug80021977fd2648498369c979625b3855
     try
     {    Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.
         FunctionExpressionDiscret2(Client, new System.Guid("a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+        MySendEvent();
     }
     catch (Exception ex)
     {

@@ -190,6 +190,7 @@ namespace Krugf0070ae35796479e8f51c3793e304f68
     try
     {    Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.
         FunctionExpressionDiscret2(Client, new System.Guid("2e6e2255-7971-4213-a024-d40e90d19986"));
+        MySendEvent();
     }
     catch (Exception ex)
     {

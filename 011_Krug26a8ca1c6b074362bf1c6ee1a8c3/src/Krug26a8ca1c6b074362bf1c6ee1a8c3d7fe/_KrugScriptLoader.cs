@@ -218,6 +218,7 @@ namespace Krug26a8ca1c6b074362bf1c6ee1a8c3d7fe
 			{
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid(
 				"210eea23-19dd-4c0c-ae57-c8a8b91b8ecf"));
+				MySendEvent();
 			}
 			catch (Exception x)
 			{

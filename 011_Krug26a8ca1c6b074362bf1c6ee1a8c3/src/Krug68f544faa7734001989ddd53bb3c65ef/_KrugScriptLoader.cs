@@ -216,6 +216,7 @@ namespace Krug68f544faa7734001989ddd53bb3c65ef
 			{
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid(
 				"ea0e65b7-fab8-4b52-9d80-7ac9b91ff501"));
+				MySendEvent();
 			}
 			catch (Exception x)
 			{

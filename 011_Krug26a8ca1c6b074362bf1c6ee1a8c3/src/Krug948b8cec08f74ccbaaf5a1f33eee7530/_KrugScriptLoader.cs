@@ -218,6 +218,7 @@ namespace Krug948b8cec08f74ccbaaf5a1f33eee7530
 			{
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid(
 				"2e6e2255-7971-4213-a024-d40e90d19986"));
+				MySendEvent();
 			}
 			catch (Exception x)
 			{

@@ -222,6 +222,7 @@ namespace Kruge45e344b4cee4c7daad000bbffefb3ac
 			{
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid(
 				"a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+				MySendEvent();
 			}
 			catch (Exception x)
 			{

@@ -147,6 +147,7 @@ namespace Krugf58bca7305844aa3b36da925fc9d8a3b
 				// Opens the edit field on this primitive. The Guid identifies the target argument
 				// and must stay in sync with the screen configuration.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client,new Guid("6908579cc57e4ff088ca437c3bccb28e"));
+				MySendEvent();
 			}
 			catch( System.Exception _Ex )
 			{

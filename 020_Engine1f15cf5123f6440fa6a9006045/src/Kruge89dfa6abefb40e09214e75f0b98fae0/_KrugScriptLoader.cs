@@ -202,6 +202,7 @@ namespace Kruge89dfa6abefb40e09214e75f0b98fae0
 			{
 				// Opens the input dialog on this element; the algorithm applies the entered value.
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(this.Client, new System.Guid("2e6e2255-7971-4213-a024-d40e90d19986"));
+				MySendEvent();
 			}
 			catch (Exception ex)
 			{

@@ -206,6 +206,7 @@ namespace Krugfbef654c1413452ab4455d655931bfa6
 				// Opens the input dialog on this text element; the value typed in is handled by
 				// the algorithm, not here.
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(this.Client, new System.Guid("a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+				MySendEvent();
 			}
 			catch (Exception ex)
 			{

@@ -232,6 +232,7 @@ namespace Krug1f1016fa06014e21a46a3ca98e99ecf7
 				// Opens the input field on the label when the reaction starts. The GUID selects
 				// its configuration.
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2( this.Client, new System.Guid( "2e6e2255-7971-4213-a024-d40e90d19986" ) );
+				MySendEvent();
 			}
 			catch ( Exception ex )
 			{

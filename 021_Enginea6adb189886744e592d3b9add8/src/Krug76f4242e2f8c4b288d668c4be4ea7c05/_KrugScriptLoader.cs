@@ -232,6 +232,7 @@ namespace Krug76f4242e2f8c4b288d668c4be4ea7c05
 				// Opens the input field on the label when the reaction starts. The GUID selects
 				// its configuration.
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2( this.Client, new System.Guid( "60067a38-dc43-4b28-8034-b9562d1524d1" ) );
+				MySendEvent();
 			}
 			catch ( Exception ex )
 			{

@@ -232,6 +232,7 @@ namespace Krugaa72c085d6c044a4be0176504eafbe95
 				// Opens the input field on the label when the reaction starts. The GUID selects
 				// its configuration.
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2( this.Client, new System.Guid( "a374d62a-d507-4dbc-88a5-2737707dc7cf" ) );
+				MySendEvent();
 			}
 			catch ( Exception ex )
 			{

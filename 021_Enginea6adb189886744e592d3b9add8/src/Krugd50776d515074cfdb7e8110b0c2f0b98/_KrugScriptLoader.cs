@@ -232,6 +232,7 @@ namespace Krugd50776d515074cfdb7e8110b0c2f0b98
 				// Opens the input field on the label when the reaction starts. The GUID selects
 				// its configuration.
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2( this.Client, new System.Guid( "ea0e65b7-fab8-4b52-9d80-7ac9b91ff501" ) );
+				MySendEvent();
 			}
 			catch ( Exception ex )
 			{

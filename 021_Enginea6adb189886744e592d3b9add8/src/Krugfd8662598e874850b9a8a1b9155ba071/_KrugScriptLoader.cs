@@ -232,6 +232,7 @@ namespace Krugfd8662598e874850b9a8a1b9155ba071
 				// Opens the input field on the label when the reaction starts. The GUID selects
 				// its configuration.
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2( this.Client, new System.Guid( "89a34cef-581b-487d-9f1c-ead9281eb888" ) );
+				MySendEvent();
 			}
 			catch ( Exception ex )
 			{

@@ -222,6 +222,7 @@ namespace Krug54838670c65f464aaafbe6a4bc3954e5
 				// Shows the input field for this text; failures are logged and the value stays
 				// unchanged.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+				MySendEvent();
 			} 
             catch (Exception ex) 
             { 

@@ -223,6 +223,7 @@ namespace Krug88bf04c7b72e4d5eaab22c7db86a7165
 				// Shows the input field for this text; failures are logged and the value stays
 				// unchanged.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("2e6e2255-7971-4213-a024-d40e90d19986"));
+				MySendEvent();
 			} 
             catch (Exception ex) 
             { 

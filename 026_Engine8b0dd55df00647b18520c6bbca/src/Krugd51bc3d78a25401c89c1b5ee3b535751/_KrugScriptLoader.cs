@@ -222,6 +222,7 @@ namespace Krugd51bc3d78a25401c89c1b5ee3b535751
 				// Shows the input field for this text; failures are logged and the value stays
 				// unchanged.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("ea0e65b7-fab8-4b52-9d80-7ac9b91ff501"));
+				MySendEvent();
 			} 
             catch (Exception ex) 
             { 

@@ -87,8 +87,8 @@ namespace Krug48bc4926b50f4006ba2f2cbe4b8f2c4c
         private Krug.ObjectModel.ObjectModelBrowser browser;        
 
         /// <summary>
-        /// Reports the change of the upper emergency limit to the alarm service. It is defined but
-        /// not called by any code in this script.
+        /// Reports the change of the upper emergency limit to the alarm service; the click's reaction
+        /// calls it after the input field.
         /// </summary>
         private void MySendEvent()
         {
@@ -188,6 +188,7 @@ namespace Krug48bc4926b50f4006ba2f2cbe4b8f2c4c
             {
                 /// Event on reaction start 
                 AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+                MySendEvent();
             }
             catch (Exception exc)
             {

@@ -174,6 +174,7 @@ namespace Krugdacc7366b78447399d80c3dd938e8e26
             {
                 /// Событие при запуске реакции 
                 AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new Guid("ea0e65b7-fab8-4b52-9d80-7ac9b91ff501"));
+                MySendEvent();
             }
             catch (Exception exc)
             {

@@ -146,6 +146,7 @@ Krug.Tools.Logging.Log.System.TraceData(
      	// The element and the input field identifier are the only arguments. The written value is
      	// handled by InputField.
      	Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client /* i */, new System.Guid("ea0e65b7-fab8-4b52-9d80-7ac9b91ff501") /* Поле ввода */);
+     	MySendEvent();
  } catch(Exception ex) {
 Krug.Tools.Logging.Log.System.TraceData(
           TraceEventType.Warning, 

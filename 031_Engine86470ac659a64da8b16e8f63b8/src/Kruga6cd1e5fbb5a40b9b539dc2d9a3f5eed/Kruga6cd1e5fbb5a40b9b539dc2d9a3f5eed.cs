@@ -149,6 +149,7 @@ Krug.Tools.Logging.Log.System.TraceData(
      	// Only the element and the input field identifier are passed. Handling of the entered
      	// value stays inside InputField.
      	Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client /* i */, new System.Guid("c03d7725-7194-45a5-b6d0-0f53c25b44e5") /* Поле ввода */);
+     	MySendEvent();
  } catch(Exception ex) {
 Krug.Tools.Logging.Log.System.TraceData(
           TraceEventType.Warning, 

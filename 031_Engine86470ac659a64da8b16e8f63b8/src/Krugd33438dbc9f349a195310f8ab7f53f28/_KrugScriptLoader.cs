@@ -137,6 +137,7 @@ Krug.Tools.Logging.Log.System.TraceData(
      // Only the element and the input field identifier are passed. The handling of the value
      // entered in the field is left to InputField.
      Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new System.Guid("a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+     MySendEvent();
  } catch(Exception ex) {
 Krug.Tools.Logging.Log.System.TraceData(
           TraceEventType.Warning, 

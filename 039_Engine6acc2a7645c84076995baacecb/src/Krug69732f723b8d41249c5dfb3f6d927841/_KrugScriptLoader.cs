@@ -186,6 +186,7 @@ namespace Krug69732f723b8d41249c5dfb3f6d927841
 			try
 			{
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client , new System.Guid(@"a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+				MySendEvent();
 			}
 			catch (System.Exception ex)
 			{

@@ -186,6 +186,7 @@ namespace Krugf3652708fe7647a5a36751695daa892e
 			try
 			{
 				Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client , new System.Guid(@"2e6e2255-7971-4213-a024-d40e90d19986"));
+				MySendEvent();
 			}
 			catch (System.Exception ex)
 			{

@@ -149,6 +149,7 @@ namespace Krug25f4cf40fbe34748b8da97846405cc39
 				// Opens the input field for this element with a fixed algorithm id. Any failure is
 				// logged as a warning only.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2((IScriptModuleClient)Client, new Guid("a374d62a-d507-4dbc-88a5-2737707dc7cf"));
+				MySendEvent();
             }
             catch (Exception ex)
             {

@@ -146,6 +146,7 @@ namespace Krugdc813e0dfc884a8f889bd72ac10ab07a
 				// Opens the input field with a fixed algorithm id. Errors are logged and otherwise
 				// ignored.
 				AlgorithmInputField.InputField.FunctionExpressionDiscret2((IScriptModuleClient)Client, new Guid("2e6e2255-7971-4213-a024-d40e90d19986"));
+				MySendEvent();
             }
             catch (Exception ex)
             {
