@@ -24,5 +24,15 @@ namespace Scripts.Tests
             Assert.Empty(failed);
             Assert.True(keys > 0);
         }
+
+        // A key named Krug<hex> names its module's namespace: the factory builds that module, not another's.
+        [Fact]
+        public void AKrugKeyBuildsTheModuleOfItsName()
+        {
+            var wrong = Start.Registries().SelectMany(r => r.Value)
+                .Where(e => System.Text.RegularExpressions.Regex.IsMatch(e.Key, "^Krug[0-9a-f]{32}$") && e.Value().GetType().Namespace != e.Key)
+                .Select(e => e.Key);
+            Assert.Empty(wrong);
+        }
     }
 }
