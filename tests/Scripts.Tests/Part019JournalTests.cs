@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Scripts.Tests
 {
-    // 019's parameter scripts: journal notes and alarm events of an object (issue 8, kinds T1-T3).
+    // 019's parameter scripts: journal notes and alarm events of an object.
     public class Part019JournalTests
     {
         const string Node = "node=Plant/Pump.Pressure", Event = "event Plant.Pump.Pressure: severity ";
