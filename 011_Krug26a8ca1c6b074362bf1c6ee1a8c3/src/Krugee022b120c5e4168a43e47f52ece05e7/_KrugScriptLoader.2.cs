@@ -95,9 +95,8 @@ namespace Krugee022b120c5e4168a43e47f52ece05e7
                 // Events are sent only when the node's parent is not a folder.
                 if (node.Parent.IsFolder == false)
                 {
-                    // Section is the parent's full name, unlike the low limit script, which uses
-                    // the node's own name.
-                    string section = node.Parent.FullName;
+                    // Section is the node's own full name, as in the low limit script.
+                    string section = node.FullName;
                     string message = String.Format("{0}. Изменено описание параметра.", Param_UserName);
                     AlarmServiceHelper.SendSimpleEvent(Client, section, 3, 500, message);
                 }
