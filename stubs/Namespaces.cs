@@ -988,6 +988,7 @@ namespace Krug.Tools.WinForms.UserControlLib.Configurator { }
 namespace Krug.Tools.WindowsUtils { }
 namespace Krug.Tools.Ximl { }
 namespace Krug.Tools.XmlCollections { }
+namespace Krug.TypeEditor { }
 namespace Krug.UI.CShell.Presentation { }
 namespace Krug.VisualControls { }
 namespace Krug.VisualControls.Charts { }

@@ -6,10 +6,11 @@ namespace Scripts.Tests
     public class Part011Tests
     {
         [Fact]
-        public void MeasureUnitAndDecimalPlacesAreShownByTheirRules()
+        public void MeasureUnitDecimalPlacesAndUserNameAreShownByTheirRules()
         {
             Assert.Equal("кА", Run.Key("Kruga33437f1552c48d5b65c820980cfbf31", "4a202737-4c6c-4c16-bc35-abfe656e248d=кА").Element<RtfText>().Text);
             Assert.Equal("2", Run.Key("Krugee022b120c5e4168a43e47f52ece05e7", "9ca59415-8aba-4004-88cd-f2c3850e227d=2").Element<RtfText>().Text);
+            Assert.Equal("Иван", Run.Key("Krug26a8ca1c6b074362bf1c6ee1a8c3.Krugc7d2d075b44a4ad687394014f13f3214", "1cb9a088-1d86-4ce4-b18c-957e648332d2=Иван").Element<RtfText>().Text);
         }
 
         static void ShownAndEditedOnClick(string key, string value, string reaction)

@@ -51,6 +51,10 @@ namespace Engineba4ab577243f4879a412f7596ab59b97
 			{
 				return new Krug32b159ed6e7144caa9f37a92953153de._KrugScriptLoader();
 			};
+			ModuleFactories["Krug26a8ca1c6b074362bf1c6ee1a8c3.Krugc7d2d075b44a4ad687394014f13f3214"] = delegate
+			{
+				return new Krug26a8ca1c6b074362bf1c6ee1a8c3.Krugc7d2d075b44a4ad687394014f13f3214._KrugScriptLoader();
+			};
 		}
 	}
 }

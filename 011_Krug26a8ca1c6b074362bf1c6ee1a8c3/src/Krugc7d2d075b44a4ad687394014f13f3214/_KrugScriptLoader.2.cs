@@ -17,7 +17,7 @@ using Krug.ObjectModel;
 using Krug.ObjectModel.AlarmServiceInterfaces;
 
 
-namespace Krugc7d2d075b44a4ad687394014f13f3214
+namespace Krug26a8ca1c6b074362bf1c6ee1a8c3.Krugc7d2d075b44a4ad687394014f13f3214
 {
     /// <summary>
     /// Загрузчик для скрипта. Не удалять никогда!!! 
