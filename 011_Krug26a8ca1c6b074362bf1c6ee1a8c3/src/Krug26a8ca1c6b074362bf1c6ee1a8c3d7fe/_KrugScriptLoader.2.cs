@@ -85,8 +85,8 @@ namespace Krug26a8ca1c6b074362bf1c6ee1a8c3d7fe
         }
         private ObjectModelBrowser browser;
         /// <summary>
-        /// Sends a simple alarm event naming the user who changed the low limit; no handler shown
-        /// here calls it.
+        /// Sends a simple alarm event naming the user who changed the low limit; the click calls it
+        /// after the input field.
         /// </summary>
         private void MySendEvent()
         {
@@ -180,6 +180,7 @@ namespace Krug26a8ca1c6b074362bf1c6ee1a8c3d7fe
                 // A click opens the input field described by this GUID so the operator can edit
                 // the value.
                 Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new System.Guid("0e75cf15-47eb-4f7d-a3e4-e6b51e918dee"));
+                MySendEvent();
             }
             catch (System.Exception ex)
             {

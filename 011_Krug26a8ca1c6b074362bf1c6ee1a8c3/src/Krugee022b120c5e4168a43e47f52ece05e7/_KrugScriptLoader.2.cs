@@ -83,8 +83,8 @@ namespace Krugee022b120c5e4168a43e47f52ece05e7
         }
         private ObjectModelBrowser browser;
         /// <summary>
-        /// Sends a simple alarm event naming the user who changed the description; no handler shown
-        /// here calls it.
+        /// Sends a simple alarm event naming the user who changed the description; the click calls it
+        /// after the input field.
         /// </summary>
         private void MySendEvent()
         {
@@ -170,6 +170,7 @@ namespace Krugee022b120c5e4168a43e47f52ece05e7
             {
                 // A click opens the input field identified by this GUID for editing.
                 Krug.GraphicEngine.Algorithms.AlgorithmInputField.InputField.FunctionExpressionDiscret2(Client, new System.Guid("ed112458-fbb1-4fa0-b717-3bdac9f6c01c"));
+                MySendEvent();
             }
             catch (System.Exception ex)
             {
